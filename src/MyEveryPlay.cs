@@ -1,0 +1,12 @@
+using UnityEngine;
+using LitJson;
+
+/// <summary>
+/// Empty component.
+/// </summary>
+public class MyEveryPlay : MonoBehaviour 
+{
+	public MyEveryPlay()
+	{
+	}
+}

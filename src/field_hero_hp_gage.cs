@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component; only marks the object.
+/// </summary>
+public class field_hero_hp_gage : MonoBehaviour
+{
+}

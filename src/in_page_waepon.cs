@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// This class has no members yet.
+/// </summary>
+public class in_page_waepon : MonoBehaviour 
+{
+}

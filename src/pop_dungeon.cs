@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty component, kept on the dungeon pop-up object.
+/// </summary>
+public class pop_dungeon : MonoBehaviour
+{
+
+
+}

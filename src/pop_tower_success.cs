@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty popup component with no behaviour.
+/// </summary>
+public class pop_tower_success : MonoBehaviour
+{
+
+}
