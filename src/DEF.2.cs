@@ -11,7 +11,7 @@ using Random = UnityEngine.Random;
 /// Process-wide player and game state kept in public static fields. Every script reads and writes
 /// the same values. Nothing here resets them, so the initializers apply once per run.
 /// </summary>
-public class DEF
+public partial class DEF
 {
     public static string FACEBOOK_URL = "https://community.example/page";
 

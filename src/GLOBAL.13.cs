@@ -4,7 +4,7 @@ using UnityEngine;
 /// <summary>
 /// Container for constants shared across the game; only the TAG enum is declared here.
 /// </summary>
-public class GLOBAL {
+public partial class GLOBAL {
 
     /// <summary>
     /// Each member's integer value is the key used to fetch a localized string, so the number
