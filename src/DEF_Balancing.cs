@@ -292,7 +292,7 @@ public class DEF_Balancing
 				// Must run after gCritical is set, because CheckSkillEffect scales whichever
 				// shared field nDamage selects.
 				DEF_Balancing.CheckSkillEffect(false);
-				if (page_field.gMode != PAGE_FIELD_MODE.NORMAL)
+				if (page_field.gMode != page_field.MODE.Field)
 				{
 					// Pet skill 26 is a fractional bonus: 0.5 gives a factor of 150, then /100
 					// yields x1.5. Integer truncation of the factor drops fractions below 1%.
@@ -326,7 +326,7 @@ public class DEF_Balancing
 		{
 			// The helmet set doubling applies only in normal field mode and only while one of the
 			// listed buffs is active.
-			if (page_field.gMode == PAGE_FIELD_MODE.NORMAL && DEF_COSTUME.Level(DEF_COSTUME.SORT.HELMET, 3) > 0 && DEF_COSTUME.CHECK_SET(DEF_COSTUME.SORT.HELMET, 3))
+			if (page_field.gMode == page_field.MODE.Field && DEF_COSTUME.Level(DEF_COSTUME.SORT.HELMET, 3) > 0 && DEF_COSTUME.CHECK_SET(DEF_COSTUME.SORT.HELMET, 3))
 			{
 				if (nDamage)
 				{

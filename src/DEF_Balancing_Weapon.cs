@@ -160,7 +160,7 @@ public class DEF_Balancing_Weapon  {
 
 		// Outside the SAINT field, upgrade 8 applies with only one decimal kept: (long)(1.25*10) =
 		// 12, which is x1.2.
-		if( page_field.gMode != page_field.FIELD.SAINT )
+		if( page_field.gMode != page_field.MODE.Field )
 		{
 			fPercent = DEF_Balancing_Emble.getHeroUpgradeEffect(8,DEF.getHeroUpgrade(8)) + 1d;
 			gWeaponSword  *= (long)(fPercent * 10) ;
@@ -249,7 +249,7 @@ public class DEF_Balancing_Weapon  {
 				// Relic 6 applies in every field except SAINT. In SAINT it applies only when a
 				// super stage exists. nValue is a whole percent multiplier (150 means x1.5), so a
 				// value under 100 lowers the attack.
-				if( page_field.gMode != page_field.FIELD.SAINT ||  DEF_COSTUME.CheckSUPER(DEF_COSTUME.SORT.ARMOR,nID ) > 0	)
+				if( page_field.gMode != page_field.MODE.Field ||  DEF_COSTUME.CheckSUPER(DEF_COSTUME.SORT.ARMOR,nID ) > 0	)
 				{
 					int nValue = DEF_COSTUME.AbilitySUPER(DEF_COSTUME.SORT.ARMOR,nID, DEF_COSTUME.CheckSUPER(DEF_COSTUME.SORT.ARMOR,nID ));
 					gWeaponSword *= nValue;
@@ -260,7 +260,7 @@ public class DEF_Balancing_Weapon  {
 		}
 		// Only outside SAINT. Pet skill 24 is truncated to whole percents. Relic armor 5 also
 		// triples the attack here, on top of its pet awakening bonus above.
-		if( page_field.gMode != page_field.FIELD.SAINT )
+		if( page_field.gMode != page_field.MODE.Field )
 		{
 			fPercent = Datamanager.getPetSkillAbillity(24) + 1d;
 			gWeaponSword *= (int)(fPercent * 100);
@@ -276,7 +276,7 @@ public class DEF_Balancing_Weapon  {
 #region 성물 각성보너스
 			int nAwakeBonus = 25;
 			//갑옷
-			if(page_field.gMode == page_field.FIELD.SAINT ){
+			if(page_field.gMode == page_field.MODE.Field ){
 			if(	DEF_COSTUME.Level( DEF_COSTUME.SORT.ARMOR , nAwakeBonus ) > 0 && 
 				DEF_COSTUME.CHECK_SET( DEF_COSTUME.SORT.ARMOR , nAwakeBonus ) 
 				)
@@ -598,7 +598,7 @@ public class DEF_Balancing_Weapon  {
 			{
 				// Helmet relic 6 follows the same rule as armor 6: it applies outside SAINT, or in
 				// SAINT only with a super stage.
-				if( page_field.gMode != page_field.FIELD.SAINT ||  DEF_COSTUME.CheckSUPER(DEF_COSTUME.SORT.HELMET,nID ) > 0	)
+				if( page_field.gMode != page_field.MODE.Field ||  DEF_COSTUME.CheckSUPER(DEF_COSTUME.SORT.HELMET,nID ) > 0	)
 				{
 					int nValue = DEF_COSTUME.AbilitySUPER(DEF_COSTUME.SORT.HELMET,nID, DEF_COSTUME.CheckSUPER(DEF_COSTUME.SORT.HELMET,nID ));
 					gCritical *= nValue;

@@ -317,7 +317,7 @@ public partial class GLOBAL
                 return "보상변경";
             case TAG.WORD_ROBIN:
                 return "로빈 키우기";
-            case TAG.WORD_VELMEBEX_NEWGAME:
+            case TAG.WORD_SUPERCLAY_NEWGAME:
                 return "노바게임즈의 새로운 게임";
             case TAG.WORD_DOWNLOAD:
                 return "다운받기";

@@ -214,7 +214,7 @@ public partial class GLOBAL {
 			
 			
 		case TAG.WORD_ROBIN:	return "Robin Story";
-		case TAG.WORD_VELMEBEX_NEWGAME:	return "VELMEBEX's New Game";
+		case TAG.WORD_SUPERCLAY_NEWGAME:	return "VELMEBEX's New Game";
 		case TAG.WORD_DOWNLOAD:	return "Download";
 		
 		case TAG.WORD_SUPERCOMBINE:	return "SUPER\nCOMBINE";

@@ -241,7 +241,7 @@ public class dungeon_3 : MonoBehaviour
                 }
             }
 
-            if (m_PageField.MonsterGetState() == DEF.USER_EVENT.OFF && m_Make)
+            if (m_PageField.MonsterGetState() == Monster.DRAW.NORMAL && m_Make)
             {
                 m_Make = false;
                 // This is a one-time guaranteed ruby, offered only while no ruby has dropped yet.

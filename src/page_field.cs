@@ -533,7 +533,7 @@ public class page_field : MonoBehaviour
 	}
 	public void Tutorial_Rescroll()
 	{
-		m_PageUpgrade.Tutorial_SetScroll();
+		m_PageUpgrade.Tutorial_SetScroll(0);
 	}
 	public void Tutorial_OpenManagerMission()
 	{

@@ -59,7 +59,7 @@ public class pop_event_shop : MonoBehaviour {
 	/// without extra refresh calls.
 	/// </summary>
 	public void Open () {
-		enumtimeResult timeResult = MyCheckTimeCheat.GetInstance().getServerTime ();
+		MyCheckTimeCheat.GetInstance().getServerTime ();
 
 		m_UIPOP.Play();
 

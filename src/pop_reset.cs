@@ -1251,7 +1251,7 @@ public class pop_reset : MonoBehaviour
         for (int i = 0; i < DEF.gWeaponLock.Length; i++)
         {
             // Weapon lock and upgrade are kept only for BORIA; every other weapon is cleared.
-            if (i != (int)DEF.WEAPON.BORIA)
+            if (i != (int)DEF.WEAPON.DEFENCE)
             {
                 DEF.gWeaponLock[i] = 0;
             }
@@ -1259,7 +1259,7 @@ public class pop_reset : MonoBehaviour
 
         for (int i = 0; i < DEF.gWeaponPlus.Length; i++)
         {
-            if (i != (int)DEF.WEAPON.BORIA)
+            if (i != (int)DEF.WEAPON.DEFENCE)
             {
                 DEF.gWeaponPlus[i] = 0;
             }

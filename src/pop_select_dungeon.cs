@@ -710,25 +710,25 @@ public class pop_select_dungeon : MonoBehaviour {
 		// moves to another one, so a band never repeats the current stone. Band widths: 40%, 10%,
 		// 10%, 10%, 10%, 10%, 7%, 1%, 1%, 1%.
 		if(nRandom < 4000)
-		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.RubyRing)    DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.SilverBracelet;  else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.RubyRing; }
+		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.ATT)    DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.CRT;  else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.ATT; }
 		else if(nRandom < 5000)
-		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.SilverBracelet)	DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.GoldBracelet;    else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.SilverBracelet; }
+		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.CRT)	DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.PET_ATT;    else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.CRT; }
 		else if(nRandom < 6000)
-		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.GoldBracelet)	DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.BlueEarring;     else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.GoldBracelet; }
+		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.PET_ATT)	DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.PET_CRT;     else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.PET_ATT; }
 		else if(nRandom < 7000)
-		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.BlueEarring)		DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.WarriorRing;     else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.BlueEarring; }
+		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.PET_CRT)		DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.GOLD;     else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.PET_CRT; }
 		else if(nRandom < 8000)
-		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.WarriorRing)		DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.PurpleNecklace;  else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.WarriorRing; }
+		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.GOLD)		DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.MONGOLD;  else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.GOLD; }
 		else if(nRandom < 9000)
-		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.PurpleNecklace)	DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.WhiteEarring;    else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.PurpleNecklace; }
+		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.MONGOLD)	DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.JEWEL;    else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.MONGOLD; }
 		else if(nRandom < 9700)
-		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.WhiteEarring)	DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.RubyRing;        else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.WhiteEarring; }
+		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.JEWEL)	DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.ATT;        else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.JEWEL; }
 		else if(nRandom < 9800)
-		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.GreenBracelet)	DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.RubyRing;        else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.GreenBracelet; }
+		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.EMBLE)	DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.ATT;        else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.EMBLE; }
 		else if(nRandom < 9900)
-		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.YellowNecklace)	DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.RubyRing;        else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.YellowNecklace; }
+		{ if(DEF.gDungeonSoulRewardSort[nRecord] == (int)DEF.SoulStone.SUPERCRT)	DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.ATT;        else DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.SUPERCRT; }
 		else
-		{ if(DEF.gDungeonSoulRewardSort[nRecord] != (int)DEF.SoulStone.RubyRing)		DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.RubyRing; }
+		{ if(DEF.gDungeonSoulRewardSort[nRecord] != (int)DEF.SoulStone.ATT)		DEF.gDungeonSoulRewardSort[nRecord] = (int)DEF.SoulStone.ATT; }
 
 		// The reroll is saved right away, both to the game save and to the device save.
 		DEF.SAVE();

@@ -221,7 +221,7 @@ public class pop_soul_shop : MonoBehaviour
 			m_POPGatchaWeapon.Open (false, false, m_Sort);
 			DEF.SAVE();
 
-			GameObject.Find("MyGoogleAnalytics").GetComponent<MyGoogleAnalytics>().Event("Gatcha", "Small", m_Cash.ToString(), (long)m_Cash);
+			GameObject.Find("MyGoogleAnalytics").GetComponent<MyGoogleAnalytics>().Event("Gatcha", "Small", m_Cash.ToString(), m_Cash);
 		}
 		else
 		{
@@ -242,7 +242,7 @@ public class pop_soul_shop : MonoBehaviour
 			// The first flag is true for the soul-paid draw and false for the cash-paid one.
 			m_POPGatchaWeapon.Open (true, false, m_Sort);
 
-			GameObject.Find("MyGoogleAnalytics").GetComponent<MyGoogleAnalytics>().Event("Gatcha", "Big", m_Cash.ToString(), (long)m_Cash);
+			GameObject.Find("MyGoogleAnalytics").GetComponent<MyGoogleAnalytics>().Event("Gatcha", "Big", m_Cash.ToString(), m_Cash);
 		}
 		else
 		{

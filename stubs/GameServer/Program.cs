@@ -1,0 +1,226 @@
+// Stand-in for the game's server (the "sc_gate_ver2" gate and its pages): a small HttpListener on
+// 127.0.0.1 that answers each `page` the game posts, in the reply format the game parses, from what
+// it has been sent (kept in memory), the clock and data.txt. Purchases always answer unpaid.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Text;
+using System.Web;
+
+public static class GameServer
+{
+    class Player
+    {
+        public int Stage, RankLevel = 1, Points, PvpPoint = 1000;
+        public int[] Items = new int[20], ItemsVip = new int[20];
+        public string Soul;                  // the soul weapons the player sent, '@'-joined
+        public HashSet<string> Coupons = new HashSet<string>(), Gifts = new HashSet<string>();
+    }
+
+    static readonly Dictionary<string, Player> Players = new Dictionary<string, Player>();
+    static readonly Dictionary<string, string> Saves = new Dictionary<string, string>();   // id -> save blob
+    static readonly HashSet<string> Recovery = new HashSet<string>();
+    static readonly List<string[]> Data = new List<string[]>();
+    static readonly DateTime Started = DateTime.UtcNow;
+    static int ListVersion;
+
+    public static void Main(string[] args)
+    {
+        string port = args.Length > 0 ? args[0] : Environment.GetEnvironmentVariable("GAME_SERVER_PORT") ?? "8090";
+        foreach (string line in File.ReadAllLines(Path.Combine(AppContext.BaseDirectory, "data.txt")))
+            if (line.Trim().Length > 0 && !line.StartsWith("#")) Data.Add(line.Split(' ', 3));
+        var listener = new HttpListener();
+        listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+        listener.Start();
+        Console.WriteLine("game server on http://127.0.0.1:" + port);
+        while (true)
+        {
+            HttpListenerContext context = listener.GetContext();
+            string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
+            var form = HttpUtility.ParseQueryString(body);
+            string reply;
+            lock (Players) reply = Answer(form);
+            Console.WriteLine(form["page"] + " " + form["mode"] + form["sort"] + " -> " + (reply.Length > 80 ? reply.Substring(0, 80) + "..." : reply));
+            byte[] bytes = Encoding.UTF8.GetBytes(reply);
+            context.Response.ContentType = "text/plain; charset=utf-8";
+            context.Response.OutputStream.Write(bytes, 0, bytes.Length);
+            context.Response.Close();
+        }
+    }
+
+    static string Setting(string kind, string key) =>
+        Data.Where(d => d[0] == kind && d[1] == key).Select(d => d.Length > 2 ? d[2] : string.Empty).FirstOrDefault();
+
+    static long NowMs => DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+
+    static Player Of(string id)
+    {
+        id ??= string.Empty;
+        if (!Players.TryGetValue(id, out Player p)) Players[id] = p = new Player();
+        return p;
+    }
+
+    static int Int(string s) => int.TryParse(s, out int v) ? v : 0;
+
+    static string Saved(string id) => id != null && Saves.TryGetValue(id, out string blob) ? blob : null;
+
+    public static string Answer(System.Collections.Specialized.NameValueCollection f)
+    {
+        string mode = f["mode"];
+        switch (f["page"])
+        {
+            case "sc_start_check4":
+            case "sc_admin_checkstop_ver2":
+            case "sc_logCHEAT_Check":
+                return "OK";
+            case "sc_logsave":
+            case "sc_logIAP":
+            case "sc_logBoosterEvent":
+            case "check_igaw":
+            case "sc_ios_recovery":
+                return "OK";
+            case "sc_servertime":
+                return NowMs.ToString();
+            case "sc_servertime_daybase":
+                return (NowMs / 1000).ToString();
+            case "sc_version5":
+            {
+                string version = Int(f["version"]).ToString();
+                return "_#" + version + "#" + version + "#_#" + version + "#" + version + "#" + NowMs + "#" + Setting("cafe", "link") + "#1/1/1/1/1/1";
+            }
+
+            // Saves: kept under the ids the game sends them with.
+            case "sc_movedata3":
+            {
+                string id = string.IsNullOrEmpty(f["googleid"]) ? f["rankid"] : f["googleid"];
+                if (mode == "SAVE") { Saves[id] = f["data"]; return "OK"; }
+                if (mode == "LOAD_CHECK") return Saved(id) != null ? "OK" : "NODATA";
+                if (mode == "LOAD") return Saved(id) ?? (Players.ContainsKey(f["rankid"] ?? string.Empty) ? "NODATA" : "NOUSER");
+                return "OK";
+            }
+            case "sc_savedata3":
+            {
+                string id = f["rankid"];
+                if (mode == "SAVE") { Saves[id] = f["savedata"]; if (!string.IsNullOrEmpty(f["phone"])) Saves["tel:" + f["phone"]] = f["savedata"]; return "OK"; }
+                if (mode == "RECOVERY_REQUEST") { if (Saved(id) == null) return "FAIL_ID"; Recovery.Add(id); return "OK"; }
+                if (mode == "RECOVERY_READY_CHECK") return Recovery.Contains(id) && Saved(id) != null ? "SUCCESS" : "WAIT";
+                if (mode == "RECOVERY_LOAD") return Saved(id) ?? "FAIL";
+                return "OK";
+            }
+            case "sc_movedata_event_by_tel":
+                return (mode == "LOAD_ID" ? Saved(f["rankid"]) : Saved("tel:" + f["tel"])) ?? "NO";
+            case "sc_ios_event_recovery":
+            {
+                string id = "ios:" + f["rankid"];
+                if (mode == "CHECK") return Saved(id) != null ? "LOAD_READY" : "SAVE_READY";
+                if (mode == "SAVE") { Saves[id] = f["data"]; return "OK"; }
+                if (mode == "LOAD") return Saved(id) ?? "NODATA";
+                return "OK";
+            }
+            case "sc_RestoreIOS":
+                return mode == "SAVE" ? "OK" : Saved(f["id"]) ?? "NOUSER";
+
+            // Purchases are never paid here.
+            case "sc_inappcheck_Android":
+                return "{\"error\":\"unpaid\"}";
+            case "sc_inappcheck_ios":
+                return "FAIL";
+            case "sc_packagemonth_ver4":
+                return "#STOP#1";
+            case "sc_packagemonth_ver3":
+                return f["sort"] == "GET" ? "0#NO" : "0#NO#0";
+
+            case "sc_event_Info":
+            {
+                string days = Setting("event", f["event"]);
+                return days == null ? "0" : Started.AddDays(Int(days)).Subtract(DateTime.UnixEpoch).Ticks / TimeSpan.TicksPerMillisecond + "";
+            }
+            case "sc_couponinfo_cashknight_ver1":
+            {
+                string gems = Setting("coupon", f["coupon"]);
+                return gems != null && Of(f["rankid"]).Coupons.Add(f["coupon"]) ? gems : "0";
+            }
+            case "sc_gift_client_info4":
+            {
+                Player p = Of(f["id"]);
+                var gifts = Data.Where(d => d[0] == "gift" && !p.Gifts.Contains(d[1])).Select(d => d[1] + (d.Length > 2 ? " " + d[2] : "")).ToList();
+                return gifts.Count == 0 ? "empty" : "x@" + string.Join("@", gifts);
+            }
+
+            case "sc_getlevelinfo_ver3":
+            {
+                Player p = Of(f["id"]);
+                return p.RankLevel + "#" + Season + "#_#20#" + Setting("ranking", "reward");
+            }
+            case "sc_sendranking_ver6":
+                return Ranking(f);
+            case "sc_rankpointget_ver3":
+            {
+                Player p = Of(f["id"]);
+                int[] tiers = Setting("ranking", "reward").Split('v')[0].Split('-').Select(int.Parse).ToArray();
+                int rank = Rank(f["id"]);
+                p.Points += tiers[Math.Min(rank <= 5 ? rank - 1 : rank <= 10 ? 5 : 9, tiers.Length - 1)];
+                return "OK";
+            }
+            case "sc_rankpointshop_ver3":
+            {
+                Player p = Of(f["id"]);
+                int price = Int(f["use_point"]), priceVip = Int(f["use_point_vip"]);
+                if (price > 0 && price <= p.Points) { p.Points -= price; p.Items[Int(f["buy_list"])]++; }
+                if (priceVip > 0 && priceVip <= p.Points) { p.Points -= priceVip; p.ItemsVip[Int(f["buy_list_vip"])]++; }
+                return p.Points + "/" + string.Concat(p.Items.Select(i => i + "#")) + "/" + p.Points + "/" + string.Concat(p.ItemsVip.Select(i => i + "#"));
+            }
+
+            // Soul-weapon PvP: opponents are the other players who sent their soul weapons.
+            case "sc_soulweaponInfo_save":
+                Of(f["rankid"]).Soul = f["info"];
+                return "OK";
+            case "sc_soulweapon_refreshRaking_ver3":
+            {
+                Player p = Of(f["rankid"]);
+                if (p.Soul == null) return "error-2-userinfo-empty";
+                p.PvpPoint = Math.Max(0, p.PvpPoint + (f["result"] == "WIN" || f["result"] == "1" ? 10 : -10));
+                return f["rankid"] + "@0@" + p.PvpPoint + "@" + PvpRank(f["rankid"]);
+            }
+            case "sc_soulweaponInfo_get_ver5":
+            {
+                string me = f["myid"];
+                var others = Players.Where(kv => kv.Key != me && kv.Value.Soul != null).ToList();
+                if (others.Count == 0) return "error-no-user";
+                var pick = others.FirstOrDefault(kv => kv.Key == f["rankid"]);
+                if (pick.Key == null) pick = others[new Random().Next(others.Count)];
+                return "0@" + Of(me).PvpPoint + "@" + pick.Key + "@" + pick.Value.Soul + "@" + PvpRank(me);
+            }
+        }
+        return "OK";
+    }
+
+    static int Season => (int)((DateTime.UtcNow - Started).TotalDays / Int(Setting("ranking", "days"))) + 1;
+
+    static List<KeyValuePair<string, Player>> Ranked() =>
+        Players.Where(kv => kv.Key.Length > 0 && kv.Value.Stage > 0).OrderByDescending(kv => kv.Value.Stage).ToList();
+
+    static int Rank(string id) => Ranked().FindIndex(kv => kv.Key == id) + 1;
+
+    static int PvpRank(string id) => Players.Where(kv => kv.Value.Soul != null).OrderByDescending(kv => kv.Value.PvpPoint).ToList().FindIndex(kv => kv.Key == id);
+
+    // rank-total-listVer-10th-20th-30th-50th-msLeft-rewardCount-<10 "id#stage" joined by '/'>-[TOP]id/stage/...
+    static string Ranking(System.Collections.Specialized.NameValueCollection f)
+    {
+        string id = f["id"];
+        int stage = Int(f["todaystage"]);
+        if (!string.IsNullOrEmpty(id) && stage > Of(id).Stage) { Of(id).Stage = stage; ListVersion++; }
+        var ranked = Ranked();
+        int rank = Math.Max(1, Rank(id));
+        string StageAt(int place) => place <= ranked.Count ? ranked[place - 1].Value.Stage.ToString() : "0";
+        var near = new List<string>();
+        int from = Math.Max(0, rank - 5);
+        for (int i = from; i < from + 10; i++) near.Add(i < ranked.Count ? ranked[i].Key + "#" + ranked[i].Value.Stage : "_ID" + i + "#0");
+        string top = string.Join("/", ranked.Take(5).Select(kv => kv.Key + "/" + kv.Value.Stage));
+        long left = (long)(Started.AddDays(Season * Int(Setting("ranking", "days"))) - DateTime.UtcNow).TotalMilliseconds;
+        return rank + "-" + ranked.Count + "-" + ListVersion + "-" + StageAt(10) + "-" + StageAt(20) + "-" + StageAt(30) + "-" + StageAt(50)
+            + "-" + left + "-" + Setting("ranking", "reward").Split('v')[0].Split('-').Length + "-" + string.Join("/", near) + "-[TOP]" + top;
+    }
+}
