@@ -14,6 +14,8 @@ namespace Host
         {
             if (name == First)
             {
+                // Objects that the scene held switched off until the code shows them.
+                Inactive("UI Root/Camera/Story/story/loading");
                 // Answers the device's SetDeviceInfo callback (MyLicense.Awake asks for it).
                 new GameObject("MyLicense").AddComponent<MyLicense>();
                 // The splash: its Awake finds UI Root/Camera/Story, its Update hands on to Story.
@@ -21,16 +23,30 @@ namespace Host
             }
             else if (name == "main")
             {
+                // Popups the scene held switched off, with the scripts that inspector links point at.
+                Inactive("UI Root/screen_game/pop_ranking").AddComponent<pop_ranking>();
+                Inactive("UI Root/screen_game/page_field/pop_select_dungeon");
+                Inactive("UI Root/Camera/Tutorial");
                 // RootInit.Awake runs Init, which finds every page under Camera and screen_game.
-                new GameObject("UI Root").AddComponent<RootInit>();
+                GameObject.Find("UI Root").AddComponent<RootInit>();
+                // Receives the ad network's answers by its name (MyTnk asks for it).
+                new GameObject("MyTnk_Handler").AddComponent<MyTnk_Handler>();
             }
+        }
+
+        static GameObject Inactive(string path)
+        {
+            GameObject held = GameObject.Find(path);
+            held.SetActive(false);
+            return held;
         }
 
         /// <summary>Starts the game the way Unity does: the first scene, with later loads built here.</summary>
         public static void Start()
         {
             Engine.SceneBuilder = Build;
-            Build(First);
+            UnityEngine.SceneManagement.SceneManager.LoadScene(First);
+            Engine.Frame();
         }
     }
 }

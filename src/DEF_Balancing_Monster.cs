@@ -16,6 +16,12 @@ public class DEF_Balancing_Monster
 	private static BigInteger gMonsterHP = new BigInteger("0");
 	private static BigInteger gMonsterGold = new BigInteger("0");
 
+	// HP and gold before bonuses, for gBaseStage. They step forward from here, so moving on a
+	// stage costs one step and not a walk from stage 1 (pop_bank rebuilds after every kill).
+	private static int gBaseStage = 1;
+	private static BigInteger gBaseHP = 1000;
+	private static BigInteger gBaseGold = 10;
+
 	/// <summary>
 	/// Field monster HP of the current stage: 1000 at stage 1, times 1.06 per stage. Stage bosses
 	/// get their x3 from page_field.
@@ -53,9 +59,22 @@ public class DEF_Balancing_Monster
 	public static void SetMonsterGold()
 	{
 		m_Stage = DEF.STAGE;
-		gMonsterHP = StageValue(1000, 106, m_Stage);
 
-		gMonsterGold = StageValue(10, 115, m_Stage);
+		// The same steps as StageValue(1000, 106, stage) and StageValue(10, 115, stage).
+		if (m_Stage < gBaseStage)
+		{
+			gBaseStage = 1;
+			gBaseHP = 1000;
+			gBaseGold = 10;
+		}
+		for (; gBaseStage < m_Stage; gBaseStage++)
+		{
+			gBaseHP = gBaseHP * 106 / 100;
+			gBaseGold = gBaseGold * 115 / 100;
+		}
+
+		gMonsterHP = gBaseHP;
+		gMonsterGold = gBaseGold;
 
 		double fPetSkill = Datamanager.getPetSkillAbillity(36) + 1.0;
 		double fUpgrade = DEF_Balancing_Emble.getHeroUpgradeEffect(10, DEF.getHeroUpgrade(10)) + 1.0;

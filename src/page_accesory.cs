@@ -61,8 +61,10 @@ public class page_accesory : MonoBehaviour
 	static StringBuilder	m_TempStr = new StringBuilder();
 
 	/// <summary>
-	/// Fills the effect placeholders ("{...}") of an accessory skill text with the effect of
-	/// gInfoAccesory, the accessory shown; callers set it first.
+	/// Fills the effect placeholder of an accessory skill text (the pet skill texts, such as
+	/// "{PS3_EMBLE}Adds the Honor Point by {EMBLE}% at rebirth") with the effect of gInfoAccesory,
+	/// the accessory shown, which callers set first. The leading skill name tag ("{PS...}") is
+	/// dropped, the popups showing the accessory's own name.
 	/// </summary>
 	public static string AccesoryInfoTextMake(string nStr)
 	{
@@ -80,7 +82,8 @@ public class page_accesory : MonoBehaviour
 				break;
 			}
 			m_TempStr.Append(nStr, nPos, nOpen - nPos);
-			m_TempStr.Append(sEffect);
+			if(!nStr.Substring(nOpen + 1, nClose - nOpen - 1).StartsWith("PS"))
+				m_TempStr.Append(sEffect);
 			nPos = nClose + 1;
 		}
 		return m_TempStr.ToString();

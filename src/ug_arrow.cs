@@ -7,7 +7,7 @@ using UnityEngine;
 /// </summary>
 public class ug_arrow : MonoBehaviour
 {
-	const int MAX_STAR = 20;
+	const int MAX_STAR = 12;
 
 	UISprite[]	m_UIStar;
 	Vector3		m_TempVec;

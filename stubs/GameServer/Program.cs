@@ -69,6 +69,7 @@ public static class GameServer
     public static string Answer(System.Collections.Specialized.NameValueCollection f)
     {
         string mode = f["mode"];
+        if (f["page"] == null) return "0";   // the banner page: no banner
         switch (f["page"])
         {
             case "sc_start_check4":
@@ -145,9 +146,16 @@ public static class GameServer
             case "sc_gift_client_info4":
             {
                 Player p = Of(f["id"]);
-                var gifts = Data.Where(d => d[0] == "gift" && !p.Gifts.Contains(d[1])).Select(d => d[1] + (d.Length > 2 ? " " + d[2] : "")).ToList();
+                var gifts = Data.Where(d => d[0] == "gift" && !p.Gifts.Contains(d[1].Split('#')[0])).Select(d => d[1] + (d.Length > 2 ? " " + d[2] : "")).ToList();
                 return gifts.Count == 0 ? "empty" : "x@" + string.Join("@", gifts);
             }
+
+            case "sc_gift_client_get4":
+                return Of(f["id"]).Gifts.Add(f["gift"]) ? "OK" : "ALREADY";
+            case "sc_rankingid_make":
+                if (Players.ContainsKey(f["id"]) || string.IsNullOrEmpty(f["id"])) return "EXIST";
+                Of(f["id"]);
+                return "OK";
 
             case "sc_getlevelinfo_ver3":
             {

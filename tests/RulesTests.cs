@@ -1,0 +1,74 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// The game's rule tables: label shortening, monster growth by stage, a mission paid through its
+/// own list item, and the father-emblem bag.
+/// </summary>
+[Collection("game state")]
+public class RulesTests
+{
+    [Fact]
+    public void BigNumbersAreShortenedForLabels()
+    {
+        Assert.Equal("999", DEF_String.ShowShort("999"));
+        Assert.Equal("12.34K", DEF_String.ShowShort("12345"));
+        Assert.Equal("1.23aa", DEF_String.ShowShort("1234567890123456"));
+    }
+
+    [Fact]
+    public void MonsterHpAndGoldGrowWithTheStage()
+    {
+        DEF.STAGE = 10;
+        DEF_Balancing_Monster.m_Stage = -1;
+        ScottGarland.BigInteger hp10 = DEF_Balancing_Monster.getMonsterHP;
+        ScottGarland.BigInteger gold10 = DEF_Balancing_Monster.getMonsterGold;
+
+        DEF.STAGE = 11;
+        Assert.True(DEF_Balancing_Monster.getMonsterHP > hp10);
+        Assert.True(DEF_Balancing_Monster.getMonsterGold > gold10);
+    }
+
+    [Fact]
+    public void ACompletedMissionPaysItsRewardOnce()
+    {
+        Engine.Reset();
+        const int mission = 2;
+        DEF.gMission[mission] = 0;
+
+        pop_mission popup = new GameObject("pop_mission").AddComponent<pop_mission>();
+        scroll_item_field_mission item = new GameObject("item").AddComponent<scroll_item_field_mission>();
+        item.Init(popup, mission);
+
+        DEF_MISSION.MissionComplete(mission);
+        long soul = DEF.Soul;
+        item.OnClick_GetReward();
+
+        Assert.Equal(soul + DEF_MISSION.getMissionReward(mission), DEF.Soul);
+        Assert.True(DEF.getMissionFinish(mission));
+
+        item.OnClick_GetReward();
+        Assert.Equal(soul + DEF_MISSION.getMissionReward(mission), DEF.Soul);
+    }
+
+    [Fact]
+    public void FatherEmblemsAreAddedSetAndDeleted()
+    {
+        for (int i = 0; i < DEF.gFatherItem.Length; i++) DEF.gFatherItem[i] = -1;
+        for (int i = 0; i < DEF.gFatherItemSetting.Length; i++) DEF.gFatherItemSetting[i] = -1;
+
+        int first = DEF_Balancing_Emble_Father.AddNewItem(5, 1);
+        int glove = DEF_Balancing_Emble_Father.AddNewItem((int)DEF_Balancing_Emble_Father.ITME_KIND_EXTENSION.ATT, 3);
+        Assert.Equal(2, DEF_Balancing_Emble_Father.ItemHaveCount());
+        Assert.Equal(3, DEF_Balancing_Emble_Father.ItemInfoStar(glove));
+
+        DEF_Balancing_Emble_Father.ItemSetting(0, glove);
+        Assert.Equal(0, DEF_Balancing_Emble_Father.IsSetting(glove));
+        Assert.Equal(glove, DEF_Balancing_Emble_Father.IsSettingItem(DEF_Balancing_Emble_Father.ITME_KIND_EXTENSION.ATT));
+        Assert.Equal(-1, DEF_Balancing_Emble_Father.IsSettingItem(DEF_Balancing_Emble_Father.ITME_KIND_EXTENSION.CRT));
+
+        DEF_Balancing_Emble_Father.DeleteItem(first);
+        Assert.Equal(1, DEF_Balancing_Emble_Father.ItemHaveCount());
+        Assert.Equal(first, DEF_Balancing_Emble_Father.AddNewItem(0, 1));
+    }
+}
