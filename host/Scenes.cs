@@ -27,6 +27,7 @@ namespace Host
                 Inactive("UI Root/screen_game/pop_ranking").AddComponent<pop_ranking>();
                 Inactive("UI Root/screen_game/page_field/pop_select_dungeon");
                 Inactive("UI Root/Camera/Tutorial");
+                Inactive("UI Root/screen_game/page_field/tutorial_manager");
                 // RootInit.Awake runs Init, which finds every page under Camera and screen_game.
                 GameObject.Find("UI Root").AddComponent<RootInit>();
                 // Receives the ad network's answers by its name (MyTnk asks for it).
