@@ -196,7 +196,9 @@ public static class GameServer
             {
                 string me = f["myid"];
                 var others = Players.Where(kv => kv.Key != me && kv.Value.Soul != null).ToList();
-                if (others.Count == 0) return "error-no-user";
+                // Alone on this server, the player meets the copy of his own soul weapons.
+                if (others.Count == 0) others = Players.Where(kv => kv.Key == me && kv.Value.Soul != null).ToList();
+                if (others.Count == 0) return "error-2-userinfo-empty";
                 var pick = others.FirstOrDefault(kv => kv.Key == f["rankid"]);
                 if (pick.Key == null) pick = others[new Random().Next(others.Count)];
                 return "0@" + Of(me).PvpPoint + "@" + pick.Key + "@" + pick.Value.Soul + "@" + PvpRank(me);
