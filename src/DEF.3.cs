@@ -346,7 +346,6 @@ public partial class DEF
     public static int STAGE
     {
         get { return gHeroMonsterKillCount / 5 + 1; }
-        set { gHeroMonsterKillCount = (value - 1) * 5; }
     }
 
     /// <summary>

@@ -19,12 +19,13 @@ public class RulesTests
     [Fact]
     public void MonsterHpAndGoldGrowWithTheStage()
     {
-        DEF.STAGE = 10;
+        DEF.gHeroMonsterKillCount = 9 * 5;   // stage 10
         DEF_Balancing_Monster.m_Stage = -1;
         ScottGarland.BigInteger hp10 = DEF_Balancing_Monster.getMonsterHP;
         ScottGarland.BigInteger gold10 = DEF_Balancing_Monster.getMonsterGold;
 
-        DEF.STAGE = 11;
+        for (int i = 0; i < 5; i++) DEF.MonsterKill(false);
+        Assert.Equal(11, DEF.STAGE);
         Assert.True(DEF_Balancing_Monster.getMonsterHP > hp10);
         Assert.True(DEF_Balancing_Monster.getMonsterGold > gold10);
     }
