@@ -1,4 +1,7 @@
 using System;
+using System.Collections;
+using System.Linq;
+using System.Reflection;
 using System.Text;
 using UnityEngine;
 
@@ -6,7 +9,7 @@ namespace Host
 {
     /// <summary>
     /// Starts the game and reads commands, one a line, from standard input:
-    /// tap PATH [MESSAGE], type PATH TEXT, wait SECONDS, show [PATH], quit.
+    /// tap PATH [METHOD], type PATH TEXT, wait SECONDS, show [PATH], quit.
     /// </summary>
     public static class Program
     {
@@ -33,22 +36,24 @@ namespace Host
             {
                 case "tap":
                 {
-                    string path = rest, message = "OnClick";
+                    // The last word is the method when it is no path ("UI Root/...").
+                    string path = rest, method = "OnClick";
                     int cut = rest.LastIndexOf(' ');
-                    if (cut > 0 && !rest.Substring(cut + 1).Contains("/") && rest.Substring(cut + 1).StartsWith("On"))
+                    if (cut > 0 && !rest.Substring(cut + 1).Contains("/"))
                     {
                         path = rest.Substring(0, cut);
-                        message = rest.Substring(cut + 1);
+                        method = rest.Substring(cut + 1);
                     }
-                    Tap(path, message);
+                    Tap(path, method);
                     Engine.Run(Engine.FixedStep);
                     return true;
                 }
                 case "type":
                 {
-                    int cut = rest.IndexOf(' ');
+                    // The text follows the first space after the path's first '/' ("UI Root/...").
+                    int cut = rest.IndexOf(' ', Math.Max(0, rest.IndexOf('/')));
                     string path = cut < 0 ? rest : rest.Substring(0, cut);
-                    GameObject.Find(path).GetComponent<UIInput>().value = cut < 0 ? string.Empty : rest.Substring(cut + 1);
+                    Find(path).GetComponent<UIInput>().value = cut < 0 ? string.Empty : rest.Substring(cut + 1);
                     return true;
                 }
                 case "wait":
@@ -65,29 +70,58 @@ namespace Host
             }
         }
 
-        /// <summary>As NGUI's button: the message goes to the object, else to the nearest parent that has the handler.</summary>
-        public static void Tap(string path, string message)
+        /// <summary>
+        /// As a button's link in the scene: calls the method on the component at PATH that has it, else on
+        /// its nearest parent's, active or not; a method taking one GameObject gets the tapped object.
+        /// </summary>
+        public static void Tap(string path, string method)
         {
-            Transform t = GameObject.Find(path).transform;
-            while (t != null)
+            GameObject tapped = Find(path);
+            for (Transform t = tapped == null ? null : tapped.transform; t != null; t = t.parent)
             {
                 foreach (MonoBehaviour mb in t.gameObject.GetComponents<MonoBehaviour>())
                 {
-                    if (mb.GetType().GetMethod(message, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic) != null)
+                    MethodInfo m = mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+                        .FirstOrDefault(x => x.Name == method && (x.GetParameters().Length == 0
+                            || x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType == typeof(GameObject)));
+                    if (m == null) continue;
+                    try
                     {
-                        t.gameObject.SendMessage(message);
-                        return;
+                        object result = m.Invoke(mb, m.GetParameters().Length == 0 ? null : new object[] { tapped });
+                        if (result is IEnumerator routine) mb.StartCoroutine(routine);
                     }
+                    catch (TargetInvocationException e)
+                    {
+                        Engine.Exceptions.Add(e.InnerException);
+                        Debug.LogException(e.InnerException);
+                    }
+                    return;
                 }
-                t = t.parent;
             }
-            Console.Error.WriteLine("tap: nothing under " + path + " answers " + message);
+            Console.Error.WriteLine("tap: nothing under " + path + " answers " + method);
+        }
+
+        /// <summary>The object at PATH from its scene root; NAME#N is the Nth child of that name (a plain name, the first).</summary>
+        public static GameObject Find(string path)
+        {
+            if (path.IndexOf('#') < 0) return GameObject.Find(path);
+            string[] parts = path.Split('/');
+            Transform t = GameObject.Find(parts[0]).transform;
+            foreach (string part in parts.Skip(1))
+            {
+                int hash = part.LastIndexOf('#');
+                if (hash < 0) { t = t.Find(part); continue; }
+                string name = part.Substring(0, hash);
+                t = t.Cast<Transform>().Where(c => c.gameObject.name == name).Skip(int.Parse(part.Substring(hash + 1)) - 1).FirstOrDefault();
+                if (t == null) return null;
+            }
+            return t.gameObject;
         }
 
         /// <summary>Prints each active label under path (every root when null) as "path: text".</summary>
         public static void Show(string path, System.IO.TextWriter output)
         {
-            foreach (GameObject root in path == null ? Engine.Roots : new[] { GameObject.Find(path) })
+            foreach (GameObject root in path == null ? Engine.Roots : new[] { Find(path) }.Where(root => root != null))
             {
                 foreach (UILabel label in root.GetComponentsInChildren<UILabel>(false))
                 {

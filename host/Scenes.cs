@@ -16,6 +16,7 @@ namespace Host
             {
                 // Objects that the scene held switched off until the code shows them.
                 Inactive("UI Root/Camera/Story/story/loading");
+                Inactive("UI Root/Camera/Story/story/story_first");
                 // Answers the device's SetDeviceInfo callback (MyLicense.Awake asks for it).
                 new GameObject("MyLicense").AddComponent<MyLicense>();
                 // The splash: its Awake finds UI Root/Camera/Story, its Update hands on to Story.
@@ -25,13 +26,33 @@ namespace Host
             {
                 // Popups the scene held switched off, with the scripts that inspector links point at.
                 Inactive("UI Root/screen_game/pop_ranking").AddComponent<pop_ranking>();
+                Inactive("UI Root/screen_game/pop_relics").AddComponent<pop_relics>();
                 Inactive("UI Root/screen_game/page_field/pop_select_dungeon");
                 Inactive("UI Root/Camera/Tutorial");
                 Inactive("UI Root/screen_game/page_field/tutorial_manager");
+                foreach (string page in new[] { "ending/ending_page_1", "ending/ending_page_2", "ending/ending_page_3",
+                                                "ending_father/ending_page_1", "ending_father/ending_page_2" })
+                    Inactive("UI Root/Camera/Tutorial/" + page);
+                const string Dungeons = "UI Root/screen_game/page_field/pop_select_dungeon/";
+                foreach (string dungeon in new[] { "dungeon_1", "dungeon_2", "dungeon_3", "dungeon_4", "dungeon_pvp" })
+                {
+                    Inactive(Dungeons + dungeon);
+                    foreach (string pop in new[] { "pop_stop", "pop_clear", "pop_fail", "pop_continue" })
+                        Inactive(Dungeons + dungeon + "/" + pop);
+                }
+                foreach (string pop in new[] { "pop_dungeon/effect_ticket", "pop_dungeon/effect_ticket_back", "pop_dungeon/pop_reward",
+                                               "pop_dungeon/pop_auto_use", "pop_confirm", "pop_soulbox_result" })
+                    Inactive(Dungeons + pop);
+                Inactive("UI Root/screen_game/page_field/pop_setting");
+                Inactive("UI Root/screen_game/page_field/pop_setting/pop/pop_wait");
+                Inactive("UI Root/screen_game/page_hero/pop_weapon_upgrade");
                 // RootInit.Awake runs Init, which finds every page under Camera and screen_game.
                 GameObject.Find("UI Root").AddComponent<RootInit>();
                 // Receives the ad network's answers by its name (MyTnk asks for it).
                 new GameObject("MyTnk_Handler").AddComponent<MyTnk_Handler>();
+                // The scene's clock (reached through MyCheckTimeCheat.GetInstance) and the video ads' timer.
+                GameObject.Find("UI Root/Camera/MyCheckTimeCheat").AddComponent<MyCheckTimeCheat>();
+                new GameObject("MyUnityAds").AddComponent<MyUnityAds>();
             }
         }
 

@@ -2,7 +2,7 @@
 // lifecycle messages, coroutines, Invoke timers, the Destroy queue and scene loads; Time advances
 // by a fixed step. Also the inspector's links: null GameObject/Component fields of a game script
 // get a child named after the field when the script is added (a game-script type links the
-// instance that exists already).
+// instance on the nearest parent, else the one that exists).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -216,8 +216,8 @@ namespace UnityEngine
         /// <summary>
         /// Public or [SerializeField] fields of a game script whose type is GameObject or a Component
         /// type and that are null get a child named after the field. A field of a game script type
-        /// links the instance that exists already (on this object or above, else anywhere), as a scene's
-        /// link to its one manager does; only if there is none is it added to the child. Stand-in
+        /// links the instance that exists already (on this object or above, else the one object that
+        /// has it), as a scene's link to its one manager does; only if there is none is it added to the child. Stand-in
         /// types (NGUI etc.) are not filled.
         /// </summary>
         internal static void FillFields(Component c)
@@ -251,7 +251,8 @@ namespace UnityEngine
         {
             for (var t = from; t is object; t = t.parent)
                 foreach (var c in t.gameObject.components) if (type.IsInstanceOfType(c) && !c.m_Destroyed) return c;
-            return behaviours.FirstOrDefault(b => type.IsInstanceOfType(b) && !b.m_Destroyed && !b.gameObject.m_IsAsset);
+            var all = behaviours.Where(b => type.IsInstanceOfType(b) && !b.m_Destroyed && !b.gameObject.m_IsAsset).Take(2).ToArray();
+            return all.Length == 1 ? all[0] : null;
         }
     }
 }

@@ -1,6 +1,8 @@
 // Stand-in for UnityEngine.WWW and WWWForm: real HTTP on a background task, so isDone turns true by
 // itself. GAME_SERVER (e.g. http://127.0.0.1:8090), when set, replaces scheme and host of any URL
-// whose host ends with ".example" (the game's own servers). POST bodies are form-urlencoded.
+// whose host ends with ".example" (the game's own servers) or is www.google.com (the code's probe of
+// the network). A request to that server is answered within the frame that first asks isDone, as
+// the near server of a device answers within a few frames. POST bodies are form-urlencoded.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -29,6 +31,7 @@ namespace UnityEngine
     {
         static readonly HttpClient client = new HttpClient(new HttpClientHandler { UseCookies = false }) { Timeout = Timeout.InfiniteTimeSpan };
         readonly Task task;
+        readonly bool ours;
         string m_Text = "", m_Error;
         byte[] m_Bytes = new byte[0];
 
@@ -38,12 +41,12 @@ namespace UnityEngine
         public WWW(string url, byte[] postData, Dictionary<string, string> headers)
         {
             this.url = url;
-            var target = Redirect(url, out bool ours);
+            var target = Redirect(url, out ours);
             task = Task.Run(() => Fetch(target, postData, headers, ours ? 30 : 5));
         }
 
         public string url { get; }
-        public bool isDone => task.IsCompleted;
+        public bool isDone => ours ? task.Wait(TimeSpan.FromSeconds(30)) : task.IsCompleted;
         public float progress => isDone ? 1f : 0f;
         public float uploadProgress => progress;
         public string text => isDone ? m_Text : "";
@@ -65,7 +68,7 @@ namespace UnityEngine
             ours = false;
             var server = Environment.GetEnvironmentVariable("GAME_SERVER");
             if (string.IsNullOrEmpty(server) || !Uri.TryCreate(url, UriKind.Absolute, out var u)) return url;
-            if (!u.Host.EndsWith(".example", StringComparison.OrdinalIgnoreCase)) return url;
+            if (!u.Host.EndsWith(".example", StringComparison.OrdinalIgnoreCase) && !u.Host.Equals("www.google.com", StringComparison.OrdinalIgnoreCase)) return url;
             ours = true;
             return server.TrimEnd('/') + u.PathAndQuery;
         }
