@@ -46,6 +46,12 @@ namespace Host
                 Inactive("UI Root/screen_game/page_field/pop_setting");
                 Inactive("UI Root/screen_game/page_field/pop_setting/pop/pop_wait");
                 Inactive("UI Root/screen_game/page_hero/pop_weapon_upgrade");
+                // The alert popup, and the shop's reward popups and loading panel (the panel's close
+                // refuses while a cash popup is up).
+                Inactive("UI Root/Camera/pop");
+                foreach (string pop in new[] { "loading", "pop_confirm", "pop_shop_coin", "pop_shop_key", "pop_shop_jewel",
+                                               "pop_shop_cash", "pop_shop_cash_soul", "pop_shop_ruby_soul" })
+                    Inactive("UI Root/screen_game/page_shop/" + pop);
                 // RootInit.Awake runs Init, which finds every page under Camera and screen_game.
                 GameObject.Find("UI Root").AddComponent<RootInit>();
                 // Receives the ad network's answers by its name (MyTnk asks for it).

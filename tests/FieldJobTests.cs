@@ -1,0 +1,38 @@
+using ScottGarland;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The field battle (job 3), from a returning player's start.</summary>
+[Collection("game state")]
+public class FieldJobTests
+{
+    const string Field = Play.Root + "page_field";
+
+    [Fact]
+    public void TheHeroKillsForGoldClimbsStagesAndATapPicksUpDroppedCash()
+    {
+        // The fifth monster of stage 3 is its boss.
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gHeroMonsterKillCount", 14), ("gCash", 50));
+        page_field field = Host.Program.Find(Field).GetComponent<page_field>();
+        Assert.Equal(DEF_Balancing_Monster.getMonsterHP * 3, field.MonsterMaxHP);
+        BigInteger gold = DEF.Coin, pay = DEF_Balancing_Monster.getMonsterGold;
+
+        while (DEF.MonsterKillCount == 14) Play.Wait(0.5f);
+        Assert.Equal(gold + pay, DEF.Coin);
+        Play.Wait(1.5f);
+        Assert.Equal("4", Play.Label(Field + "/ui/stage_level/now"));
+        Assert.Equal(DEF_Balancing_Monster.getMonsterHP, field.MonsterMaxHP);
+
+        // Every fifth kill may drop a cash piece; a tap on the field picks up one.
+        Random.InitState(3);
+        for (int i = 0; i < 120 && DEF.Cash == 50; i++)
+        {
+            Play.Wait(1);
+            Play.Tap(Field, "OnClick_GetCash");
+        }
+        Assert.Equal(51, DEF.Cash);
+        Assert.True(DEF.MonsterKillCount >= 19);
+        Assert.Equal(DEF.MonsterKillCount / 5 + 1, DEF.STAGE);
+        Assert.Empty(Engine.Exceptions);
+    }
+}
