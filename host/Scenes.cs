@@ -49,6 +49,8 @@ namespace Host
                 // The alert popup, and the shop's reward popups and loading panel (the panel's close
                 // refuses while a cash popup is up).
                 Inactive("UI Root/Camera/pop");
+                // An event costume's row opens this popup only while it is hidden.
+                Inactive("UI Root/screen_game/pop_event/pop_event_costume");
                 foreach (string pop in new[] { "loading", "pop_confirm", "pop_shop_coin", "pop_shop_key", "pop_shop_jewel",
                                                "pop_shop_cash", "pop_shop_cash_soul", "pop_shop_ruby_soul" })
                     Inactive("UI Root/screen_game/page_shop/" + pop);
