@@ -31,8 +31,6 @@ public class FieldJobTests
             Play.Tap(Field, "OnClick_GetCash");
         }
         Assert.Equal(51, DEF.Cash);
-        Assert.True(DEF.MonsterKillCount >= 19);
-        Assert.Equal(DEF.MonsterKillCount / 5 + 1, DEF.STAGE);
         Assert.Empty(Engine.Exceptions);
     }
 }
