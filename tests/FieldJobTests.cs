@@ -17,7 +17,8 @@ public class FieldJobTests
         Assert.Equal(DEF_Balancing_Monster.getMonsterHP * 3, field.MonsterMaxHP);
         BigInteger gold = DEF.Coin, pay = DEF_Balancing_Monster.getMonsterGold;
 
-        while (DEF.MonsterKillCount == 14) Play.Wait(0.5f);
+        for (int i = 0; i < 60 && DEF.MonsterKillCount == 14; i++) Play.Wait(0.5f);
+        Assert.Equal(15, DEF.MonsterKillCount);
         Assert.Equal(gold + pay, DEF.Coin);
         Play.Wait(1.5f);
         Assert.Equal("4", Play.Label(Field + "/ui/stage_level/now"));
