@@ -138,9 +138,13 @@ namespace Host
             return path.ToString();
         }
 
-        /// <summary>Unity sends OnApplicationQuit to every object before it stops (RootInit saves there).</summary>
+        /// <summary>
+        /// Unity sends OnApplicationQuit to every object before it stops (RootInit saves there); a
+        /// restart of the device's activity ends the process without it.
+        /// </summary>
         public static void Quit()
         {
+            if (Engine.Restarting) return;
             foreach (GameObject root in new System.Collections.Generic.List<GameObject>(Engine.Roots))
                 root.BroadcastMessage("OnApplicationQuit", SendMessageOptions.DontRequireReceiver);
         }

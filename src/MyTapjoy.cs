@@ -337,6 +337,8 @@ public class MyTapjoy : MonoBehaviour
 
     public void VideoResult()
     {
+        GameObject.Find("UI Root").transform.Find("screen_game").Find("page_shop").GetComponent<page_shop>().GetCash(m_RewardCash);
+        m_RewardCash = 0;
     }
 
     #region CONNECT CALLBACKS

@@ -50,11 +50,17 @@ static class Play
         JsonNode save = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "returning.json")));
         foreach (var (field, value) in fields)
             save[field.Contains('.') ? field : "DEF." + field] = JsonSerializer.SerializeToNode(value);
-        Engine.Reset();
         RootInit.gLoadBlock = false;
         RootInit.gSaveBlock = false;
         PlayerPrefs.DeleteAll();
         EncryptedPlayerPrefs.SetString("gSave", save.ToJsonString());
+        Start();
+    }
+
+    /// <summary>The next start of a returning player, from the save as it is: up to the field.</summary>
+    public static void Start()
+    {
+        Engine.Reset();
         Scenes.Start();
         Engine.Run(12);
         Tap("UI Root/Camera/screen_intro", "OnClick_Start");

@@ -1,12 +1,13 @@
 // Stand-in for the game's server (the "sc_gate_ver2" gate and its pages): a small HttpListener on
 // 127.0.0.1 that answers each `page` the game posts, in the reply format the game parses, from what
-// it has been sent (kept in memory), the clock and data.txt. Purchases always answer unpaid.
+// it has been sent (kept in memory; saves also in a file, GAME_SERVER_SAVES), the clock and data.txt. Purchases always answer unpaid.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Text.Json;
 using System.Web;
 
 public static class GameServer
@@ -20,8 +21,14 @@ public static class GameServer
     }
 
     static readonly Dictionary<string, Player> Players = new Dictionary<string, Player>();
-    static readonly Dictionary<string, string> Saves = new Dictionary<string, string>();   // id -> save blob
-    static readonly HashSet<string> Recovery = new HashSet<string>();
+    // Saves (id -> save blob) and recovery requests, kept in the file that GAME_SERVER_SAVES names
+    // (when set): read at start, written after each change, so that the next run finds them.
+    class Kept { public Dictionary<string, string> Saves { get; set; } = new(); public HashSet<string> Recovery { get; set; } = new(); }
+    static readonly string KeptFile = Environment.GetEnvironmentVariable("GAME_SERVER_SAVES");
+    static readonly Kept Store = File.Exists(KeptFile ?? "") ? JsonSerializer.Deserialize<Kept>(File.ReadAllText(KeptFile)) : new Kept();
+    static Dictionary<string, string> Saves => Store.Saves;
+    static HashSet<string> Recovery => Store.Recovery;
+    static void Keep() { if (!string.IsNullOrEmpty(KeptFile)) File.WriteAllText(KeptFile, JsonSerializer.Serialize(Store)); }
     static readonly List<string[]> Data = new List<string[]>();
     static readonly DateTime Started = DateTime.UtcNow;
     static int ListVersion;
@@ -96,7 +103,7 @@ public static class GameServer
             case "sc_movedata3":
             {
                 string id = string.IsNullOrEmpty(f["googleid"]) ? f["rankid"] : f["googleid"];
-                if (mode == "SAVE") { Saves[id] = f["data"]; return "OK"; }
+                if (mode == "SAVE") { Saves[id] = f["data"]; Keep(); return "OK"; }
                 if (mode == "LOAD_CHECK") return Saved(id) != null ? "OK" : "NODATA";
                 if (mode == "LOAD") return Saved(id) ?? (Players.ContainsKey(f["rankid"] ?? string.Empty) ? "NODATA" : "NOUSER");
                 return "OK";
@@ -104,10 +111,10 @@ public static class GameServer
             case "sc_savedata3":
             {
                 string id = f["rankid"];
-                if (mode == "SAVE") { Saves[id] = f["savedata"]; if (!string.IsNullOrEmpty(f["phone"])) Saves["tel:" + f["phone"]] = f["savedata"]; return "OK"; }
-                if (mode == "RECOVERY_REQUEST") { if (Saved(id) == null) return "FAIL_ID"; Recovery.Add(id); return "OK"; }
+                if (mode == "SAVE") { Saves[id] = f["savedata"]; if (!string.IsNullOrEmpty(f["phone"])) Saves["tel:" + f["phone"]] = f["savedata"]; Keep(); return "OK"; }
+                if (mode == "RECOVERY_REQUEST") { if (Saved(id) == null) return "FAIL_ID"; Recovery.Add(id); Keep(); return "OK"; }
                 if (mode == "RECOVERY_READY_CHECK") return Recovery.Contains(id) && Saved(id) != null ? "SUCCESS" : "WAIT";
-                if (mode == "RECOVERY_LOAD") return Saved(id) ?? "FAIL";
+                if (mode == "RECOVERY_LOAD") return Saved(id) is string save ? "OK_" + save : "FAIL";
                 return "OK";
             }
             case "sc_movedata_event_by_tel":
@@ -116,7 +123,7 @@ public static class GameServer
             {
                 string id = "ios:" + f["rankid"];
                 if (mode == "CHECK") return Saved(id) != null ? "LOAD_READY" : "SAVE_READY";
-                if (mode == "SAVE") { Saves[id] = f["data"]; return "OK"; }
+                if (mode == "SAVE") { Saves[id] = f["data"]; Keep(); return "OK"; }
                 if (mode == "LOAD") return Saved(id) ?? "NODATA";
                 return "OK";
             }

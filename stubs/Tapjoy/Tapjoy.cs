@@ -1,6 +1,8 @@
 // Stand-in for the Tapjoy Unity SDK (TapjoyUnity.Tapjoy), in the way its test mode answers: Connect
-// succeeds on the next frame; the currency balance is 0 and spending leaves 0; events and
-// purchases are tracked nowhere. Callbacks come on the next frame, as the SDK's do.
+// succeeds on the next frame; the currency balance starts from the setting TAPJOY_BALANCE (0 when
+// unset), AwardCurrency raises it, GetCurrencyBalance answers it and SpendCurrency lowers it (more
+// than the balance fails); events and purchases are tracked nowhere. Callbacks come on the next
+// frame, as the SDK's do.
 namespace Tapjoy
 {
     /// <summary>Placeholder: src/page_field.cs imports the Tapjoy namespace without using it.</summary>
@@ -11,7 +13,7 @@ namespace TapjoyUnity
 {
     using StubSupport;
 
-    // The events for what never happens here (failures, awards, videos) are declared but not raised.
+    // The events for what never happens here (connect and balance failures, earnings, videos) are declared but not raised.
 #pragma warning disable CS0067
 
     public delegate void OnConnectSuccessHandler();
@@ -28,6 +30,8 @@ namespace TapjoyUnity
         const string CurrencyName = "Currency";
 
         public static bool IsConnected { get; private set; }
+
+        static int balance = int.TryParse(System.Environment.GetEnvironmentVariable("TAPJOY_BALANCE"), out int b) ? b : 0;
 
         public static event OnConnectSuccessHandler OnConnectSuccess;
         public static event OnConnectFailureHandler OnConnectFailure;
@@ -59,7 +63,7 @@ namespace TapjoyUnity
         {
             Later.Run(() =>
             {
-                if (OnGetCurrencyBalanceResponse != null) OnGetCurrencyBalanceResponse(CurrencyName, 0);
+                if (OnGetCurrencyBalanceResponse != null) OnGetCurrencyBalanceResponse(CurrencyName, balance);
             });
         }
 
@@ -67,7 +71,18 @@ namespace TapjoyUnity
         {
             Later.Run(() =>
             {
-                if (OnSpendCurrencyResponse != null) OnSpendCurrencyResponse(CurrencyName, 0);
+                if (amount > balance) { if (OnSpendCurrencyResponseFailure != null) OnSpendCurrencyResponseFailure("Balance not enough"); return; }
+                balance -= amount;
+                if (OnSpendCurrencyResponse != null) OnSpendCurrencyResponse(CurrencyName, balance);
+            });
+        }
+
+        public static void AwardCurrency(int amount)
+        {
+            Later.Run(() =>
+            {
+                balance += amount;
+                if (OnAwardCurrencyResponse != null) OnAwardCurrencyResponse(CurrencyName, balance);
             });
         }
 

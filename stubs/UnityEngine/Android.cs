@@ -52,7 +52,7 @@ namespace UnityEngine
             // Billing: the purchase fails; the success callbacks (BuyProduct_Android, BuyProductTStore) never come.
             ["IAP_BuyItem"] = product => Reply("MyAndroidPlugin", "ResultFromAndroid", "IAP_BuyItem FAIL " + product),
             ["UnityCall_OneStoreIAP"] = product => Reply("MyAndroidPlugin", "ResultFromAndroid", "OneStoreIAP FAIL " + product),
-            ["RestartGame"] = _ => Application.Quit(),
+            ["RestartGame"] = _ => { Engine.Restarting = true; Application.Quit(); },
         };
 
         static string Gmt()

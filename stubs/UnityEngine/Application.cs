@@ -1,5 +1,5 @@
 // Stand-in for Unity's Application, Time, Debug, Screen, SystemInfo, Input, GUILayout and the
-// script attributes. The device is an Android phone; OpenURL and Quit are only logged.
+// script attributes. The device is an Android phone (its language and ID settings); OpenURL and Quit are only logged.
 using System;
 using System.IO;
 
@@ -23,7 +23,9 @@ namespace UnityEngine
     public static class Application
     {
         public static RuntimePlatform platform => RuntimePlatform.Android;
-        public static SystemLanguage systemLanguage => SystemLanguage.English;
+        /// <summary>Env var DEVICE_LANGUAGE (a SystemLanguage name, e.g. Korean) if set, else English.</summary>
+        public static SystemLanguage systemLanguage =>
+            Enum.TryParse(Environment.GetEnvironmentVariable("DEVICE_LANGUAGE"), out SystemLanguage l) ? l : SystemLanguage.English;
         public static bool isEditor => false;
         public static bool isPlaying => true;
         public static bool isMobilePlatform => true;
@@ -105,7 +107,8 @@ namespace UnityEngine
 
     public static class SystemInfo
     {
-        public static string deviceUniqueIdentifier => "5f3a1c9e0b7d4e6a8c2f1b3d5e7a9c0b";
+        /// <summary>Env var DEVICE_ID if set (another phone), else this device's.</summary>
+        public static string deviceUniqueIdentifier => Environment.GetEnvironmentVariable("DEVICE_ID") ?? "5f3a1c9e0b7d4e6a8c2f1b3d5e7a9c0b";
         public static string deviceModel => "Android Device";
         public static string deviceName => "android";
         public static string operatingSystem => "Android OS 9 / API-28";

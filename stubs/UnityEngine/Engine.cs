@@ -19,6 +19,8 @@ namespace UnityEngine
         public static Action<string> SceneBuilder;
         /// <summary>Set by Application.Quit (and the activity's RestartGame).</summary>
         public static bool QuitRequested;
+        /// <summary>Set by the activity's RestartGame: the process ends without OnApplicationQuit.</summary>
+        public static bool Restarting;
         /// <summary>Exceptions thrown by game code inside messages, coroutines and Invoke (Unity logs them and goes on).</summary>
         public static readonly List<Exception> Exceptions = new List<Exception>();
 
@@ -87,7 +89,7 @@ namespace UnityEngine
                     foreach (var c in t.gameObject.components) c.m_Destroyed = true;
                 }
             roots.Clear(); behaviours.Clear(); destroyQueue.Clear(); posted.Clear();
-            coroutines.Clear(); invokes.Clear(); pendingScene = null; QuitRequested = false;
+            coroutines.Clear(); invokes.Clear(); pendingScene = null; QuitRequested = Restarting = false;
             Exceptions.Clear(); Resources.cache.Clear();
             Time.time = Time.deltaTime = Time.unscaledTime = Time.unscaledDeltaTime = Time.timeSinceLevelLoad = 0;
             Time.frameCount = 0; Time.timeScale = 1;
