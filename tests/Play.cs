@@ -29,6 +29,8 @@ static class Play
         free.Stop();
         string saves = Path.Combine(Path.GetTempPath(), "game-server-saves-" + port + ".json");
         Environment.SetEnvironmentVariable("GAME_SERVER_SAVES", saves);
+        File.Delete(saves);
+        AppDomain.CurrentDomain.ProcessExit += (_, _) => File.Delete(saves);
         new Thread(() => GameServer.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
         string url = "http://127.0.0.1:" + port;
         for (int i = 0; i < 100; i++)

@@ -99,7 +99,8 @@ public class SaveJobTests
             }
             Engine.Reset();
             PlayerPrefs.DeleteAll();
-            DEF.gPlayCount = 0;
+            // A new process's player: no ranking ID, cash, kills or play yet.
+            DEF.gRankingID = string.Empty; DEF.gCash = 0; DEF.gHeroMonsterKillCount = 0; DEF.gPlayCount = 0; DEF.gTutorial = 0;
             Scenes.Start();
             Play.Wait(8);
             Play.Tap("UI Root/Camera/Story", "OnClick_LoadEventVersion");
