@@ -2,6 +2,7 @@
 // game makes on the activity is answered as its callback expects, by SendMessage (next frame, as
 // UnitySendMessage arrives) to the objects whose script has the callback. Billing answers that the
 // purchase failed; the device runs no other app of the maker and its clock was not changed.
+// RestartGame ends the game as a restart ends the process: without OnApplicationQuit.
 using System;
 using System.Collections.Generic;
 using System.Linq;
