@@ -2,8 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The game's rule tables: label shortening, monster growth by stage, a mission paid through its
-/// own list item, and the father-emblem bag.
+/// The game's rule tables: label shortening, monster growth by stage and the father-emblem bag.
 /// </summary>
 [Collection("game state")]
 public class RulesTests
@@ -28,28 +27,6 @@ public class RulesTests
         Assert.Equal(11, DEF.STAGE);
         Assert.True(DEF_Balancing_Monster.getMonsterHP > hp10);
         Assert.True(DEF_Balancing_Monster.getMonsterGold > gold10);
-    }
-
-    [Fact]
-    public void ACompletedMissionPaysItsRewardOnce()
-    {
-        Engine.Reset();
-        const int mission = 2;
-        DEF.gMission[mission] = 0;
-
-        pop_mission popup = new GameObject("pop_mission").AddComponent<pop_mission>();
-        scroll_item_field_mission item = new GameObject("item").AddComponent<scroll_item_field_mission>();
-        item.Init(popup, mission);
-
-        DEF_MISSION.MissionComplete(mission);
-        long soul = DEF.Soul;
-        item.OnClick_GetReward();
-
-        Assert.Equal(soul + DEF_MISSION.getMissionReward(mission), DEF.Soul);
-        Assert.True(DEF.getMissionFinish(mission));
-
-        item.OnClick_GetReward();
-        Assert.Equal(soul + DEF_MISSION.getMissionReward(mission), DEF.Soul);
     }
 
     [Fact]

@@ -85,7 +85,9 @@ public static class GameServer
             case "sc_servertime":
                 return NowMs.ToString();
             case "sc_servertime_daybase":
-                return (NowMs / 1000).ToString();
+                // The start of the server's day, in ms: its callers add a day (86,400,000) to it
+                // and compare it with sc_servertime.
+                return new DateTimeOffset(DateTime.Today).ToUnixTimeMilliseconds().ToString();
             case "sc_version5":
             {
                 string version = Int(f["version"]).ToString();
