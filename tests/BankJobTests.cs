@@ -1,0 +1,42 @@
+using System;
+using UnityEngine;
+using Xunit;
+
+/// <summary>The bank: what the hero earned while away, and its upgrade for cash (job 22).</summary>
+[Collection("game state")]
+public class BankJobTests
+{
+    const string Bank = Play.Root + "pop_bank";
+
+    [Fact]
+    public void TheBankPaysTheStagesWonWhileAwayOnceAndUpgradesForItsPrice()
+    {
+        // Away for an hour at stage 10, after the two rebirths that open the bank.
+        long saved = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 3600_000;
+        Play.Returning(("gResetCount", 2), ("gSaveTime", saved), ("gHeroMonsterKillCount", 9 * 5), ("gCash", 1500),
+                       ("gEventIndex", 7), ("gTutorial", 9008));
+        Assert.True(Play.Shown(Bank + "/pop/save"));
+        int won = int.Parse(Play.Label(Bank + "/pop/save/stage"));
+        Assert.True(won > 0);
+        Assert.Equal((won / 2).ToString(), Play.Label(Bank + "/pop/save/cash"));
+
+        Play.Tap(Bank + "/pop/save", "OnClick_SaveGet");
+        Play.Tap(Bank + "/pop/save", "OnClick_SaveGet");
+        long cash = 1500 + won / 2;
+        Assert.Equal(cash, DEF.Cash);
+
+        // Level 1 costs 1000 cash; level 2 costs 2000, more than is left.
+        Play.Tap(Bank + "/pop/button_up", "OnClick_Upgrade");
+        Play.Wait(0.2f);
+        Play.Tap(Bank + "/pop/button_cash", "OnClick_Upgrade_Cash");
+        Play.Tap(Bank + "/pop_confirm", "OnClick_Buy");
+        Assert.Equal(1, DEF.gBankLevel);
+        Assert.Equal(cash - 1000, DEF.Cash);
+        Play.Tap(Bank + "/pop/button_cash", "OnClick_Upgrade_Cash");
+        Play.Tap(Bank + "/pop_confirm", "OnClick_Buy");
+        Assert.Equal("alert/alert_less_cash", Play.Label("UI Root/Camera/pop/pop/text"));
+        Assert.Equal(1, DEF.gBankLevel);
+        Assert.Equal(cash - 1000, DEF.Cash);
+        Assert.Empty(Engine.Exceptions);
+    }
+}

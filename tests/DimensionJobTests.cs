@@ -1,0 +1,44 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>The dimension draw on the upgrade page's third tab (job 23).</summary>
+[Collection("game state")]
+public class DimensionJobTests
+{
+    const string Dimension = Play.Root + "page_upgrade/pop_dimention";
+
+    [Fact]
+    public void EachDrawOfTheDayCostsAHundredStonesMoreAndTheListShowsEachRelic()
+    {
+        var owned = new int[100];
+        owned[0] = owned[17] = 1;
+        Play.Returning(("gDimentionStone", 300), ("gDimention", owned), ("gDimentionCount", 0), ("gDimentionTime", 0),
+                       ("gEventIndex", 7), ("gTutorial", 9008));
+        Play.Tap(Play.Field.TrimEnd('/'), "OnClick_GoUpgrade");
+        Play.Tap(Play.Root + "page_upgrade", "OnClick_Tap3");
+        Assert.Equal("100", Play.Label(Dimension + "/button/dimention"));
+
+        Play.Tap(Dimension + "/button", "OpenResult");
+        Assert.Equal(200, DEF.Dimention);
+        Play.Wait(2);
+        Play.Tap(Dimension + "/pop_result", "CloseResult");
+        Assert.False(Play.Shown(Dimension + "/pop_result"));
+        Assert.Equal("200", Play.Label(Dimension + "/button/dimention"));
+
+        Play.Tap(Dimension + "/button", "OpenResult");
+        Assert.Equal(0, DEF.Dimention);
+        Play.Wait(2);
+        Play.Tap(Dimension + "/pop_result", "CloseResult");
+        Play.Tap(Dimension + "/button", "OpenResult");
+        Assert.Equal("alert/alert_less_dimention", Play.Label("UI Root/Camera/pop/pop/text"));
+        Assert.Equal(2, DEF.gDimentionCount);
+
+        // The list runs backwards: relic r is row 30 - r; a row shows its relic on the popup.
+        foreach (int relic in new[] { 0, 17 })
+        {
+            Play.Tap(Dimension + "/Scroll View/Grid/item(Clone)#" + (30 - relic), "OnClick");
+            Assert.Contains(GLOBAL.DIMENTION_NAME[relic], Play.Label(Dimension + "/text/title"));
+        }
+        Assert.Empty(Engine.Exceptions);
+    }
+}
