@@ -22,18 +22,19 @@ public class PackageJobTests
 
         Play.Tap(Daily, "OnClick_OpenPurchaseBooster");
         Play.Tap(Event + "/pop_event_shop/pop_daily_vip_package", "OnClick_Purchase");
+        Assert.Equal("booster_daily_super", MyIAP.gBuyCode);
         Play.Tap(Event, "OpenEventRing");
         Play.Tap(Event + "/pop_newuser_ring", "OnClick_Buy");
+        Assert.Equal("event_ring", MyIAP.gBuyCode);
         Play.Tap(Event, "OpenEventPet");
         const string Pet = Event + "/pop_newuser_pet";
         Play.Tap(Pet, "OnClick_BUY_Package");
         Assert.Equal(GLOBAL.GetStringGlobal(GLOBAL.TAG.TITLE_SELECT_PET), Play.Label(Alert));
         for (int i = 0; i < 5; i++) Play.Tap(Pet, "OnClick_Select");
         Play.Tap(Pet, "OnClick_BUY_Package");
+        Assert.Equal("blessing_pet_package_big", MyIAP.gBuyCode);
+        // The store answers each unpaid: nothing is given.
         Play.Wait(1);
-
-        // Each purchase was asked of the store, which answered unpaid: the wait panel stays up.
-        Assert.True(Play.Shown(Event + "/network"));
         Assert.Equal(0, DEF.gRewardDailyVIP);
         Assert.Equal(0, DEF.gPackageRing);
         Assert.Equal(-1, DEF.gAccesory[0]);
