@@ -46,6 +46,13 @@ namespace Host
                 Inactive("UI Root/screen_game/page_field/pop_setting");
                 Inactive("UI Root/screen_game/page_field/pop_setting/pop/pop_wait");
                 Inactive("UI Root/screen_game/page_hero/pop_weapon_upgrade");
+                // The bank and the gold box (the field opens the box only while neither is shown),
+                // the event popups' hub and the two of its popups whose shown state the hub reads
+                // (pop_event.cs:108, 211).
+                Inactive("UI Root/screen_game/pop_bank");
+                Inactive("UI Root/screen_game/page_field/pop_gold_box");
+                foreach (string pop in new[] { "", "/pop_event_costume", "/pop_event_alphabet" })
+                    Inactive("UI Root/screen_game/pop_event" + pop);
                 // RootInit.Awake runs Init, which finds every page under Camera and screen_game.
                 GameObject.Find("UI Root").AddComponent<RootInit>();
                 // Receives the ad network's answers by its name (MyTnk asks for it).

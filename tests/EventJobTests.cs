@@ -25,4 +25,17 @@ public class EventJobTests
         Assert.Matches(new Regex(@"^\d\d:\d\d:\d\d$"), Play.Label(Three + "/pop_event_three_bonus/time"));
         Assert.Empty(Engine.Exceptions);
     }
+
+    [Fact]
+    public void AnEventCostumeOnTheGuardPageOpensTheEventOfferNotACashUnlock()
+    {
+        Play.Returning(("gCash", 100000), ("gEventIndex", 7), ("gTutorial", 9008));
+        Play.Tap(Play.Field.TrimEnd('/'), "OnClick_GoGuard");
+        Play.Tap(Play.Root + "page_guard", "OnClick_Tap1");
+        Play.Tap(Play.Root + "page_guard/Scroll View1/Grid/item(Clone)#32", "OnClick_UP");   // armor 31
+        Assert.True(Play.Shown(Play.Root + "pop_event/pop_event_costume"));
+        Assert.Equal(0, DEF_COSTUME.Level(DEF_COSTUME.SORT.ARMOR, 31));
+        Assert.Equal(100000, DEF.Cash);
+        Assert.Empty(Engine.Exceptions);
+    }
 }
