@@ -2,19 +2,23 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The bank: what the hero earned while away, and its upgrade for cash (job 22).</summary>
+/// <summary>The bank: what the hero earned while away, keys and tickets made meanwhile, and its upgrade (job 22).</summary>
 [Collection("game state")]
 public class BankJobTests
 {
     const string Bank = Play.Root + "pop_bank";
 
     [Fact]
-    public void TheBankPaysTheStagesWonWhileAwayOnceAndUpgradesForItsPrice()
+    public void TheBankPaysWhatWasWonWhileAwayOnceAndUpgradesForItsPrice()
     {
-        // Away for an hour at stage 10, after the two rebirths that open the bank.
-        long saved = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds() - 3600_000;
-        Play.Returning(("gResetCount", 2), ("gSaveTime", saved), ("gHeroMonsterKillCount", 9 * 5), ("gCash", 1500),
+        // Away for an hour at stage 10, after the two rebirths that open the bank; a key is made
+        // every 5 minutes and a dungeon ticket every 10, counted from the last one made.
+        long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        Play.Returning(("gResetCount", 2), ("gSaveTime", now - 3600_000), ("gHeroMonsterKillCount", 9 * 5), ("gCash", 1500),
+                       ("gKey", 5), ("gKeyTime", DateTime.Now.AddMinutes(-21).Ticks), ("gDungeonTicket", 0), ("gDungeonTime", now - 31 * 60_000),
                        ("gEventIndex", 7), ("gTutorial", 9008));
+        Assert.Equal(9, DEF.gKey);
+        Assert.Equal(3, DEF.gDungeonTicket);
         Assert.True(Play.Shown(Bank + "/pop/save"));
         int won = int.Parse(Play.Label(Bank + "/pop/save/stage"));
         Assert.True(won > 0);

@@ -9,7 +9,7 @@ public class ResetJobTests
     public void ARebirthForSoulDoublesItsDimensionStonesAndStartsAgainAtStageOne()
     {
         // Stage 2021: 10 + 20 dimension stones. The cash rebirth costs 500, the soul one 500 soul.
-        Play.Returning(("gHeroMonsterKillCount", 2020 * 5), ("gCash", 400), ("gSoul", 500), ("gInfoShow", 3),
+        Play.Returning(("gHeroMonsterKillCount", 2020 * 5), ("gCash", 400), ("gSoul", 500), ("gEmble", "0"), ("gInfoShow", 3),
                        ("gEventIndex", 7), ("gTutorial", 9008));
         const string Reset = "UI Root/Camera/pop_reset";
         Play.Tap(Play.Field.TrimEnd('/'), "OnClick_GoUpgrade");
@@ -28,7 +28,9 @@ public class ResetJobTests
         Assert.Equal(60, DEF.Dimention);
         Assert.Equal(1, DEF.gResetCount);
         Assert.Equal(1, DEF.STAGE);
+        // The reward shows the emblems given, the player having had none.
         Assert.True(DEF.Emble > 0);
+        Assert.Equal(DEF_String.ShowShort(DEF.Emble.ToString()), Play.Label(Reset + "/pop_reset_fade_out/pop/pop/emble"));
         Assert.Empty(Engine.Exceptions);
     }
 }
