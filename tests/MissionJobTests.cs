@@ -1,12 +1,10 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The field missions and the event shop's daily stage mission (job 19).</summary>
+/// <summary>The field missions, and the event shop's daily stage and repeat missions (job 19).</summary>
 [Collection("game state")]
 public class MissionJobTests
 {
-    const string DayStage = Play.Root + "pop_event/pop_event_shop/tap_starter_package/Scroll View/Grid/item_mission_day_stage";
-
     [Fact]
     public void ADoneMissionPaysItsSoulOnceAndAnUndoneOneNothing()
     {
@@ -27,19 +25,25 @@ public class MissionJobTests
     }
 
     [Fact]
-    public void TheDailyStageMissionPaysOnceUntilTheServersDayEnds()
+    public void TheDailyMissionsPayOnceUntilTheServersDayEnds()
     {
-        Play.Returning(("gCash", 0), ("gHeroMonsterKillCount", 520 * 5), ("gDayMissionTime", 0), ("gEventIndex", 7), ("gTutorial", 9008));
+        const string Grid = Play.Root + "pop_event/pop_event_shop/tap_starter_package/Scroll View/Grid/";
+        Play.Returning(("gCash", 0), ("gHeroMonsterKillCount", 520 * 5), ("gDayMissionTime", 0), ("gManagerLevel", 1),
+                       ("gRepeatMission", new[] { 1, 1, 1, 1, 1, 0, 0, 0, 0, 0 }), ("gEventIndex", 7), ("gTutorial", 9008));
         Play.Tap(Play.Root + "pop_event", "Open_EventShop");
-        Play.Tap(DayStage, "OnClick_Get");
-        Assert.Equal(100, DEF.Cash);
-        Assert.Equal("LV.2 1000 STAGE", Play.Label(DayStage + "/name"));
+        // Stage 500 pays 100 and the next asks for stage 1000; the five repeat missions pay 1000.
+        Play.Tap(Grid + "item_mission_day_stage", "OnClick_Get");
+        Assert.Equal("LV.2 1000 STAGE", Play.Label(Grid + "item_mission_day_stage/name"));
+        Play.Tap(Grid + "item_mission_day_repeat", "OnClick_GetReward");
+        Assert.Equal(1100, DEF.Cash);
 
         // The next day starts at the server's midnight, not a second later.
         Play.Wait(2);
-        Play.Tap(DayStage, "OnClick_Get");
-        Assert.Equal(100, DEF.Cash);
+        Play.Tap(Grid + "item_mission_day_stage", "OnClick_Get");
+        Assert.Equal(1100, DEF.Cash);
         Assert.Equal(1, DEF.gDayMissionIndex);
+        Assert.True(Play.Shown(Grid + "item_mission_day_repeat/button_finish"));
+        Assert.False(Play.Shown(Grid + "item_mission_day_repeat/button_ing"));
         Assert.Empty(Engine.Exceptions);
     }
 }
