@@ -46,6 +46,17 @@ namespace Host
                 Inactive("UI Root/screen_game/page_field/pop_setting");
                 Inactive("UI Root/screen_game/page_field/pop_setting/pop/pop_wait");
                 Inactive("UI Root/screen_game/page_hero/pop_weapon_upgrade");
+                // Sub-popups whose being open the code tests: the jewel auto-merge waits while
+                // pop_jewel_auto is open, the soul list's arrows while a plus/level/grade popup is,
+                // the soul field's close shuts its shop popups first, the dungeon list's back and
+                // close shut (and send) the soul weapon screen.
+                foreach (string pop in new[] { "pop_jewel_auto", "pop_jewel_bag", "pop_jewel_all" })
+                    Inactive("UI Root/screen_game/pop_jewel/" + pop);
+                Inactive(Dungeons + "pop_hero_soulweapon");
+                foreach (string pop in new[] { "pop_soul_plus", "pop_soul_levelup", "pop_soul_gradeup" })
+                    Inactive(Dungeons + "pop_hero_soulweapon/pop_soul_list/" + pop);
+                foreach (string pop in new[] { "pop_soul_field_potion_buy", "pop_soul_field_bag_upgrade", "pop_soul_field_gold_buy" })
+                    Inactive(Dungeons + "pop_soul_field/" + pop);
                 // RootInit.Awake runs Init, which finds every page under Camera and screen_game.
                 GameObject.Find("UI Root").AddComponent<RootInit>();
                 // Receives the ad network's answers by its name (MyTnk asks for it).

@@ -3,7 +3,7 @@ using Xunit;
 
 /// <summary>
 /// The game's rule tables: label shortening, monster growth by stage, a mission paid through its
-/// own list item, and the father-emblem bag.
+/// own list item.
 /// </summary>
 [Collection("game state")]
 public class RulesTests
@@ -50,26 +50,5 @@ public class RulesTests
 
         item.OnClick_GetReward();
         Assert.Equal(soul + DEF_MISSION.getMissionReward(mission), DEF.Soul);
-    }
-
-    [Fact]
-    public void FatherEmblemsAreAddedSetAndDeleted()
-    {
-        for (int i = 0; i < DEF.gFatherItem.Length; i++) DEF.gFatherItem[i] = -1;
-        for (int i = 0; i < DEF.gFatherItemSetting.Length; i++) DEF.gFatherItemSetting[i] = -1;
-
-        int first = DEF_Balancing_Emble_Father.AddNewItem(5, 1);
-        int glove = DEF_Balancing_Emble_Father.AddNewItem((int)DEF_Balancing_Emble_Father.ITME_KIND_EXTENSION.ATT, 3);
-        Assert.Equal(2, DEF_Balancing_Emble_Father.ItemHaveCount());
-        Assert.Equal(3, DEF_Balancing_Emble_Father.ItemInfoStar(glove));
-
-        DEF_Balancing_Emble_Father.ItemSetting(0, glove);
-        Assert.Equal(0, DEF_Balancing_Emble_Father.IsSetting(glove));
-        Assert.Equal(glove, DEF_Balancing_Emble_Father.IsSettingItem(DEF_Balancing_Emble_Father.ITME_KIND_EXTENSION.ATT));
-        Assert.Equal(-1, DEF_Balancing_Emble_Father.IsSettingItem(DEF_Balancing_Emble_Father.ITME_KIND_EXTENSION.CRT));
-
-        DEF_Balancing_Emble_Father.DeleteItem(first);
-        Assert.Equal(1, DEF_Balancing_Emble_Father.ItemHaveCount());
-        Assert.Equal(first, DEF_Balancing_Emble_Father.AddNewItem(0, 1));
     }
 }

@@ -1,0 +1,146 @@
+using UnityEngine;
+using Xunit;
+
+/// <summary>
+/// Soul weapons (job 12) and the soul field (job 13), reached from the dungeon list
+/// (pop_select_dungeon Open) of a player with a ranking ID and the 34th sword.
+/// </summary>
+[Collection("game state")]
+public class SoulJobTests
+{
+    const string Select = Play.Field + "pop_select_dungeon/";
+    const string Hero = Select + "pop_hero_soulweapon/";
+    const string List = Hero + "pop_soul_list/";
+
+    static void OpenSoulWeapons(params (string, object)[] save)
+    {
+        Play.Returning(save);
+        Play.Tap(Select.TrimEnd('/'), "Open");
+        Play.Tap(Select + "pop_select_dungeon_mode", "OnClick_GoSoulDungeon");
+    }
+
+    static readonly (string, object)[] Player = { ("gRankingID", "tester"), ("gBestSword", 34), ("gTutorial", 9008), ("gEventIndex", 7) };
+
+    static (string, object)[] With(params (string, object)[] fields) => [.. Player, .. fields];
+
+    [Fact]
+    public void TheSoulShopSellsTenPiecesAndPlusStonesForCash()
+    {
+        OpenSoulWeapons(With(("gCash", 4000)));
+        const string Shop = Hero + "pop_soul_shop/";
+        Play.Tap(Hero + "pop", "OnClick_OpenShop");
+
+        Play.Tap(Shop + "pop/package_cash/button", "OnClick_First_Gatcha_Sword_Small");
+        Play.Tap(Shop + "pop_shop_confirm/pop/button_cash", "OnClick_Confirm");
+        Assert.Equal(1000, DEF.Cash);
+        Assert.Equal(1 + 10, DEF.SoulWeaponList(DEF.SoulWeapon.SWORD).Count);
+
+        Play.Tap(Shop + "pop/package_cash/button", "OnClick_First_Gatcha_Sword_Small");
+        Play.Tap(Shop + "pop_shop_confirm/pop/button_cash", "OnClick_Confirm");
+        Assert.Contains("alert_less_cash", Play.Label("UI Root/Camera/pop/pop/text"));
+        Assert.Equal(11, DEF.SoulWeaponList(DEF.SoulWeapon.SWORD).Count);
+
+        Play.Tap(Shop + "pop/package_stone/button", "OnClick_First_Gatcha_Plus");
+        Play.Tap(Shop + "pop_shop_confirm/pop/button_cash", "OnClick_Confirm");
+        Assert.Equal(0, DEF.Cash);
+        Assert.InRange(DEF.gSoulItemPlus, 30, 100);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void APieceIsGradedUpPlussedAndLevelledFromTheSoulList()
+    {
+        // Worn: a sword at level 0 and a shield at plus 10, level 10; each has a spare of its slot.
+        OpenSoulWeapons(With(("gCash", 1000), ("gSoulItemBase", 50), ("gSoulItemPlusBless", 30),
+            ("gSoulWeaponSword", new[] { "100@0@0@0@0@1@0@", "106@0@0@0@0@0@0@" }),
+            ("gSoulWeaponShield", new[] { "101@10@10@0@0@1@0@", "107@10@10@0@0@0@0@" })));
+        long attack = long.Parse(Play.Label(Hero + "pop/info/att"));
+        Play.Tap(Hero + "pop/icon_sword", "OnClick_Icon");
+
+        // Grade-up takes 300 cash and the spare; the piece starts again at plus 0.
+        Play.Tap(List + "pop", "OnClick_Right");
+        Play.Tap(List + "pop", "OnClick_OpenGradeUP");
+        Play.Tap(List + "pop_soul_gradeup/pop/list/Scroll View/Grid/icon(Clone)#1", "OnClick_Select");
+        Play.Tap(List + "pop_soul_gradeup/pop/list/Scroll View/Grid/icon(Clone)#1", "OnClick_Select");
+        Play.Tap(List + "pop_soul_gradeup/pop/button_up", "OnClick_UP");
+        struct_soulmode_weapon shield = DEF.GetFocusSoulWeapon(DEF.SoulWeapon.SHIELD);
+        Assert.Equal((1000 - 300, 1, 0), (DEF.Cash, shield.Grade, shield.Plus));
+        Assert.Single(DEF.SoulWeaponList(DEF.SoulWeapon.SHIELD), w => !w.IsDelete);
+
+        // With no plus stones the plus does nothing; blessed stones always add one, 10 + 2 a grade.
+        Play.Tap(List + "pop", "OnClick_OpenPlusUP");
+        Play.Tap(List + "pop_soul_plus/pop/button_up", "OnClick_UP");
+        Play.Tap(List + "pop_soul_plus/pop/button_bless", "OnClick_UP_Bless");
+        Assert.Equal((1, 30 - 12), (shield.Plus, DEF.gSoulItemPlusBless));
+        Play.Tap(List + "pop_soul_plus", "Close");
+
+        // Level-up feeds the spare sword (22 exp, 10 a level) for 20 base items.
+        Play.Tap(List + "pop", "OnClick_Left");
+        Play.Tap(List + "pop", "OnClick_OpenLevelUP");
+        Play.Tap(List + "pop_soul_levelup/pop/list/Scroll View/Grid/icon(Clone)#1", "OnClick_Select");
+        Play.Tap(List + "pop_soul_levelup/pop/list/Scroll View/Grid/icon(Clone)#1", "OnClick_Select");
+        Play.Tap(List + "pop_soul_levelup/pop/button_up", "OnClick_UP");
+        struct_soulmode_weapon sword = DEF.GetFocusSoulWeapon(DEF.SoulWeapon.SWORD);
+        Assert.Equal((30, 2, 2), (DEF.gSoulItemBase, sword.Level, sword.Exp));
+        Assert.Equal("2", Play.Label(List + "pop/info/icon/level"));
+
+        // Back on the hero screen the soul mode's attack counts the levelled sword.
+        Play.Tap(List + "pop", "OnClick_Close");
+        Assert.Equal(DEF_Balancing_SoulMode.nowATT.ToString(), Play.Label(Hero + "pop/info/att"));
+        Assert.True(DEF_Balancing_SoulMode.nowATT > attack);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void AFullSoulBoxGivesItsStoneOnceAndTheStonePowersItsNecklace()
+    {
+        OpenSoulWeapons(With(("gDungeonSoulGage", new[] { 10, 0, 0, 0, 0, 0, 0, 0, 0, 0 }),
+            ("gDungeonSoulRewardSort", new[] { (int)DEF.SoulStone.CRT, 0, 0, 0, 0, 0, 0, 0, 0, 0 })));
+        Play.Tap(Select + "pop_dungeon/list_4", "OnClick_GetSoulBox");
+        Play.Tap(Select + "pop_soulbox_result", "OnClick_Close");
+        Play.Tap(Select + "pop_dungeon/list_4", "OnClick_GetSoulBox");
+        Assert.Equal(1, DEF.GetSoulStoneListCount(DEF.SoulStone.CRT));
+        Assert.Equal(0, DEF.gDungeonSoulGage[0]);
+
+        // The dungeon list's soul stone button leads to the hero page's necklaces; the stone is spent on its own.
+        Play.Tap(Select.TrimEnd('/'), "OnClick_GoSoulStone");
+        const string Stones = Play.Root + "page_hero/pop_soul_stone/";
+        Play.Tap(Stones + "Scroll View/show_list/icon_stone(Clone)#" + (1 + (int)DEF.SoulStone.CRT), "OnClick_OpenUpgradePOP");
+        Play.Tap(Stones + "pop_stone_upgrade/pop/select/button_base", "OnClick_Start_Base");
+        Assert.Equal(0, DEF.GetSoulStoneListCount(DEF.SoulStone.CRT));
+        Assert.True(DEF.getStoneValue(DEF.SoulStone.CRT) > 0);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void TheSoulFieldSellsPotionsForGoldAndItsFightEndsWhenTheHeroFalls()
+    {
+        OpenSoulWeapons(With(("gNewBestStage", 5000), ("gSoulGold", 1000), ("gCash", 2000)));
+        const string Field = Select + "pop_soul_field/";
+        Play.Tap(Select + "pop_select_dungeon_mode", "OnClick_OpenSoulField");
+        Play.Tap(Field + "pop/Scroll View/Grid/scroll_soul_field(Clone)#1/button", "OnClick_Open");
+
+        // The doubled run costs 3000 cash: refused. Ten potions at 100 gold each.
+        Play.Tap(Field + "pop/pop_soul_field_confirm/pop/button_cash_double", "OnClick_GoField_Double");
+        Assert.Contains("alert_less_cash", Play.Label("UI Root/Camera/pop/pop/text"));
+        Assert.Equal(-1, DEF_SOUL_RING.FIELD);
+        Play.Tap(Field + "pop/pop_soul_field_confirm/pop/potion", "OnClick_BuyPotion");
+        Play.Tap(Field + "pop_soul_field_potion_buy/pop", "OnClick_10");
+        Play.Tap(Field + "pop_soul_field_potion_buy/pop", "OnClick_Buy");
+        Assert.Equal((0L, 3 + 10), (DEF.gSoulGold, DEF_SOUL_RING.COUNT_POTION(0)));
+
+        // A new hero's blows barely mark the field's first monster, whose first blow fells him.
+        Play.Tap(Field + "pop/pop_soul_field_confirm/pop/button_ok", "OnClick_GoField");
+        Assert.Equal(0, DEF_SOUL_RING.FIELD);
+        Play.Wait(5);
+        Assert.True(Play.Shown(Field + "pop_soul_field_ing/game_over"));
+        Assert.InRange(long.Parse(Play.Label(Field + "pop_soul_field_ing/info/gage_hp_moneter/hp")), 1, DEF_SOUL_FIELD.MONSTER_HP(0) - 1);
+        Play.Tap(Field + "pop_soul_field_ing", "OnClick_Close");
+        Assert.Equal(-1, DEF_SOUL_RING.FIELD);
+
+        // Closing the field goes back to the dungeon modes in one tap.
+        Play.Tap(Field.TrimEnd('/'), "OnClick_Close");
+        Assert.True(Play.Shown(Select + "pop_select_dungeon_mode"));
+        Assert.Empty(Engine.Exceptions);
+    }
+}
