@@ -12,21 +12,18 @@ public class SoulJobTests
     const string Hero = Select + "pop_hero_soulweapon/";
     const string List = Hero + "pop_soul_list/";
 
-    static void OpenSoulWeapons(params (string, object)[] save)
+    /// <summary>The dungeon list's soul dungeon, which shows the soul weapon screen, with the given save fields.</summary>
+    static void OpenSoulWeapons(params (string, object)[] fields)
     {
-        Play.Returning(save);
+        Play.Returning([("gRankingID", "tester"), ("gBestSword", 34), ("gTutorial", 9008), ("gEventIndex", 7), .. fields]);
         Play.Tap(Select.TrimEnd('/'), "Open");
         Play.Tap(Select + "pop_select_dungeon_mode", "OnClick_GoSoulDungeon");
     }
 
-    static readonly (string, object)[] Player = { ("gRankingID", "tester"), ("gBestSword", 34), ("gTutorial", 9008), ("gEventIndex", 7) };
-
-    static (string, object)[] With(params (string, object)[] fields) => [.. Player, .. fields];
-
     [Fact]
     public void TheSoulShopSellsTenPiecesAndPlusStonesForCash()
     {
-        OpenSoulWeapons(With(("gCash", 4000)));
+        OpenSoulWeapons(("gCash", 4000));
         const string Shop = Hero + "pop_soul_shop/";
         Play.Tap(Hero + "pop", "OnClick_OpenShop");
 
@@ -51,12 +48,13 @@ public class SoulJobTests
     public void APieceIsGradedUpPlussedAndLevelledFromTheSoulList()
     {
         // Worn: a sword at level 0 and a shield at plus 10, level 10; each has a spare of its slot.
-        OpenSoulWeapons(With(("gCash", 1000), ("gSoulItemBase", 50), ("gSoulItemPlusBless", 30),
+        OpenSoulWeapons(("gCash", 1000), ("gSoulItemBase", 50), ("gSoulItemPlusBless", 30),
             ("gSoulWeaponSword", new[] { "100@0@0@0@0@1@0@", "106@0@0@0@0@0@0@" }),
-            ("gSoulWeaponShield", new[] { "101@10@10@0@0@1@0@", "107@10@10@0@0@0@0@" })));
+            ("gSoulWeaponShield", new[] { "101@10@10@0@0@1@0@", "107@10@10@0@0@0@0@" }));
         long attack = long.Parse(Play.Label(Hero + "pop/info/att"));
         Play.Tap(Hero + "pop/icon_sword", "OnClick_Icon");
 
+        // The arrow turns to the shields (arrows answer while no plus/level/grade popup is open).
         // Grade-up takes 300 cash and the spare; the piece starts again at plus 0.
         Play.Tap(List + "pop", "OnClick_Right");
         Play.Tap(List + "pop", "OnClick_OpenGradeUP");
@@ -94,8 +92,8 @@ public class SoulJobTests
     [Fact]
     public void AFullSoulBoxGivesItsStoneOnceAndTheStonePowersItsNecklace()
     {
-        OpenSoulWeapons(With(("gDungeonSoulGage", new[] { 10, 0, 0, 0, 0, 0, 0, 0, 0, 0 }),
-            ("gDungeonSoulRewardSort", new[] { (int)DEF.SoulStone.CRT, 0, 0, 0, 0, 0, 0, 0, 0, 0 })));
+        OpenSoulWeapons(("gDungeonSoulGage", new[] { 10, 0, 0, 0, 0, 0, 0, 0, 0, 0 }),
+            ("gDungeonSoulRewardSort", new[] { (int)DEF.SoulStone.CRT, 0, 0, 0, 0, 0, 0, 0, 0, 0 }));
         Play.Tap(Select + "pop_dungeon/list_4", "OnClick_GetSoulBox");
         Play.Tap(Select + "pop_soulbox_result", "OnClick_Close");
         Play.Tap(Select + "pop_dungeon/list_4", "OnClick_GetSoulBox");
@@ -115,7 +113,7 @@ public class SoulJobTests
     [Fact]
     public void TheSoulFieldSellsPotionsForGoldAndItsFightEndsWhenTheHeroFalls()
     {
-        OpenSoulWeapons(With(("gNewBestStage", 5000), ("gSoulGold", 1000), ("gCash", 2000)));
+        OpenSoulWeapons(("gNewBestStage", 5000), ("gSoulGold", 1000), ("gCash", 2000));
         const string Field = Select + "pop_soul_field/";
         Play.Tap(Select + "pop_select_dungeon_mode", "OnClick_OpenSoulField");
         Play.Tap(Field + "pop/Scroll View/Grid/scroll_soul_field(Clone)#1/button", "OnClick_Open");
