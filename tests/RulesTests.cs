@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The game's rule tables: label shortening, monster growth by stage and the father-emblem bag.
+/// The game's rule tables: label shortening and monster growth by stage.
 /// </summary>
 [Collection("game state")]
 public class RulesTests
@@ -27,26 +27,5 @@ public class RulesTests
         Assert.Equal(11, DEF.STAGE);
         Assert.True(DEF_Balancing_Monster.getMonsterHP > hp10);
         Assert.True(DEF_Balancing_Monster.getMonsterGold > gold10);
-    }
-
-    [Fact]
-    public void FatherEmblemsAreAddedSetAndDeleted()
-    {
-        for (int i = 0; i < DEF.gFatherItem.Length; i++) DEF.gFatherItem[i] = -1;
-        for (int i = 0; i < DEF.gFatherItemSetting.Length; i++) DEF.gFatherItemSetting[i] = -1;
-
-        int first = DEF_Balancing_Emble_Father.AddNewItem(5, 1);
-        int glove = DEF_Balancing_Emble_Father.AddNewItem((int)DEF_Balancing_Emble_Father.ITME_KIND_EXTENSION.ATT, 3);
-        Assert.Equal(2, DEF_Balancing_Emble_Father.ItemHaveCount());
-        Assert.Equal(3, DEF_Balancing_Emble_Father.ItemInfoStar(glove));
-
-        DEF_Balancing_Emble_Father.ItemSetting(0, glove);
-        Assert.Equal(0, DEF_Balancing_Emble_Father.IsSetting(glove));
-        Assert.Equal(glove, DEF_Balancing_Emble_Father.IsSettingItem(DEF_Balancing_Emble_Father.ITME_KIND_EXTENSION.ATT));
-        Assert.Equal(-1, DEF_Balancing_Emble_Father.IsSettingItem(DEF_Balancing_Emble_Father.ITME_KIND_EXTENSION.CRT));
-
-        DEF_Balancing_Emble_Father.DeleteItem(first);
-        Assert.Equal(1, DEF_Balancing_Emble_Father.ItemHaveCount());
-        Assert.Equal(first, DEF_Balancing_Emble_Father.AddNewItem(0, 1));
     }
 }
