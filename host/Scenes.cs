@@ -46,11 +46,27 @@ namespace Host
                 Inactive("UI Root/screen_game/page_field/pop_setting");
                 Inactive("UI Root/screen_game/page_field/pop_setting/pop/pop_wait");
                 Inactive("UI Root/screen_game/page_hero/pop_weapon_upgrade");
+                // The bank and the gold box (the field opens the box only while neither is shown),
+                // the event popups' hub and the two of its popups whose shown state the hub reads
+                // (pop_event.cs:108, 211).
+                Inactive("UI Root/screen_game/pop_bank");
+                Inactive("UI Root/screen_game/page_field/pop_gold_box");
+                foreach (string pop in new[] { "", "/pop_event_costume", "/pop_event_alphabet" })
+                    Inactive("UI Root/screen_game/pop_event" + pop);
+                // Sub-popups whose being open the code tests: the jewel auto-merge waits while
+                // pop_jewel_auto is open, the soul list's arrows while a plus/level/grade popup is,
+                // the soul field's close shuts its shop popups first, the dungeon list's back and
+                // close shut (and send) the soul weapon screen.
+                foreach (string pop in new[] { "pop_jewel_auto", "pop_jewel_bag", "pop_jewel_all" })
+                    Inactive("UI Root/screen_game/pop_jewel/" + pop);
+                Inactive(Dungeons + "pop_hero_soulweapon");
+                foreach (string pop in new[] { "pop_soul_plus", "pop_soul_levelup", "pop_soul_gradeup" })
+                    Inactive(Dungeons + "pop_hero_soulweapon/pop_soul_list/" + pop);
+                foreach (string pop in new[] { "pop_soul_field_potion_buy", "pop_soul_field_bag_upgrade", "pop_soul_field_gold_buy" })
+                    Inactive(Dungeons + "pop_soul_field/" + pop);
                 // The alert popup, and the shop's reward popups and loading panel (the panel's close
                 // refuses while a cash popup is up).
                 Inactive("UI Root/Camera/pop");
-                // An event costume's row opens this popup only while it is hidden.
-                Inactive("UI Root/screen_game/pop_event/pop_event_costume");
                 foreach (string pop in new[] { "loading", "pop_confirm", "pop_shop_coin", "pop_shop_key", "pop_shop_jewel",
                                                "pop_shop_cash", "pop_shop_cash_soul", "pop_shop_ruby_soul" })
                     Inactive("UI Root/screen_game/page_shop/" + pop);

@@ -29,6 +29,8 @@ static class Play
         free.Stop();
         string saves = Path.Combine(Path.GetTempPath(), "game-server-saves-" + port + ".json");
         Environment.SetEnvironmentVariable("GAME_SERVER_SAVES", saves);
+        File.Delete(saves);
+        AppDomain.CurrentDomain.ProcessExit += (_, _) => File.Delete(saves);
         new Thread(() => GameServer.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
         string url = "http://127.0.0.1:" + port;
         for (int i = 0; i < 100; i++)
@@ -50,11 +52,17 @@ static class Play
         JsonNode save = JsonNode.Parse(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "data", "returning.json")));
         foreach (var (field, value) in fields)
             save[field.Contains('.') ? field : "DEF." + field] = JsonSerializer.SerializeToNode(value);
-        Engine.Reset();
         RootInit.gLoadBlock = false;
         RootInit.gSaveBlock = false;
         PlayerPrefs.DeleteAll();
         EncryptedPlayerPrefs.SetString("gSave", save.ToJsonString());
+        Start();
+    }
+
+    /// <summary>The next start of a returning player, from the save as it is: up to the field.</summary>
+    public static void Start()
+    {
+        Engine.Reset();
         Scenes.Start();
         Engine.Run(12);
         Tap("UI Root/Camera/screen_intro", "OnClick_Start");

@@ -2,7 +2,9 @@ using ScottGarland;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The shop (job 9), from a returning player's start.</summary>
+/// <summary>
+/// The shop (job 9), from a returning player's start. (Its free cash video: AdJobTests.)
+/// </summary>
 [Collection("game state")]
 public class ShopJobTests
 {
@@ -10,7 +12,7 @@ public class ShopJobTests
     const string Alert = "UI Root/Camera/pop";
 
     [Fact]
-    public void CashBuysGoldAndKeysAVideoGivesCashAndAStorePurchaseAnsweredUnpaidGivesNothing()
+    public void CashBuysGoldAndKeysAndAStorePurchaseAnsweredUnpaidGivesNothing()
     {
         // Stage 1001 outlasts the test, so no kill adds gold.
         Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gHeroMonsterKillCount", 5000), ("gCash", 150), ("gKey", 10));
@@ -39,13 +41,6 @@ public class ShopJobTests
         Assert.Equal(coin + gold, DEF.Coin);
         Play.Tap(Alert, "OnClick_Close");
 
-        // A finished free video gives 100 cash.
-        Play.Tap(Shop, "OnClick_Tap_3");
-        Play.Tap(Shop, "OnClick_FreeCash");
-        Play.Wait(1);
-        Play.Tap(Shop + "/pop_shop_cash", "OnClick_Get");
-        Assert.Equal(100, DEF.Cash);
-
         // A store purchase: the store answers unpaid, so nothing is given; the loading panel closes.
         Play.Tap(Shop, "OnClick_Tap_1");
         Play.Tap(Shop, "OnClick_Cash_1000");
@@ -53,7 +48,7 @@ public class ShopJobTests
         Assert.True(Play.Shown(Shop + "/loading"));
         Play.Tap(Shop, "OnCLick_CloseLoading");
         Assert.False(Play.Shown(Shop + "/loading"));
-        Assert.Equal(100, DEF.Cash);
+        Assert.Equal(0, DEF.Cash);
         Assert.Equal(0, DEF.gPurchaseMoney);
         Assert.Empty(Engine.Exceptions);
     }
