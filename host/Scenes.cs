@@ -46,6 +46,7 @@ namespace Host
                 Inactive("UI Root/screen_game/page_field/pop_setting");
                 Inactive("UI Root/screen_game/page_field/pop_setting/pop/pop_wait");
                 Inactive("UI Root/screen_game/page_hero/pop_weapon_upgrade");
+                Inactive("UI Root/screen_game/page_pet/pop_pet_list");
                 // RootInit.Awake runs Init, which finds every page under Camera and screen_game.
                 GameObject.Find("UI Root").AddComponent<RootInit>();
                 // Receives the ad network's answers by its name (MyTnk asks for it).

@@ -271,9 +271,9 @@ public partial class DEF
         get { return 10 + gRankingItem[3] + gRankingItem_vip[2] + pop_shield_upgrade.GetShieldBonus_DungeonTicket(); }
     }
 
-    public static void UseDungeonTicket(int nCount)
+    public static void UseDungeonTicket(int nDungeon)
     {
-        gDungeonTicket -= nCount;
+        gDungeonTicket--;
     }
 
     public static void MakeDungeonTicket()

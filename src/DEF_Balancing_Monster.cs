@@ -13,6 +13,15 @@ public class DEF_Balancing_Monster
 	/// </summary>
 	public static int m_Stage = -1;
 
+	// Whether the monster-gold blessing was on when the values were built; the getters rebuild
+	// when it starts or ends.
+	private static bool m_Blessing = false;
+
+	private static bool MonsterGoldBlessing
+	{
+		get { return Datamanager.CheckSkillPassiveTime(Datamanager.PASSIVE.MONGOLD) > 0L; }
+	}
+
 	private static BigInteger gMonsterHP = new BigInteger("0");
 	private static BigInteger gMonsterGold = new BigInteger("0");
 
@@ -30,7 +39,7 @@ public class DEF_Balancing_Monster
 	{
 		get
 		{
-			if (m_Stage != DEF.STAGE)
+			if (m_Stage != DEF.STAGE || m_Blessing != MonsterGoldBlessing)
 				SetMonsterGold();
 			return gMonsterHP;
 		}
@@ -43,7 +52,7 @@ public class DEF_Balancing_Monster
 	{
 		get
 		{
-			if (m_Stage != DEF.STAGE)
+			if (m_Stage != DEF.STAGE || m_Blessing != MonsterGoldBlessing)
 				SetMonsterGold();
 			return gMonsterGold;
 		}
@@ -51,14 +60,15 @@ public class DEF_Balancing_Monster
 
 	/// <summary>
 	/// Rebuilds the cached HP and gold for DEF.STAGE. It has to run again whenever a gold bonus
-	/// changes, because the getters only rebuild when the stage changes. Gold is 10 at stage 1,
-	/// times 1.15 per stage, then the monster-gold bonuses: pet skill 36 and hero upgrade 10 as
-	/// percents, accessory ability 36 in tenths, soul ring, shield, honor emblem and soul stone as
-	/// added percents, and x10 while the gold passive runs.
+	/// changes, because the getters only rebuild when the stage or the monster-gold blessing
+	/// changes. Gold is 10 at stage 1, times 1.15 per stage, then the monster-gold bonuses: pet
+	/// skill 36 and hero upgrade 10 as percents, accessory ability 36 in tenths, soul ring, shield,
+	/// honor emblem and soul stone as added percents, and x10 while the monster-gold blessing runs.
 	/// </summary>
 	public static void SetMonsterGold()
 	{
 		m_Stage = DEF.STAGE;
+		m_Blessing = MonsterGoldBlessing;
 
 		// The same steps as StageValue(1000, 106, stage) and StageValue(10, 115, stage).
 		if (m_Stage < gBaseStage)
@@ -99,7 +109,7 @@ public class DEF_Balancing_Monster
 			gMonsterGold /= 100;
 		}
 
-		if (Datamanager.CheckSkillPassiveTime(Datamanager.PASSIVE.GOLD) > 0L)
+		if (m_Blessing)
 		{
 			gMonsterGold *= 10;
 		}

@@ -18,7 +18,7 @@ public class Datamanager
 	/// Passive blessings, valued as their slot in DEF.gSkillPassiveTime (icon_skill_passive: 0
 	/// quest gold, 1 monster gold, 2 monster material, 3 honor emblem).
 	/// </summary>
-	public enum PASSIVE { GOLD = 0, JEWEL = 2, EMBLE = 3 }
+	public enum PASSIVE { GOLD = 0, MONGOLD = 1, JEWEL = 2, EMBLE = 3 }
 
 	// Set while a skill's icon finds it running (UseSkill) and cleared when it has ended
 	// (EndSkill); the balancing reads them for the skill's effect.

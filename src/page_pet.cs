@@ -288,6 +288,8 @@ public class page_pet : MonoBehaviour
 		
 		m_POPListStone = transform.Find("pop_pet_stone_list").GetComponent<pop_pet_stone_list>();
 		m_POPListStone.Init();
+
+		transform.Find("pop_pet_list").GetComponent<pop_pet_list>().Init();
 		
 		m_UIOpen = transform.Find("open").GetComponent<UIPanel>();
 		

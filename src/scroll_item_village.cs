@@ -157,6 +157,8 @@ public class scroll_item_village : MonoBehaviour
 		if(nPass >= nTime)
 		{
 			DEF.PlusCoin(DEF_Balancing_Village.getVillage_GetGold(m_Index, false));
+			if(m_Index == 3)
+				DEF_EVENT.DoEvent(DEF_EVENT.EVENT1_SHOP);
 			// A managed shop sells again at once; the others stop until tapped.
 			if(m_Index < DEF.gVillageManager)
 				DEF.SetBuildingTime(m_Index, nNow);

@@ -16,7 +16,7 @@ public static class GameServer
         public int Stage, RankLevel = 1, Points, PvpPoint = 1000;
         public int[] Items = new int[20], ItemsVip = new int[20];
         public string Soul;                  // the soul weapons the player sent, '@'-joined
-        public HashSet<string> Coupons = new HashSet<string>(), Gifts = new HashSet<string>();
+        public HashSet<string> Coupons = new HashSet<string>(), IgawCoupons = new HashSet<string>(), Gifts = new HashSet<string>();
     }
 
     static readonly Dictionary<string, Player> Players = new Dictionary<string, Player>();
@@ -143,6 +143,12 @@ public static class GameServer
                 string gems = Setting("coupon", f["coupon"]);
                 return gems != null && Of(f["rankid"]).Coupons.Add(f["coupon"]) ? gems : "0";
             }
+            // The IGAWorks coupon check (the plugin stand-in posts here): the coupon's gems, once a player.
+            case "igaw_coupon":
+            {
+                string gems = Setting("coupon", f["coupon"]);
+                return gems != null && Of(f["userid"]).IgawCoupons.Add(f["coupon"]) ? gems : "0";
+            }
             case "sc_gift_client_info4":
             {
                 Player p = Of(f["id"]);
@@ -166,10 +172,7 @@ public static class GameServer
                 return Ranking(f);
             case "sc_rankpointget_ver3":
             {
-                Player p = Of(f["id"]);
-                int[] tiers = Setting("ranking", "reward").Split('v')[0].Split('-').Select(int.Parse).ToArray();
-                int rank = Rank(f["id"]);
-                p.Points += tiers[Math.Min(rank <= 5 ? rank - 1 : rank <= 10 ? 5 : 9, tiers.Length - 1)];
+                Of(f["id"]).Points += RewardPoints(Rank(f["id"]));
                 return "OK";
             }
             case "sc_rankpointshop_ver3":
@@ -214,9 +217,16 @@ public static class GameServer
 
     static int Rank(string id) => Ranked().FindIndex(kv => kv.Key == id) + 1;
 
+    // The season reward's points for a rank: the tiers of data.txt for ranks 1-5, the 6th for 6-10, the 10th after.
+    static int RewardPoints(int rank)
+    {
+        int[] tiers = Setting("ranking", "reward").Split('v')[0].Split('-').Select(int.Parse).ToArray();
+        return tiers[Math.Min(rank <= 5 ? rank - 1 : rank <= 10 ? 5 : 9, tiers.Length - 1)];
+    }
+
     static int PvpRank(string id) => Players.Where(kv => kv.Value.Soul != null).OrderByDescending(kv => kv.Value.PvpPoint).ToList().FindIndex(kv => kv.Key == id);
 
-    // rank-total-listVer-10th-20th-30th-50th-msLeft-rewardCount-<10 "id#stage" joined by '/'>-[TOP]id/stage/...
+    // rank-total-listVer-10th-20th-30th-50th-msLeft-rewardPoints-<10 "id#stage" joined by '/'>-[TOP]id/stage/...
     static string Ranking(System.Collections.Specialized.NameValueCollection f)
     {
         string id = f["id"];
@@ -231,6 +241,6 @@ public static class GameServer
         string top = string.Join("/", ranked.Take(5).Select(kv => kv.Key + "/" + kv.Value.Stage));
         long left = (long)(Started.AddDays(Season * Int(Setting("ranking", "days"))) - DateTime.UtcNow).TotalMilliseconds;
         return rank + "-" + ranked.Count + "-" + ListVersion + "-" + StageAt(10) + "-" + StageAt(20) + "-" + StageAt(30) + "-" + StageAt(50)
-            + "-" + left + "-" + Setting("ranking", "reward").Split('v')[0].Split('-').Length + "-" + string.Join("/", near) + "-[TOP]" + top;
+            + "-" + left + "-" + RewardPoints(rank) + "-" + string.Join("/", near) + "-[TOP]" + top;
     }
 }

@@ -1,7 +1,10 @@
 // Stand-in for the IGAWorks Unity plugin for Android (IgaworksUnityAOS.IgaworksUnityPluginAOS):
-// sessions and user IDs go nowhere, the offerwall has no pending rewards, and a coupon can't be
-// checked here, so checkCoupon answers failure (on the next frame, as the plugin's callbacks come).
+// sessions go nowhere and the offerwall has no pending rewards. checkCoupon asks IGAWorks' coupon
+// server for the user set by setUserId (an *.example host, so the stand-in game server's page
+// "igaw_coupon" answers: the coupon's amount of cash, 0 when unknown or used) and answers
+// OnSendCouponSucceed or OnSendCouponFailed on a frame after the answer, as the plugin's callbacks come.
 using StubSupport;
+using UnityEngine;
 
 namespace IgaworksUnityAOS
 {
@@ -19,6 +22,8 @@ namespace IgaworksUnityAOS
         public static callbackSendCouponSucceed OnSendCouponSucceed;
         public static callbackSendCouponFailed OnSendCouponFailed;
 
+        static string UserId = string.Empty;
+
         public static void InitPlugin() { }
 
         public class Common
@@ -29,7 +34,7 @@ namespace IgaworksUnityAOS
 
             public static void endSession() { }
 
-            public static void setUserId(string userId) { }
+            public static void setUserId(string userId) { UserId = userId; }
 
             public static void setClientRewardEventListener() { }
 
@@ -50,10 +55,20 @@ namespace IgaworksUnityAOS
 
             public static void checkCoupon(string coupon)
             {
-                Later.Run(() =>
+                var form = new WWWForm();
+                form.AddField("page", "igaw_coupon");
+                form.AddField("userid", UserId);
+                form.AddField("coupon", coupon);
+                var www = new WWW("https://coupon.igaworks.example/check", form);
+                void Answer()
                 {
-                    if (OnSendCouponFailed != null) OnSendCouponFailed("Coupon check is not available");
-                });
+                    if (!www.isDone) { Later.Run(Answer); return; }
+                    if (www.error == null && long.TryParse(www.text, out long amount) && amount > 0)
+                        OnSendCouponSucceed?.Invoke("OK", 0, "cash", amount);
+                    else
+                        OnSendCouponFailed?.Invoke(www.error ?? "Invalid coupon");
+                }
+                Later.Run(Answer);
             }
         }
     }
