@@ -1,0 +1,74 @@
+using System;
+using System.Linq;
+using Host;
+using UnityEngine;
+using UnityEngine.SceneManagement;
+using Xunit;
+
+/// <summary>
+/// The tutorials: the shop tutorial of a new game, and the hero tutorial that the first field
+/// event (a sale at shop 3) opens.
+/// </summary>
+[Collection("game state")]
+public class TutorialJobTests
+{
+    const string Pages = "UI Root/Camera/Tutorial";
+
+    [Fact]
+    public void TheShopTutorialOfANewGameEndsAs9001WithTheFirstEvent()
+    {
+        _ = Play.Server;
+        Engine.Reset();
+        PlayerPrefs.DeleteAll();
+        DEF.gPlayCount = 0;
+        Scenes.Start();
+        Play.Wait(8);
+        for (int i = 0; i < 40 && SceneManager.GetActiveScene().name != "main"; i++)
+        {
+            Play.Tap("UI Root/Camera/Story", "OnClick_Next");
+            Play.Wait(1.1f);
+        }
+        Play.Tap("UI Root/Camera/screen_intro", "OnClick_Privacy_OK");
+        Play.Tap("UI Root/Camera/screen_intro", "OnClick_Start");
+        Play.Wait(3);
+        // Pages 13, 17 and 20 wait for the button they point at: ten taps raise the village, then
+        // the first two shops are built.
+        for (int i = 0; i < 40 && DEF.gTutorial == Tutorial.SHOP; i++)
+        {
+            string page = Play.Label(Pages + "/text");
+            if (page.EndsWith("_13")) for (int tap = 0; tap < 11; tap++) Play.Tap(Pages, "OnClick_Shop_1");
+            else if (page.EndsWith("_17")) Play.Tap(Pages, "OnClick_Shop_2");
+            else if (page.EndsWith("_20")) Play.Tap(Pages, "OnClick_Shop_3");
+            else Play.Tap(Pages, "OnClick_Next");
+            Play.Wait(page.EndsWith("_13") ? 2.5f : 1.1f);
+        }
+
+        Assert.Equal(9001, DEF.gTutorial);
+        Assert.False(Play.Shown(Pages));
+        Assert.Equal(DEF_EVENT.EVENT1_SHOP, DEF.Event);
+        Assert.StartsWith("[FFFFFF]Sell Sharp Ax", Play.Label(Play.Field + "ui/field_event_mission/text_show"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void ASaleAtShop3FinishesTheFirstEventAndTheHeroTabThenOpensTheHeroTutorial()
+    {
+        // Shops 0 to 3 built; shop 3's sale (7 s) was started 8 s before the start.
+        int[][] village = Enumerable.Range(0, 25).Select(i => new[] { i <= 3 ? 1 : 0, 0 }).ToArray();
+        long[] sales = new long[25];
+        sales[3] = DateTime.Now.Ticks - 8 * TimeSpan.TicksPerSecond;
+        Play.Returning(("gTutorial", 9001), ("gEvent", 1), ("gEventIndex", 0), ("gCash", 0), ("gVillage", village), ("gVillageTime", sales));
+
+        Assert.Equal(0, DEF.GetBuildingTime(3));
+        Assert.Equal(1, DEF.EventCount);
+        Play.Tap(Play.Field + "ui/field_event_mission", "OnClick_GetReward");
+        Play.Wait(1);
+        Assert.Equal(100, DEF.Cash);
+        Assert.Equal(1, DEF.gEventIndex);
+
+        Play.Tap(Play.Field, "OnClick_GoHero");
+        Assert.True(Play.Shown(Pages));
+        Assert.Equal(Tutorial.HERO, DEF.gTutorial);
+        Assert.Empty(Engine.Exceptions);
+    }
+}
