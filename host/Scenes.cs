@@ -70,6 +70,7 @@ namespace Host
                 foreach (string pop in new[] { "loading", "pop_confirm", "pop_shop_coin", "pop_shop_key", "pop_shop_jewel",
                                                "pop_shop_cash", "pop_shop_cash_soul", "pop_shop_ruby_soul" })
                     Inactive("UI Root/screen_game/page_shop/" + pop);
+                Inactive("UI Root/screen_game/page_pet/pop_pet_list");
                 // RootInit.Awake runs Init, which finds every page under Camera and screen_game.
                 GameObject.Find("UI Root").AddComponent<RootInit>();
                 // Receives the ad network's answers by its name (MyTnk asks for it).
