@@ -73,8 +73,9 @@ namespace Host
         /// <summary>
         /// As a button's link in the scene: calls the method on the component at PATH that has it, else on
         /// its nearest parent's, active or not; a method taking one GameObject gets the tapped object.
+        /// False when nothing answers.
         /// </summary>
-        public static void Tap(string path, string method)
+        public static bool Tap(string path, string method)
         {
             GameObject tapped = Find(path);
             for (Transform t = tapped == null ? null : tapped.transform; t != null; t = t.parent)
@@ -95,10 +96,11 @@ namespace Host
                         Engine.Exceptions.Add(e.InnerException);
                         Debug.LogException(e.InnerException);
                     }
-                    return;
+                    return true;
                 }
             }
             Console.Error.WriteLine("tap: nothing under " + path + " answers " + method);
+            return false;
         }
 
         /// <summary>The object at PATH from its scene root; NAME#N is the Nth child of that name (a plain name, the first).</summary>

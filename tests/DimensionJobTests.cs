@@ -20,14 +20,14 @@ public class DimensionJobTests
 
         Play.Tap(Dimension + "/button", "OpenResult");
         Assert.Equal(200, DEF.Dimention);
-        Play.Wait(2);
+        Play.Wait(8);   // a relic owned already fills its gauge first
         Play.Tap(Dimension + "/pop_result", "CloseResult");
         Assert.False(Play.Shown(Dimension + "/pop_result"));
         Assert.Equal("200", Play.Label(Dimension + "/button/dimention"));
 
         Play.Tap(Dimension + "/button", "OpenResult");
         Assert.Equal(0, DEF.Dimention);
-        Play.Wait(2);
+        Play.Wait(8);
         Play.Tap(Dimension + "/pop_result", "CloseResult");
         Play.Tap(Dimension + "/button", "OpenResult");
         Assert.Equal("alert/alert_less_dimention", Play.Label("UI Root/Camera/pop/pop/text"));

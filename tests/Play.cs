@@ -42,6 +42,24 @@ static class Play
         return url;
     }
 
+    static string newPlayer;
+
+    /// <summary>The new player's state, taken as the tests load, before any game has run.</summary>
+    [System.Runtime.CompilerServices.ModuleInitializer]
+    internal static void TakeNewPlayer() => newPlayer = DEF.getSaveData();
+
+    /// <summary>A first start on a new device: the new player's state, nothing saved, the first scene.</summary>
+    public static void NewGame()
+    {
+        _ = Server;
+        Engine.Reset();
+        RootInit.gLoadBlock = false;
+        RootInit.gSaveBlock = false;
+        DEF.LOAD_DATA(newPlayer);
+        PlayerPrefs.DeleteAll();
+        Scenes.Start();
+    }
+
     /// <summary>
     /// A returning player's game: the save of a player who has finished the shop tutorial, with
     /// the given fields ("DEF." is added to a bare name) set, then the start up to the field.
@@ -72,7 +90,12 @@ static class Play
     /// <summary>The host's command line: tap PATH [METHOD], type PATH TEXT, wait SECONDS.</summary>
     public static void Do(string command) => Program.Command(command, TextWriter.Null);
 
-    public static void Tap(string path, string method = "OnClick") => Do("tap " + path + " " + method);
+    /// <summary>The host's tap; a tap that nothing answers fails the test.</summary>
+    public static void Tap(string path, string method = "OnClick")
+    {
+        Xunit.Assert.True(Program.Tap(path, method), "nothing under " + path + " answers " + method);
+        Engine.Run(Engine.FixedStep);
+    }
 
     public static void Wait(float seconds) => Engine.Run(seconds);
 

@@ -97,11 +97,7 @@ public class SaveJobTests
                 try { using (new TcpClient("127.0.0.1", port)) break; }
                 catch (SocketException) { System.Threading.Thread.Sleep(50); }
             }
-            Engine.Reset();
-            PlayerPrefs.DeleteAll();
-            // A new process's player: no ranking ID, cash, kills or play yet.
-            DEF.gRankingID = string.Empty; DEF.gCash = 0; DEF.gHeroMonsterKillCount = 0; DEF.gPlayCount = 0; DEF.gTutorial = 0;
-            Scenes.Start();
+            Play.NewGame();
             Play.Wait(8);
             Play.Tap("UI Root/Camera/Story", "OnClick_LoadEventVersion");
             Play.Wait(3);

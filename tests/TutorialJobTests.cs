@@ -17,12 +17,10 @@ public class TutorialJobTests
     [Fact]
     public void TheShopTutorialOfANewGameEndsAs9001WithTheFirstEvent()
     {
-        _ = Play.Server;
-        Engine.Reset();
-        PlayerPrefs.DeleteAll();
-        DEF.gPlayCount = 0;
-        Scenes.Start();
+        Play.NewGame();
         Play.Wait(8);
+        // A first start asks whether to play the story or restore the event version's game.
+        Play.Tap("UI Root/Camera/Story/StoryCheckFirst", "OnClick_StartStory");
         for (int i = 0; i < 40 && SceneManager.GetActiveScene().name != "main"; i++)
         {
             Play.Tap("UI Root/Camera/Story", "OnClick_Next");
