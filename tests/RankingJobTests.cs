@@ -34,6 +34,8 @@ public class RankingJobTests
         Play.Tap(Shop, "OnClick_BuyItem");
         Assert.True(Play.Shown(Shop + "/pop_confirm/pop_less"));
         Assert.Equal(0, DEF.gRankingItem[0]);
+        Play.Tap(Shop, "OnClick_Close");
+        Assert.False(Play.Shown(Shop));
         Assert.Empty(Engine.Exceptions);
     }
 }

@@ -17,8 +17,11 @@ public class TutorialJobTests
     [Fact]
     public void TheShopTutorialOfANewGameEndsAs9001WithTheFirstEvent()
     {
+        DEF_DEVICE.gNowUpdateCode = 0;
         Play.NewGame();
         Play.Wait(8);
+        // The splash's version check has the server's answer: the version the device runs.
+        Assert.Equal(215, DEF_DEVICE.gNowUpdateCode);
         // A first start asks whether to play the story or restore the event version's game.
         Play.Tap("UI Root/Camera/Story/StoryCheckFirst", "OnClick_StartStory");
         for (int i = 0; i < 40 && SceneManager.GetActiveScene().name != "main"; i++)
