@@ -201,7 +201,8 @@ public static class GameServer
             {
                 Player p = Of(f["rankid"]);
                 if (p.Soul == null) return "error-2-userinfo-empty";
-                p.PvpPoint = Math.Max(0, p.PvpPoint + (f["result"] == "WIN" || f["result"] == "1" ? 10 : -10));
+                // A win adds the 3 points that the reward popup shows ("+3P"); "INFO" only asks.
+                p.PvpPoint = Math.Max(0, p.PvpPoint + (f["result"] == "WIN" || f["result"] == "1" ? 3 : f["result"] == "INFO" ? 0 : -10));
                 return f["rankid"] + "@0@" + p.PvpPoint + "@" + PvpRank(f["rankid"]);
             }
             case "sc_soulweaponInfo_get_ver5":
