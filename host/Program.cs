@@ -1,7 +1,5 @@
 using System;
-using System.Collections;
 using System.Linq;
-using System.Reflection;
 using System.Text;
 using UnityEngine;
 
@@ -82,21 +80,8 @@ namespace Host
             {
                 foreach (MonoBehaviour mb in t.gameObject.GetComponents<MonoBehaviour>())
                 {
-                    MethodInfo m = mb.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-                        .FirstOrDefault(x => x.Name == method && (x.GetParameters().Length == 0
-                            || x.GetParameters().Length == 1 && x.GetParameters()[0].ParameterType == typeof(GameObject)));
-                    if (m == null) continue;
-                    try
-                    {
-                        object result = m.Invoke(mb, m.GetParameters().Length == 0 ? null : new object[] { tapped });
-                        if (result is IEnumerator routine) mb.StartCoroutine(routine);
-                    }
-                    catch (TargetInvocationException e)
-                    {
-                        Engine.Exceptions.Add(e.InnerException);
-                        Debug.LogException(e.InnerException);
-                    }
-                    return true;
+                    Engine.Send(mb, method, tapped, out bool found);
+                    if (found) return true;
                 }
             }
             Console.Error.WriteLine("tap: nothing under " + path + " answers " + method);

@@ -145,9 +145,12 @@ namespace UnityEngine
         }
 
         /// <summary>A lifecycle message or SendMessage: a method that returns IEnumerator runs as a coroutine.</summary>
-        internal static object Send(MonoBehaviour b, string name, object arg)
+        internal static object Send(MonoBehaviour b, string name, object arg) => Send(b, name, arg, out _);
+
+        /// <summary>As Send, active or not (a button's link in the host); found: whether b has the method.</summary>
+        public static object Send(MonoBehaviour b, string name, object arg, out bool found)
         {
-            var r = Call(b, name, arg, out _);
+            var r = Call(b, name, arg, out found);
             if (r is IEnumerator e && !b.m_Destroyed) b.StartCoroutine(e);
             return r;
         }
