@@ -69,6 +69,13 @@ public static class GameServer
         return p;
     }
 
+    // A coupon of data.txt gives its gems once to each player ("0" when unknown or used).
+    static string Coupon(string code, HashSet<string> used)
+    {
+        string gems = Setting("coupon", code);
+        return gems != null && used.Add(code) ? gems : "0";
+    }
+
     static int Int(string s) => int.TryParse(s, out int v) ? v : 0;
 
     static string Saved(string id) => id != null && Saves.TryGetValue(id, out string blob) ? blob : null;
@@ -148,16 +155,10 @@ public static class GameServer
                 return days == null ? "0" : Started.AddDays(Int(days)).Subtract(DateTime.UnixEpoch).Ticks / TimeSpan.TicksPerMillisecond + "";
             }
             case "sc_couponinfo_cashknight_ver1":
-            {
-                string gems = Setting("coupon", f["coupon"]);
-                return gems != null && Of(f["rankid"]).Coupons.Add(f["coupon"]) ? gems : "0";
-            }
+                return Coupon(f["coupon"], Of(f["rankid"]).Coupons);
             // The IGAWorks coupon check (the plugin stand-in posts here): the coupon's gems, once a player.
             case "igaw_coupon":
-            {
-                string gems = Setting("coupon", f["coupon"]);
-                return gems != null && Of(f["userid"]).IgawCoupons.Add(f["coupon"]) ? gems : "0";
-            }
+                return Coupon(f["coupon"], Of(f["userid"]).IgawCoupons);
             case "sc_gift_client_info4":
             {
                 Player p = Of(f["id"]);
