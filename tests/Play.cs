@@ -23,23 +23,35 @@ static class Play
 
     static string StartServer()
     {
-        var free = new TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        int port = ((IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
+        int port = FreePort();
         string saves = Path.Combine(Path.GetTempPath(), "game-server-saves-" + port + ".json");
         Environment.SetEnvironmentVariable("GAME_SERVER_SAVES", saves);
         File.Delete(saves);
         AppDomain.CurrentDomain.ProcessExit += (_, _) => File.Delete(saves);
         new Thread(() => GameServer.Main(new[] { port.ToString() })) { IsBackground = true }.Start();
         string url = "http://127.0.0.1:" + port;
-        for (int i = 0; i < 100; i++)
-        {
-            try { using (var c = new TcpClient("127.0.0.1", port)) break; }
-            catch (SocketException) { Thread.Sleep(50); }
-        }
+        AwaitListening(port);
         Environment.SetEnvironmentVariable("GAME_SERVER", url);
         return url;
+    }
+
+    public static int FreePort()
+    {
+        var free = new TcpListener(IPAddress.Loopback, 0);
+        free.Start();
+        int port = ((IPEndPoint)free.LocalEndpoint).Port;
+        free.Stop();
+        return port;
+    }
+
+    /// <summary>Waits (up to 10 s) until a server listens on the port.</summary>
+    public static void AwaitListening(int port)
+    {
+        for (int i = 0; i < 200; i++)
+        {
+            try { using (new TcpClient("127.0.0.1", port)) break; }
+            catch (SocketException) { Thread.Sleep(50); }
+        }
     }
 
     static string newPlayer;

@@ -1,8 +1,6 @@
 using System;
 using System.Diagnostics;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
 using Host;
 using UnityEngine;
 using Xunit;
@@ -84,19 +82,12 @@ public class SaveJobTests
         BackUpOnAnotherPhone("knight8");
 
         // The server's next run (a process of its own, from the same saves file), then a first start.
-        var free = new TcpListener(IPAddress.Loopback, 0);
-        free.Start();
-        int port = ((IPEndPoint)free.LocalEndpoint).Port;
-        free.Stop();
+        int port = Play.FreePort();
         using Process server = Process.Start("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "GameServer.dll") + "\" " + port);
         try
         {
             Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
-            for (int i = 0; i < 200; i++)
-            {
-                try { using (new TcpClient("127.0.0.1", port)) break; }
-                catch (SocketException) { System.Threading.Thread.Sleep(50); }
-            }
+            Play.AwaitListening(port);
             Play.NewGame();
             Play.Wait(8);
             Play.Tap("UI Root/Camera/Story", "OnClick_LoadEventVersion");
