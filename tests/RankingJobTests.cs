@@ -3,7 +3,7 @@ using Xunit;
 
 /// <summary>
 /// The ranking from the field: an ID made, the list with the player's rank and his reward points,
-/// and the ranking shop, which sells for the points the server holds.
+/// an ended season's reward, and the ranking shop, which sells for the points the server holds.
 /// </summary>
 [Collection("game state")]
 public class RankingJobTests
@@ -36,6 +36,39 @@ public class RankingJobTests
         Assert.Equal(0, DEF.gRankingItem[0]);
         Play.Tap(Shop, "OnClick_Close");
         Assert.False(Play.Shown(Shop));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void AnEndedSeasonsRewardIsClaimedOnceAndTheShopSellsForItsPoints()
+    {
+        // The save was last ranked in season 1, long over: the list answers with that season's result.
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gRankingID", "Veteran"), ("gRankingVer", 1),
+            ("gRankingLevel", 1), ("gRankingBeforeStage", 500), ("gRankingNowStage", 600),
+            ("gRankingReward", "100-90-80-70-60-50-40-30-20-10v30v20v10v5v1"));
+        Play.Tap(Ranking, "Open");
+        Play.Wait(3);
+        Assert.True(Play.Shown(Ranking + "/pop/pop_reward"));
+        Assert.Equal("100", Play.Label(Ranking + "/pop/pop_reward/pop/reward"));
+        Assert.Equal("30", Play.Label(Ranking + "/pop/pop_reward/pop/reward_cash"));
+        Play.Tap(Ranking, "OnClick_GetReward");
+        Play.Tap(Ranking, "OnClick_GetReward");
+        Assert.False(Play.Shown(Ranking + "/pop/pop_reward"));
+
+        Play.Tap(Shop, "Open");
+        Play.Wait(1);
+        Assert.Equal("100 P", Play.Label(Shop + "/pop/count"));
+        Play.Tap(Shop + "/pop/Scroll View/Grid/item(Clone)", "OnClick_Buy");
+        Play.Tap(Shop, "OnClick_BuyItem");
+        Play.Wait(1);
+        Assert.Equal(("0 P", 1), (Play.Label(Shop + "/pop/count"), DEF.gRankingItem[0]));
+
+        // The season's cash waits in the gift box.
+        Play.Tap(Shop, "OnClick_Close");
+        Play.Tap(Ranking, "OnClick_Close");
+        Play.Tap(Play.Field + "pop_gift", "Open");
+        Play.Wait(1);
+        Assert.Contains("Ranking reward", Play.Show(Play.Field + "pop_gift"));
         Assert.Empty(Engine.Exceptions);
     }
 }

@@ -14,7 +14,10 @@ public static class GameServer
 {
     class Player
     {
-        public int Stage, RankLevel = 1, Points, PvpPoint = 1000;
+        public int RankLevel = 1, Points, PvpPoint = 1000;
+        public int RewardSeason;             // an ended season whose result was sent and whose reward waits
+        public Dictionary<int, int> Stages = new Dictionary<int, int>();   // season -> stage
+        public List<string> Mail = new List<string>();                    // gifts for this player alone
         public int[] Items = new int[20], ItemsVip = new int[20];
         public string Soul;                  // the soul weapons the player sent, '@'-joined
         public HashSet<string> Coupons = new HashSet<string>(), IgawCoupons = new HashSet<string>(), Gifts = new HashSet<string>();
@@ -162,7 +165,8 @@ public static class GameServer
             case "sc_gift_client_info4":
             {
                 Player p = Of(f["id"]);
-                var gifts = Data.Where(d => d[0] == "gift" && !p.Gifts.Contains(d[1].Split('#')[0])).Select(d => d[1] + (d.Length > 2 ? " " + d[2] : "")).ToList();
+                var gifts = Data.Where(d => d[0] == "gift").Select(d => d[1] + (d.Length > 2 ? " " + d[2] : "")).Concat(p.Mail)
+                    .Where(g => !p.Gifts.Contains(g.Split('#')[0])).ToList();
                 return gifts.Count == 0 ? "empty" : "x@" + string.Join("@", gifts);
             }
 
@@ -180,9 +184,16 @@ public static class GameServer
             }
             case "sc_sendranking_ver6":
                 return Ranking(f);
+            // The reward of the ended season whose result was sent: its points, and its cash in the gift box.
             case "sc_rankpointget_ver3":
             {
-                Of(f["id"]).Points += RewardPoints(Rank(f["id"]));
+                Player p = Of(f["id"]);
+                int rank = p.RewardSeason > 0 ? Rank(f["id"], p.RewardSeason) : 0;
+                if (rank == 0) return "OK";
+                p.Points += RewardPoints(rank);
+                string[] cash = Setting("ranking", "reward").Split('v');
+                if (rank < cash.Length) p.Mail.Add("rank" + p.RewardSeason + "#cash#" + cash[rank] + "#Ranking reward");
+                p.RewardSeason = 0;
                 return "OK";
             }
             case "sc_rankpointshop_ver3":
@@ -221,12 +232,14 @@ public static class GameServer
         return "OK";
     }
 
-    static int Season => (int)((DateTime.UtcNow - Started).TotalDays / Int(Setting("ranking", "days"))) + 1;
+    // Seasons follow the calendar: season N is the Nth span of the season's days since 1970-01-01.
+    static long SeasonMs => Int(Setting("ranking", "days")) * 86400000L;
+    static int Season => (int)(NowMs / SeasonMs) + 1;
 
-    static List<KeyValuePair<string, Player>> Ranked() =>
-        Players.Where(kv => kv.Key.Length > 0 && kv.Value.Stage > 0).OrderByDescending(kv => kv.Value.Stage).ToList();
+    static List<KeyValuePair<string, Player>> Ranked(int season) =>
+        Players.Where(kv => kv.Key.Length > 0 && kv.Value.Stages.GetValueOrDefault(season) > 0).OrderByDescending(kv => kv.Value.Stages[season]).ToList();
 
-    static int Rank(string id) => Ranked().FindIndex(kv => kv.Key == id) + 1;
+    static int Rank(string id, int season) => Ranked(season).FindIndex(kv => kv.Key == id) + 1;
 
     // The season reward's points for a rank: the tiers of data.txt for ranks 1-5, the 6th for 6-10, the 10th after.
     static int RewardPoints(int rank)
@@ -238,20 +251,27 @@ public static class GameServer
     static int PvpRank(string id) => Players.Where(kv => kv.Value.Soul != null).OrderByDescending(kv => kv.Value.PvpPoint).ToList().FindIndex(kv => kv.Key == id);
 
     // rank-total-listVer-10th-20th-30th-50th-msLeft-rewardPoints-<10 "id#stage" joined by '/'>-[TOP]id/stage/...
+    // To a player whose season (rankver) has ended: that season's result without the top list, then
+    // ^newSeason^his stage in it.
     static string Ranking(System.Collections.Specialized.NameValueCollection f)
     {
         string id = f["id"];
-        int stage = Int(f["todaystage"]);
-        if (!string.IsNullOrEmpty(id) && stage > Of(id).Stage) { Of(id).Stage = stage; ListVersion++; }
-        var ranked = Ranked();
-        int rank = Math.Max(1, Rank(id));
-        string StageAt(int place) => place <= ranked.Count ? ranked[place - 1].Value.Stage.ToString() : "0";
+        int season = Int(f["rankver"]), stage = Int(f["todaystage"]);
+        bool ended = season > 0 && season < Season;
+        if (!ended) season = Season;
+        if (!string.IsNullOrEmpty(id) && stage > Of(id).Stages.GetValueOrDefault(season)) { Of(id).Stages[season] = stage; ListVersion++; }
+        var ranked = Ranked(season);
+        int rank = Math.Max(1, Rank(id, season));
+        string StageAt(int place) => place <= ranked.Count ? ranked[place - 1].Value.Stages[season].ToString() : "0";
         var near = new List<string>();
         int from = Math.Max(0, rank - 5);
-        for (int i = from; i < from + 10; i++) near.Add(i < ranked.Count ? ranked[i].Key + "#" + ranked[i].Value.Stage : "_ID" + i + "#0");
-        string top = string.Join("/", ranked.Take(5).Select(kv => kv.Key + "/" + kv.Value.Stage));
-        long left = (long)(Started.AddDays(Season * Int(Setting("ranking", "days"))) - DateTime.UtcNow).TotalMilliseconds;
-        return rank + "-" + ranked.Count + "-" + ListVersion + "-" + StageAt(10) + "-" + StageAt(20) + "-" + StageAt(30) + "-" + StageAt(50)
-            + "-" + left + "-" + RewardPoints(rank) + "-" + string.Join("/", near) + "-[TOP]" + top;
+        for (int i = from; i < from + 10; i++) near.Add(i < ranked.Count ? ranked[i].Key + "#" + ranked[i].Value.Stages[season] : "_ID" + i + "#0");
+        string top = string.Join("/", ranked.Take(5).Select(kv => kv.Key + "/" + kv.Value.Stages[season]));
+        long left = Season * SeasonMs - NowMs;
+        string reply = rank + "-" + ranked.Count + "-" + ListVersion + "-" + StageAt(10) + "-" + StageAt(20) + "-" + StageAt(30) + "-" + StageAt(50)
+            + "-" + left + "-" + RewardPoints(rank) + "-" + string.Join("/", near) + (ended ? "" : "-[TOP]" + top);
+        if (!ended) return reply;
+        if (Rank(id, season) > 0) Of(id).RewardSeason = season;
+        return reply + "^" + Season + "^" + Of(id).Stages.GetValueOrDefault(season);
     }
 }
