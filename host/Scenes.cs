@@ -71,6 +71,10 @@ namespace Host
                                                "pop_shop_cash", "pop_shop_cash_soul", "pop_shop_ruby_soul" })
                     Inactive("UI Root/screen_game/page_shop/" + pop);
                 Inactive("UI Root/screen_game/page_pet/pop_pet_list");
+                // The shield draw's result grid leaves its hidden template row out of its order
+                // (pop_shield_gatcha_result maps its ten rows by their place in it).
+                GameObject.Find("UI Root/screen_game/page_hero/pop_shield_upgrade/pop_shield_gatcha/pop_shield_gatcha_result/Grid")
+                    .AddComponent<UIGrid>().hideInactive = true;
                 // RootInit.Awake runs Init, which finds every page under Camera and screen_game.
                 GameObject.Find("UI Root").AddComponent<RootInit>();
                 // Receives the ad network's answers by its name (MyTnk asks for it).

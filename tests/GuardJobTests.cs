@@ -1,10 +1,12 @@
+using System.Linq;
+using Host;
 using ScottGarland;
 using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// The guard page (job 5): costumes bought, levelled, worn and awakened from their rows, a wing,
-/// the magic boxes, and the hero's field attack following the balancing rules.
+/// the magic boxes, the hero's field attack following the balancing rules; the shield's draw and level-up.
 /// </summary>
 [Collection("game state")]
 public class GuardJobTests
@@ -110,5 +112,32 @@ public class GuardJobTests
     {
         DEF_Balancing.AllDataRefresh();
         return DEF_Balancing.Damage;
+    }
+
+    [Fact]
+    public void AShieldDrawTakesItsPointsForTenShieldsAndAShieldFedToTheLevelUpIsUsedUp()
+    {
+        const string Shield = Play.Root + "page_hero/pop_shield_upgrade", Draw = Shield + "/pop_shield_gatcha";
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gShieldPoint", 2500));
+        Play.Tap(Play.Field, "OnClick_GoHero");
+        Play.Tap(Play.Root + "page_hero", "OpenShieldUpgrade");
+        Play.Tap(Shield, "OnClick_GatchaNormal");
+        Play.Tap(Draw, "OnClick_NormalOpen");
+        Play.Tap(Draw, "OnClick_NormalGatcha");
+        Play.Wait(3);
+        Assert.Equal((500, 10), (DEF.gShieldPoint, DEF.gShieldHaveList.Count(s => s > 0)));
+        Play.Tap(Draw, "OnClick_NormalOpen");
+        Assert.Contains("alert_less_point", Play.Label("UI Root/Camera/pop/pop/text"));
+        Play.Tap("UI Root/Camera/pop", "OnClick_Close");
+        Play.Tap(Draw + "/pop_shield_gatcha_result", "OnClick_Close");
+        Play.Tap(Draw, "OnClick_Close");
+
+        // The first row of the list is fed to the level-up: its exp is kept and the shield is gone.
+        Play.Tap(Shield + "/Scroll View/Grid/" + Program.Find(Shield + "/Scroll View/Grid").transform.GetChild(1).name, "OnClick");
+        Play.Tap(Shield, "OnClick_LevelUP");
+        Play.Wait(2);
+        Assert.True(DEF.gShieldExp > 0);
+        Assert.Equal(9, DEF.gShieldHaveList.Count(s => s > 0));
+        Assert.Empty(Engine.Exceptions);
     }
 }
