@@ -277,6 +277,8 @@ public class page_accesory : MonoBehaviour
 		// The gatcha takes a zero-based grade, so grade g (one-based) gives the next grade.
 		int nNew = DEF.AccesoryGetFromGatcha(nGrade);
 		DEF.AccesoryADD(nNew);
+		DEF_MISSION.MissionComplete(4);
+		DEF_MISSION.CLEAR_REPEAT(DEF_MISSION.REPEAT.MISSION_1_RING);
 
 		DEF.SAVE();
 		DEF.SAVE_DEVICE();

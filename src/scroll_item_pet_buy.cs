@@ -171,6 +171,7 @@ public class scroll_item_pet_buy : MonoBehaviour
 			{
 				GivePet(DEF.gPetBuyList[m_Index, 0]);
 				DEF.gPetBuyList[m_Index, 0] = 0;
+				DEF_MISSION.MissionComplete(1);
 
 				DEF.SAVE();
 				DEF.SAVE_DEVICE();

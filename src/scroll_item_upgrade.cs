@@ -129,6 +129,7 @@ public class scroll_item_upgrade : MonoBehaviour
 			DEF.UseEmble(0 - m_Price);
 
 		DEF.gHeroUpgrade[m_Index] += m_UpCount;
+		DEF_MISSION.MissionComplete(5);
 
 		// Gold, damage and shop values cached by the balancing code depend on these levels.
 		DEF_Balancing.AllDataRefresh();

@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -21,6 +22,37 @@ public class MissionJobTests
         Assert.True(DEF.getMissionFinish(2));
         Play.Tap(Rows + "3", "OnClick_GetReward");
         Assert.Equal(DEF_MISSION.getMissionReward(2), DEF.Soul);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void CombiningRingsBuyingAPetAndAnHonorUpgradeEachDoTheirMission()
+    {
+        int[] rings = Enumerable.Repeat(-1, 150).ToArray();
+        rings[0] = 0; rings[1] = 1; rings[2] = 2;
+        var offers = new[] { new[] { 35, scroll_item_pet_buy.CURRENCY_CASH, 600 }, new[] { 0, 0, 0 }, new[] { 0, 0, 0 }, new[] { 0, 0, 0 } };
+        Play.Returning(("gAccesory", rings), ("gPetBuyList", offers), ("gSoul", 50), ("gCash", 1000), ("gEmble", "5000"),
+                       ("gMission", new int[17]), ("gRepeatMission", new int[10]), ("gManagerLevel", 1), ("gEventIndex", 7), ("gTutorial", 9008));
+        Play.Tap(Play.Field, "OnClick_Accesory");
+        Play.Tap(Play.Root + "page_accesory", "OnClick_MakeMode");
+        foreach (int row in new[] { 0, 1, 2 })
+            Play.Tap(Play.Root + "page_accesory/Scroll View/Grid/" + row, "OnClick_Item");
+        Play.Tap(Play.Root + "page_accesory", "OnClick_Make");
+        // The ring combine is also the first of the event shop's daily repeat missions.
+        Assert.Equal(1, DEF.gRepeatMission[(int)DEF_MISSION.REPEAT.MISSION_1_RING]);
+        Play.Tap(Play.Field, "OnClick_GoPet");
+        Play.Tap(Play.Root + "page_pet", "OnClick_Tap3");
+        Play.Tap(Play.Root + "page_pet/pop_pet_buy/Grid/pet_list(Clone)", "OnClick_Buy");
+        Play.Tap(Play.Root + "page_pet/pop_confirm", "OnClick_Buy");
+        Play.Wait(1);
+        Play.Tap(Play.Field, "OnClick_GoUpgrade");
+        Play.Tap(Play.Root + "page_upgrade/in_page_upgrade/Scroll View/Grid/item(Clone)#6/button", "OnClick_LevelUP");
+
+        // Missions 1 (buy pets), 4 (combine rings) and 5 (upgrade honor item) pay 100 soul each.
+        Play.Tap(Play.Field + "pop_mission", "Open");
+        foreach (int mission in new[] { 1, 4, 5 })
+            Play.Tap(Play.Field + "pop_mission/pop/Scroll View/Grid/item(Clone)#" + (mission + 1), "OnClick_GetReward");
+        Assert.Equal(300, DEF.Soul);
         Assert.Empty(Engine.Exceptions);
     }
 
