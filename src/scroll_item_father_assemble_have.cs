@@ -20,7 +20,7 @@ public class scroll_item_father_assemble_have : MonoBehaviour {
 	{
 		m_ListIndex = nItem;
 		
-		if(m_ListIndex < 0)
+		if(DEF.gFatherItem[m_ListIndex] < 0)
 		{
 			gameObject.SetActive(true);
 			gameObject.name = "99999999";

@@ -76,4 +76,22 @@ public class EmblemJobTests
         Assert.False(Play.Shown(Bag.TrimEnd('/')));
         Assert.Empty(Engine.Exceptions);
     }
+
+    [Fact]
+    public void AnEmptyBagOffersNoEmptyPlacesToAssemble()
+    {
+        // No emblem in the bag: the first slot opens the bag on its empty first place.
+        Play.Returning(("gFatherItem", Enumerable.Repeat(-1, 100).ToArray()), ("gFatherLevel", 1), ("gCash", 1000),
+                       ("gTutorial", 9008), ("gEventIndex", 7));
+        Play.Tap(Play.Field, "OnClick_GoUpgrade");
+        Play.Tap(Upgrade.TrimEnd('/'), "OnClick_Tap4");
+        Play.Tap(Father + "pop_item/Scroll View/Grid/scroll_item_father(Clone)#1", "OnClick");
+        Play.Tap(Bag + "pop", "OnClick_Assemble");
+        for (int place = 2; place <= 6; place++)
+            Play.Tap(Bag + "pop_father_item_assemble/Scroll View/Grid/99999999#" + place, "OnClick");
+        Play.Tap(Bag + "pop_father_item_assemble", "OnClick_Assemble");
+        Assert.Equal(1000, DEF.Cash);
+        Assert.Equal(0, DEF_Balancing_Emble_Father.ItemHaveCount());
+        Assert.Empty(Engine.Exceptions);
+    }
 }
