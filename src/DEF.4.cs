@@ -110,8 +110,10 @@ public partial class DEF
         struct_soulweapon_sword.Init();
         DEF_Balancing_Emble.Init();
 
-        // Pet level that opens each of the 8 skill slots, and the plus that doubles it.
-        int[] tSkillLevel = new int[] { 10, 25, 50, 75, 100, 150, 200, 300 };
+        // Pet level that opens each of the 8 skill slots, and the plus that doubles it. The first
+        // opens at 50, where a rebirth restarts a pet past the first plus (pop_reset) so that it
+        // opens at once, and as event 3 asks ("Open skills at the pet lv. 50").
+        int[] tSkillLevel = new int[] { 50, 75, 100, 150, 200, 300, 400, 500 };
         int[] tSkillPlus = new int[] { 5, 10, 20, 40, 60, 100, 200, 500 };
         for (int i = 0; i < SKILL_LEVEL.Length; i++)
         {

@@ -1,9 +1,11 @@
+using System.Linq;
 using UnityEngine;
 using Host;
 using Xunit;
 
 /// <summary>
-/// Pets from the pet page: an offer of the pet shop bought for cash, and the list of owned pets.
+/// Pets from the pet page: an offer of the pet shop bought for cash, and the list of owned pets; a
+/// powered-up pet after a rebirth.
 /// </summary>
 [Collection("game state")]
 public class PetJobTests
@@ -32,6 +34,35 @@ public class PetJobTests
         Play.Tap(Pets, "OnClick_Tap1");
         Play.Tap(Pets + "/pop_pet_list", "Open");
         Assert.Single(Play.Show(Pets + "/pop_pet_list").Split('\n'), line => line.EndsWith("item(Clone)/pet_show/level: LV.1"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void APetPastTheFirstPlusComesBackFromARebirthAtLevel50ReadyToOpenItsFirstSkill()
+    {
+        // Pet 11 (grade 1) at +5, the first skill's plus; a soul rebirth at stage 2021 (as ResetJobTests).
+        var pets = Enumerable.Range(0, 200).Select(i => i == 0
+            ? new { Index = 11, Level = 60, Plus = 5, State = 0, Skill = 0, Exp = 0, ATT = "400" }
+            : new { Index = -1, Level = 1, Plus = 0, State = 0, Skill = -1, Exp = 0, ATT = "400" }).ToArray();
+        Play.Returning(("gHeroMonsterKillCount", 2020 * 5), ("gSoul", 500), ("gInfoShow", 3), ("gEventIndex", 7),
+                       ("gTutorial", 9008), ("gPetList", pets));
+        const string Reset = "UI Root/Camera/pop_reset";
+        Play.Tap(Play.Field.TrimEnd('/'), "OnClick_GoUpgrade");
+        Play.Tap(Play.Root + "page_upgrade", "OnClick_OpenReset");
+        Play.Wait(0.2f);
+        Play.Tap(Reset, "OnClick_Soul_Dimention");
+        Play.Wait(0.2f);
+        Play.Tap(Reset, "OnClick_Confirm_Ok");
+        Play.Wait(3);
+        Play.Tap(Play.Field.TrimEnd('/'), "OnClick_GoPet");
+
+        // Level 50, no skill: the first skill's button shows at once, at three level-ups' price
+        // (3 x 21.87M), and the level-up button gives way to it.
+        const string Row = Pets + "/Scroll View/Grid/0";
+        Assert.Equal((50, -1), (DEF.gPetList[0].Level, DEF.gPetList[0].Skill));
+        Assert.True(Play.Shown(Row + "/skill_button"));
+        Assert.False(Play.Shown(Row + "/up_button"));
+        Assert.Equal("65.62M", Play.Label(Row + "/skill_button/skill_coin"));
         Assert.Empty(Engine.Exceptions);
     }
 }
