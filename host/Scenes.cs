@@ -71,6 +71,17 @@ namespace Host
                                                "pop_shop_cash", "pop_shop_cash_soul", "pop_shop_ruby_soul" })
                     Inactive("UI Root/screen_game/page_shop/" + pop);
                 Inactive("UI Root/screen_game/page_pet/pop_pet_list");
+                // The armor rows' info button, which Load shows on the first five armors only (an
+                // owned later armor priced its upgrade as if it had one), and the button's text, which
+                // an owned armor's row shows once (LV.MAX) in place of its price.
+                foreach (string hidden in new[] { "button_info", "button/text" })
+                    Inactive("UI Root/screen_game/page_guard/Scroll View1/Grid/item/back/" + hidden);
+                // The guard page's and the village's popups and tips, and the manager's unlock popup
+                // (each shown with its costs or its OK button only once the code opens it).
+                foreach (string pop in new[] { "page_guard/pop_confirm", "page_guard/pop_confirm_manager_weapon", "page_guard/pop_event_santa",
+                                               "page_guard/pop_confirm_wing_up", "page_guard/tip_no_bag", "page_guard/pop_guard_awaken",
+                                               "page_village/pop_village_manager", "page_village/pop_tip", "pop_manager" })
+                    Inactive("UI Root/screen_game/" + pop);
                 // The shield draw's result grid leaves its hidden template row out of its order
                 // (pop_shield_gatcha_result maps its ten rows by their place in it).
                 GameObject.Find("UI Root/screen_game/page_hero/pop_shield_upgrade/pop_shield_gatcha/pop_shield_gatcha_result/Grid")

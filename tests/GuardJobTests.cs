@@ -66,6 +66,18 @@ public class GuardJobTests
     }
 
     [Fact]
+    public void AnArmorPastTheFifthOwnedAtTheStartShowsLvMaxOnAPageWithNoPopupUp()
+    {
+        // Armor 12 (armors 5 to 34 are kept from gCostumeCash[0][0]) owned and worn.
+        int[][] bought = { Enumerable.Range(5, 30).Select(i => i == 12 ? 1 : 0).ToArray(), new int[30], new int[30] };
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gCostumeCash", bought), ("gFocusArmor", 12));
+        Play.Tap(Play.Root + "page_field", "OnClick_GoGuard");
+        Assert.Equal("LV.MAX", Play.Label(Guard + "Scroll View1/Grid/item(Clone)#13/back/button/text"));
+        Assert.False(Play.Shown(Guard + "pop_event_santa"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
     public void AllFivePiecesOfASetRaiseEachPiecesBonus()
     {
         // A strong sword, so that the rules' rounding down is lost in the thousandths.
