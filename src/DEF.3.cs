@@ -263,12 +263,12 @@ public partial class DEF
     public static int DungeonTicket { get { return gDungeonTicket; } }
 
     /// <summary>
-    /// 10, plus one per "Beads of Desire" ranking item, the royal ticket item, and the shield's
-    /// ticket bonus once it has its first star.
+    /// 10, plus one per "Beads of Desire" ranking item, the royal ticket item, the shield's
+    /// ticket bonus once it has its first star, and one per level of the first wing (Hunter's Wing).
     /// </summary>
     public static int DungeonTicketMax
     {
-        get { return 10 + gRankingItem[3] + gRankingItem_vip[2] + pop_shield_upgrade.GetShieldBonus_DungeonTicket(); }
+        get { return 10 + gRankingItem[3] + gRankingItem_vip[2] + pop_shield_upgrade.GetShieldBonus_DungeonTicket() + DEF_COSTUME.GET_WING_LEVEL(0); }
     }
 
     public static void UseDungeonTicket(int nDungeon)

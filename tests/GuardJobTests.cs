@@ -46,11 +46,13 @@ public class GuardJobTests
         Assert.Equal(0, DEF.COSTUME_SUPER_TICKET);
         Assert.Equal(bare * 3, Attack());
 
-        // The first wing, for rubies.
+        // The first wing, for rubies, worn at once: one more dungeon ticket a level.
+        int tickets = DEF.DungeonTicketMax;
         Play.Tap(Guard, "OnClick_Tap6");
         Buy(Guard + "Scroll View_wing/Grid/item(Clone)#1", "OnClick_Buy");
         Assert.True(DEF.gCostumeWing[0] >= 0);
         Assert.Equal(0, DEF.Ruby);
+        Assert.Equal(tickets + 1, DEF.DungeonTicketMax);
 
         // The armor box takes the last cash; the helmet box then finds too little.
         Play.Tap(Guard, "OnClick_Tap1");
