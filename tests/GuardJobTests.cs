@@ -146,12 +146,16 @@ public class GuardJobTests
         Play.Tap(Draw + "/pop_shield_gatcha_result", "OnClick_Close");
         Play.Tap(Draw, "OnClick_Close");
 
-        // The first row of the list is fed to the level-up: its exp is kept and the shield is gone.
-        Play.Tap(Shield + "/Scroll View/Grid/" + Program.Find(Shield + "/Scroll View/Grid").transform.GetChild(1).name, "OnClick");
+        // The first row of the list (named 99999 less its shield) is fed to the level-up, and with
+        // it every other unblessed shield of its number, which the tap picks too: their exp is kept
+        // and the shields are gone.
+        string row = Program.Find(Shield + "/Scroll View/Grid").transform.GetChild(1).name;
+        int shield = 99999 - int.Parse(row), fed = shield < 100 ? DEF.gShieldHaveList.Count(s => s == shield) : 1;
+        Play.Tap(Shield + "/Scroll View/Grid/" + row, "OnClick");
         Play.Tap(Shield, "OnClick_LevelUP");
         Play.Wait(2);
         Assert.True(DEF.gShieldExp > 0);
-        Assert.Equal(9, DEF.gShieldHaveList.Count(s => s > 0));
+        Assert.Equal(10 - fed, DEF.gShieldHaveList.Count(s => s > 0));
         Assert.Empty(Engine.Exceptions);
     }
 }
