@@ -46,11 +46,13 @@ public class GuardJobTests
         Assert.Equal(0, DEF.COSTUME_SUPER_TICKET);
         Assert.Equal(bare * 3, Attack());
 
-        // The first wing, for rubies.
+        // The first wing, for rubies, worn at once: one more dungeon ticket a level.
+        int tickets = DEF.DungeonTicketMax;
         Play.Tap(Guard, "OnClick_Tap6");
         Buy(Guard + "Scroll View_wing/Grid/item(Clone)#1", "OnClick_Buy");
         Assert.True(DEF.gCostumeWing[0] >= 0);
         Assert.Equal(0, DEF.Ruby);
+        Assert.Equal(tickets + 1, DEF.DungeonTicketMax);
 
         // The armor box takes the last cash; the helmet box then finds too little.
         Play.Tap(Guard, "OnClick_Tap1");
@@ -62,6 +64,18 @@ public class GuardJobTests
         Assert.Equal(-1, DEF.gStoneHelmet);
         Assert.Equal("alert/alert_less_cash", Play.Label("UI Root/Camera/pop/pop/text"));
         Assert.True(Play.Shown("UI Root/Camera/pop"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void AnArmorPastTheFifthOwnedAtTheStartShowsLvMaxOnAPageWithNoPopupUp()
+    {
+        // Armor 12 (armors 5 to 34 are kept from gCostumeCash[0][0]) owned and worn.
+        int[][] bought = { Enumerable.Range(5, 30).Select(i => i == 12 ? 1 : 0).ToArray(), new int[30], new int[30] };
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gCostumeCash", bought), ("gFocusArmor", 12));
+        Play.Tap(Play.Root + "page_field", "OnClick_GoGuard");
+        Assert.Equal("LV.MAX", Play.Label(Guard + "Scroll View1/Grid/item(Clone)#13/back/button/text"));
+        Assert.False(Play.Shown(Guard + "pop_event_santa"));
         Assert.Empty(Engine.Exceptions);
     }
 
