@@ -28,6 +28,7 @@ public class scroll_item_upgrade : MonoBehaviour
 	/// Levels one tap buys and what they cost together, as shown on the button.
 	/// </summary>
 	long				m_UpCount;
+	long				m_Step;
 	BigInteger			m_Price = 0;
 	long				m_Cash;
 	int					m_UPEffect;
@@ -51,6 +52,7 @@ public class scroll_item_upgrade : MonoBehaviour
 	{
 		long nLevel = DEF.getHeroUpgrade(m_Index);
 		long nMax = DEF_Balancing_Emble.getHeroUpgradeMax(m_Index);
+		m_Step = DEF.gEmbleUPStep;
 
 		m_TempStr.Remove(0, m_TempStr.Length);
 		m_TempStr.Append("emble_up_");
@@ -194,6 +196,10 @@ public class scroll_item_upgrade : MonoBehaviour
 
 	void Update()
 	{
+		// The page's "+ LV." buttons change the step; the row then shows and takes the new one.
+		if(m_Step != DEF.gEmbleUPStep)
+			Refresh();
+
 		// Dims the button while the price cannot be paid.
 		if(m_UIButton.gameObject.activeSelf)
 		{

@@ -60,4 +60,16 @@ public class HeroJobTests
         Assert.Equal("LV.1", Play.Label(Key + "/key/level"));
         Assert.Empty(Engine.Exceptions);
     }
+
+    [Fact]
+    public void ARaisedLevelStepIsWhatAnHonorRowTakesAtTheNextTap()
+    {
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gEmble", "100000"), ("gEmbleUPStep", 10));
+        Play.Tap(Field, "OnClick_GoUpgrade");
+        Play.Tap(Play.Root + "page_upgrade/in_page_upgrade", "OnClick_OnClick_LevelStepUP");
+        Play.Tap(Play.Root + "page_upgrade/in_page_upgrade/Scroll View/Grid/item(Clone)#6/button", "OnClick_LevelUP");
+        Assert.Equal(100, DEF.getHeroUpgrade(5));
+        Assert.Equal(100000 - DEF_Balancing_Emble.getHeroUpgradeHonor(5, 0) * 100, DEF.Emble);
+        Assert.Empty(Engine.Exceptions);
+    }
 }
