@@ -46,6 +46,8 @@ namespace Host
                 Inactive("UI Root/screen_game/page_field/pop_setting");
                 Inactive("UI Root/screen_game/page_field/pop_setting/pop/pop_wait");
                 Inactive("UI Root/screen_game/page_hero/pop_weapon_upgrade");
+                // The event swords' buy confirm (while it is shown, the popup's close only shuts it).
+                Inactive("UI Root/screen_game/page_hero/pop_event_sword/pop_confirm");
                 // The bank and the gold box (the field opens the box only while neither is shown),
                 // the event popups' hub and the two of its popups whose shown state the hub reads
                 // (pop_event.cs:108, 211).

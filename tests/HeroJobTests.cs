@@ -72,4 +72,21 @@ public class HeroJobTests
         Assert.Equal(100000 - DEF_Balancing_Emble.getHeroUpgradeHonor(5, 0) * 100, DEF.Emble);
         Assert.Empty(Engine.Exceptions);
     }
+
+    [Fact]
+    public void AnEventSwordWantsItsCashAndItsPopupClosesAtOnce()
+    {
+        const string Sword = Play.Root + "page_hero/pop_event_sword";
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gCash", 49999));
+        Play.Tap(Field, "OnClick_GoHero");
+        Play.Tap(Play.Root + "page_hero", "OnClick_OpenEventSword");
+        // The first row has the focus, so a tap on it is the buy.
+        Play.Tap(Sword + "/pop/scroll/Grid/scroll_item_event_sword(Clone)#1", "OnClick");
+        Assert.Equal("alert/alert_less_cash", Play.Label(Alert + "/pop/text"));
+        Assert.Equal((49999, 0), (DEF.Cash, DEF.gEventSword[0]));
+        Play.Tap(Alert, "OnClick_Close");
+        Play.Tap(Sword, "OnClick_Close");
+        Assert.False(Play.Shown(Sword));
+        Assert.Empty(Engine.Exceptions);
+    }
 }
