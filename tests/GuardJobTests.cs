@@ -132,12 +132,15 @@ public class GuardJobTests
         Play.Tap(Draw + "/pop_shield_gatcha_result", "OnClick_Close");
         Play.Tap(Draw, "OnClick_Close");
 
-        // The first row of the list is fed to the level-up: its exp is kept and the shield is gone.
-        Play.Tap(Shield + "/Scroll View/Grid/" + Program.Find(Shield + "/Scroll View/Grid").transform.GetChild(1).name, "OnClick");
+        // The first row of the list is fed to the level-up (a plain shield brings the others of its
+        // number along, pop_shield_upgrade.FindNext): their exp is kept and the shields are gone.
+        GameObject grid = Program.Find(Shield + "/Scroll View/Grid");
+        Play.Tap(Shield + "/Scroll View/Grid/" + grid.transform.GetChild(1).name, "OnClick");
+        int fed = grid.GetComponentsInChildren<scroll_item_shield>().Count(s => s.IsFocus());
         Play.Tap(Shield, "OnClick_LevelUP");
         Play.Wait(2);
         Assert.True(DEF.gShieldExp > 0);
-        Assert.Equal(9, DEF.gShieldHaveList.Count(s => s > 0));
+        Assert.Equal(10 - fed, DEF.gShieldHaveList.Count(s => s > 0));
         Assert.Empty(Engine.Exceptions);
     }
 }
