@@ -41,7 +41,8 @@ namespace Host
                         Inactive(Dungeons + dungeon + "/" + pop);
                 }
                 foreach (string pop in new[] { "pop_dungeon/effect_ticket", "pop_dungeon/effect_ticket_back", "pop_dungeon/pop_reward",
-                                               "pop_dungeon/pop_auto_use", "pop_confirm", "pop_soulbox_result", "pop_select_dungeon_pvp/pop/pop_pvp_load" })
+                                               "pop_dungeon/pop_auto_use", "pop_dungeon/netword_wait", "pop_confirm", "pop_soulbox_result", "pop_select_dungeon_pvp/pop/pop_pvp_load",
+                                               "dungeon_4/pop_dungeon4_result" })
                     Inactive(Dungeons + pop);
                 Inactive("UI Root/screen_game/page_field/pop_setting");
                 Inactive("UI Root/screen_game/page_field/pop_setting/pop/pop_wait");

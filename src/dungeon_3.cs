@@ -167,8 +167,6 @@ public class dungeon_3 : MonoBehaviour
     public void OnClick_IngOut()
     {
         gStart = false;
-        // The monster's remaining HP is saved so leaving mid-round keeps it.
-        DEF.gDungeon1HP = m_PageField.MonsterHP;
         DEF.SAVE();
 
         m_POPDungeon.OnClick_Out_Dungeon();
