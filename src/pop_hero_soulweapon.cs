@@ -114,6 +114,21 @@ public class pop_hero_soulweapon : MonoBehaviour
 	}
 
 	/// <summary>
+	/// The item counts follow what the soul dungeon, its entry by base items and PvP rewards spend
+	/// and pay while the screen stays shown (pop_select_dungeon shows it again after a soul run
+	/// without a Refresh).
+	/// </summary>
+	void Update()
+	{
+		if(!m_Init)
+			return;
+
+		m_UIBase.text		= DEF.gSoulItemBase.ToString();
+		m_UIPlus.text		= DEF.gSoulItemPlus.ToString();
+		m_UIPlusBless.text	= DEF.gSoulItemPlusBless.ToString();
+	}
+
+	/// <summary>
 	/// Sends the worn pieces and the fighting stats to the server (page sc_soulweaponInfo_save),
 	/// which keeps them for other players' PvP. "info" holds fields 3 to 16 of the opponent reply
 	/// that sc_soulweaponInfo_get_ver5 gives back, '@'-joined in that order: sword, shield,

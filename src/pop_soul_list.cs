@@ -114,17 +114,17 @@ public class pop_soul_list : MonoBehaviour
 	public void Refresh(int nListIndex)
 	{
 		if(m_Weapon == DEF.SoulWeapon.SWORD)
-			m_UISortName.text = GLOBAL.WORD_SOUL_SWORD;
+			m_UIWeaponSort.text = GLOBAL.WORD_SOUL_SWORD;
 		else if(m_Weapon == DEF.SoulWeapon.HELMET)
-			m_UISortName.text = GLOBAL.WORD_SOUL_HELMET;
+			m_UIWeaponSort.text = GLOBAL.WORD_SOUL_HELMET;
 		else if(m_Weapon == DEF.SoulWeapon.ARMOR)
-			m_UISortName.text = GLOBAL.WORD_SOUL_ARMOR;
+			m_UIWeaponSort.text = GLOBAL.WORD_SOUL_ARMOR;
 		else if(m_Weapon == DEF.SoulWeapon.SHIELD)
-			m_UISortName.text = GLOBAL.WORD_SOUL_SHIELD;
+			m_UIWeaponSort.text = GLOBAL.WORD_SOUL_SHIELD;
 		else if(m_Weapon == DEF.SoulWeapon.WING)
-			m_UISortName.text = GLOBAL.WORD_SOUL_WING;
+			m_UIWeaponSort.text = GLOBAL.WORD_SOUL_WING;
 		else if(m_Weapon == DEF.SoulWeapon.ACCESSORY)
-			m_UISortName.text = GLOBAL.WORD_SOUL_ACCESSORY;
+			m_UIWeaponSort.text = GLOBAL.WORD_SOUL_ACCESSORY;
 		
 		m_ListIndex = nListIndex;
 		if(m_ListIndex < 0)

@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -59,6 +60,60 @@ public class DungeonJobTests
         Play.Wait(8);
         Assert.Equal((3, 0, 3), (DEF.gPVPTicket, DEF.gPVPWin, pop_pvp_reward.gLastWin));
         Assert.True(Play.Shown(Pvp + "/pop/pop_pvp_reward/fail"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void TheBossDungeonStartsItsDayAndLeavingItKeepsTheTimeDungeonsMonster()
+    {
+        // A manager's first boss entry starts the boss day (a server round trip behind a wait panel).
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gRankingID", "tester"), ("gManagerLevel", 1),
+            ("gDungeonTicket", 10), ("gDungeonTime", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()), ("gDungeon3Time", 0L), ("gDungeon1HP", "50000"));
+        Play.Tap(Dungeons, "Open");
+        Play.Tap(Dungeons + "/pop_select_dungeon_mode", "OnClick_GoDungeon");
+        Play.Tap(Dungeons, "OnClick_Go_Dungeon3");
+        Play.Tap(Dungeons, "OnClick_Go_Dungeon3");
+        Play.Wait(1);
+        Assert.True(DEF.gDungeon3Time > 0);
+        Play.Tap(Dungeons, "OnClick_Go_Dungeon3");
+        Play.Wait(4);
+        Assert.True(Play.Shown(Dungeons + "/dungeon_3"));
+        Assert.Equal((9, 1), (DEF.gDungeonTicket, DEF.gDungeon3Count));
+
+        // Stopped and left, the boss run leaves the time dungeon's monster as it was.
+        Play.Tap(Dungeons + "/dungeon_3/pop_stop", "Play");
+        Play.Tap(Dungeons + "/dungeon_3", "OnClick_IngOut");
+        Play.Wait(2);
+        Assert.True(Play.Shown(Dungeons + "/pop_dungeon"));
+        Assert.Equal("50000", DEF.gDungeon1HP.ToString());
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void AnAutoSoulRunPaysItsStoneOnceTheGaugeIsFullAndGoesOnForTenBaseItems()
+    {
+        // A grade-4 sword fells the soul dungeon's first monster, the tenth of its gauge.
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gRankingID", "tester"), ("gBestSword", 34),
+            ("gSoulWeaponSword", new[] { "100@0@0@0@4@1@0@" }), ("gAutoDungeonSoul", 1), ("gSoulItemBase", 30),
+            ("gDungeonSoulGage", new[] { 9, 0, 0, 0, 0, 0, 0, 0, 0, 0 }),
+            ("gDungeonSoulRewardSort", new[] { (int)DEF.SoulStone.CRT, 0, 0, 0, 0, 0, 0, 0, 0, 0 }),
+            ("gDungeonTicket", 10), ("gDungeonTime", DateTimeOffset.UtcNow.ToUnixTimeMilliseconds()));
+        Play.Tap(Dungeons, "Open");
+        Play.Tap(Dungeons + "/pop_select_dungeon_mode", "OnClick_GoSoulDungeon");
+        Play.Tap(Dungeons, "OnClick_Go_SoulDungeon");
+        for (int i = 0; i < 10 && !Play.Shown(Dungeons + "/dungeon_4"); i++) Play.Wait(0.5f);
+        Play.Wait(1.5f);
+        Assert.False(Play.Shown(Dungeons + "/dungeon_4/pop_continue"));
+
+        // The kill, the result, a second, the continue's five seconds: the stone is paid once and
+        // the next run costs 10 base items.
+        for (int i = 0; i < 30 && DEF.gSoulItemBase == 30; i++) Play.Wait(0.5f);
+        Assert.Equal(1, DEF.GetSoulStoneListCount(DEF.SoulStone.CRT));
+        Assert.Equal(20, DEF.gSoulItemBase);
+        Play.Tap(Dungeons + "/dungeon_4", "OnClick_Finish");
+        Play.Wait(2);
+        Assert.True(Play.Shown(Dungeons + "/pop_dungeon"));
+        Assert.Equal("20", Play.Label(Dungeons + "/pop_hero_soulweapon/pop/up/base"));
         Assert.Empty(Engine.Exceptions);
     }
 }

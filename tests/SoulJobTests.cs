@@ -141,4 +141,18 @@ public class SoulJobTests
         Assert.True(Play.Shown(Select + "pop_select_dungeon_mode"));
         Assert.Empty(Engine.Exceptions);
     }
+
+    [Fact]
+    public void TheSoulListsSortButtonTurnsTheOrderAndSaysWhichOrder()
+    {
+        OpenSoulWeapons(("gSoulWeaponSword", new[] { "100@0@0@0@2@1@0@", "106@0@0@0@1@0@0@" }));
+        Play.Tap(Hero + "pop/icon_sword", "OnClick_Icon");
+        Assert.Equal((GLOBAL.WORD_SORT_GRADEUP, GLOBAL.WORD_SOUL_SWORD),
+            (Play.Label(List + "pop/list/sorting/name"), Play.Label(List + "pop/list/sorting/weapon/name")));
+
+        Play.Tap(List + "pop", "OnClick_ChangeSorting");
+        Assert.Equal(GLOBAL.WORD_SORT_GRADEDOWN, Play.Label(List + "pop/list/sorting/name"));
+        Assert.Equal(1, DEF.SoulWeaponList(DEF.SoulWeapon.SWORD)[0].Grade);
+        Assert.Empty(Engine.Exceptions);
+    }
 }
