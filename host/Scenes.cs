@@ -65,6 +65,13 @@ namespace Host
                     Inactive(Dungeons + "pop_hero_soulweapon/pop_soul_list/" + pop);
                 foreach (string pop in new[] { "pop_soul_field_potion_buy", "pop_soul_field_bag_upgrade", "pop_soul_field_gold_buy" })
                     Inactive(Dungeons + "pop_soul_field/" + pop);
+                // Result and change popups that act on what their Open set (the draw result's close
+                // waits for its reveal, the option change reads its piece, the ring split its ring).
+                foreach (string pop in new[] { "pop_soul_shop/pop_soul_gatcha_weapon", "pop_soul_shop/pop_soul_gatcha_ring", "pop_soul_shop/pop_gatcha_stone",
+                                               "pop_soul_shop/pop_shop_confirm", "pop_soul_list/pop_chnage_soul_sort", "pop_soul_list/pop_chnage_soul_option" })
+                    Inactive(Dungeons + "pop_hero_soulweapon/" + pop);
+                foreach (string pop in new[] { "pop_soul_ring_assemble_confirm", "pop_soul_ring_disassemble" })
+                    Inactive(Dungeons + "pop_soul_field/pop_soul_ring/" + pop);
                 // The alert popup, and the shop's reward popups and loading panel (the panel's close
                 // refuses while a cash popup is up).
                 Inactive("UI Root/Camera/pop");

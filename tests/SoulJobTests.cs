@@ -26,6 +26,7 @@ public class SoulJobTests
         OpenSoulWeapons(("gCash", 4000));
         const string Shop = Hero + "pop_soul_shop/";
         Play.Tap(Hero + "pop", "OnClick_OpenShop");
+        Assert.False(Play.Shown(Shop + "pop_soul_gatcha_weapon"));
 
         Play.Tap(Shop + "pop/package_cash/button", "OnClick_First_Gatcha_Sword_Small");
         Play.Tap(Shop + "pop_shop_confirm/pop/button_cash", "OnClick_Confirm");
@@ -153,6 +154,27 @@ public class SoulJobTests
         Play.Tap(List + "pop", "OnClick_ChangeSorting");
         Assert.Equal(GLOBAL.WORD_SORT_GRADEDOWN, Play.Label(List + "pop/list/sorting/name"));
         Assert.Equal(1, DEF.SoulWeaponList(DEF.SoulWeapon.SWORD)[0].Grade);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void SixOneStarRingsAndTheirCashMakeATwoStarRing()
+    {
+        int[] rings = new int[100];
+        for (int skill = 0; skill < 6; skill++) rings[skill * 10 + 1] = 1;
+        OpenSoulWeapons(("gNewBestStage", 5000), ("gCash", 5000), ("gSoulRingCount", rings));
+        const string Ring = Select + "pop_soul_field/pop_soul_ring/";
+        Play.Tap(Select + "pop_select_dungeon_mode", "OnClick_OpenSoulField");
+        Play.Tap(Select + "pop_soul_field", "OnClick_Tap2");
+        Assert.False(Play.Shown(Ring + "pop_soul_ring_assemble_confirm") || Play.Shown(Ring + "pop_soul_ring_disassemble"));
+
+        // The owned rows are named by their ring's skill; each tap puts one ring in the make slots.
+        Play.Tap(Ring.TrimEnd('/'), "OnClick_OpenAssemble");
+        for (int skill = 0; skill < 6; skill++) Play.Tap(Ring + "pop_soul_ring_assemble_confirm/Grid/" + skill, "OnClick");
+        Play.Tap(Ring + "pop_soul_ring_assemble_confirm", "OnClick_Assemble");
+        Assert.Equal(2000, DEF.Cash);
+        Assert.Equal(1, System.Linq.Enumerable.Sum(DEF.gSoulRingCount));
+        Assert.Contains(System.Linq.Enumerable.Range(0, 8), skill => DEF.gSoulRingCount[skill * 10 + 2] == 1);
         Assert.Empty(Engine.Exceptions);
     }
 }
