@@ -42,7 +42,7 @@ namespace Host
                 }
                 foreach (string pop in new[] { "pop_dungeon/effect_ticket", "pop_dungeon/effect_ticket_back", "pop_dungeon/pop_reward",
                                                "pop_dungeon/pop_auto_use", "pop_dungeon/netword_wait", "pop_confirm", "pop_soulbox_result", "pop_select_dungeon_pvp/pop/pop_pvp_load",
-                                               "dungeon_4/pop_dungeon4_result" })
+                                               "dungeon_4/pop_dungeon4_result", "pop_dungeon/pop_auto_upgrade", "pop_soul_field" })
                     Inactive(Dungeons + pop);
                 Inactive("UI Root/screen_game/page_field/pop_setting");
                 Inactive("UI Root/screen_game/page_field/pop_setting/pop/pop_wait");
@@ -51,6 +51,11 @@ namespace Host
                 // the event popups' hub and the two of its popups whose shown state the hub reads
                 // (pop_event.cs:108, 211).
                 Inactive("UI Root/screen_game/pop_bank");
+                Inactive("UI Root/screen_game/pop_bank/pop_confirm");
+                // The chest popup and its result (pop_treasure's key clock waits for its Awake, as it
+                // would for a popup first shown when opened).
+                Inactive("UI Root/screen_game/page_field/pop_treasure/pop_treasure_result");
+                Inactive("UI Root/screen_game/page_field/pop_treasure");
                 Inactive("UI Root/screen_game/page_field/pop_gold_box");
                 foreach (string pop in new[] { "", "/pop_event_costume", "/pop_event_alphabet" })
                     Inactive("UI Root/screen_game/pop_event" + pop);

@@ -20,6 +20,7 @@ public class BankJobTests
         Assert.Equal(9, DEF.gKey);
         Assert.Equal(3, DEF.gDungeonTicket);
         Assert.True(Play.Shown(Bank + "/pop/save"));
+        Assert.False(Play.Shown(Bank + "/pop_confirm"));
         int won = int.Parse(Play.Label(Bank + "/pop/save/stage"));
         Assert.True(won > 0);
         Assert.Equal((won / 2).ToString(), Play.Label(Bank + "/pop/save/cash"));

@@ -18,6 +18,7 @@ public class DungeonJobTests
         Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gDungeonTicket", 10), ("gDungeon1HP", "0"));
         Play.Tap(Dungeons, "Open");
         Play.Tap(Dungeons, "OnClick_Go_Dungeon1");
+        Assert.False(Play.Shown(Dungeons + "/pop_soul_field") || Play.Shown(Dungeons + "/pop_dungeon/pop_auto_upgrade"));
         Play.Wait(8);
         Assert.Equal("9 / 10", Play.Label(Dungeons + "/pop_dungeon/ticket"));
         Assert.Equal("20", Play.Label(Dungeons + "/pop_dungeon/list_1/focus/button_reward/reward"));

@@ -35,7 +35,9 @@ public class RelicJobTests
     {
         Play.Returning(("gKey", 10), ("gTreasure", new[] { 4, 4, 0, 0, -1 }), ("gEventIndex", 7), ("gTutorial", 9008));
         const string Treasure = Play.Field + "pop_treasure";
+        Assert.False(Play.Shown(Treasure));
         Play.Tap(Treasure, "Open");
+        Assert.False(Play.Shown(Treasure + "/pop_treasure_result"));
         Assert.Equal("2", Play.Label(Treasure + "/pop/treasure_1/count"));
 
         // The best chest takes 7 keys; with no accessory owned it gives accessory 5.
