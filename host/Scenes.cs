@@ -41,7 +41,8 @@ namespace Host
                         Inactive(Dungeons + dungeon + "/" + pop);
                 }
                 foreach (string pop in new[] { "pop_dungeon/effect_ticket", "pop_dungeon/effect_ticket_back", "pop_dungeon/pop_reward",
-                                               "pop_dungeon/pop_auto_use", "pop_confirm", "pop_soulbox_result", "pop_select_dungeon_pvp/pop/pop_pvp_load" })
+                                               "pop_dungeon/pop_auto_use", "pop_dungeon/netword_wait", "pop_confirm", "pop_soulbox_result", "pop_select_dungeon_pvp/pop/pop_pvp_load",
+                                               "dungeon_4/pop_dungeon4_result", "pop_dungeon/pop_auto_upgrade", "pop_soul_field" })
                     Inactive(Dungeons + pop);
                 Inactive("UI Root/screen_game/page_field/pop_setting");
                 Inactive("UI Root/screen_game/page_field/pop_setting/pop/pop_wait");
@@ -52,6 +53,11 @@ namespace Host
                 // the event popups' hub and the two of its popups whose shown state the hub reads
                 // (pop_event.cs:108, 211).
                 Inactive("UI Root/screen_game/pop_bank");
+                Inactive("UI Root/screen_game/pop_bank/pop_confirm");
+                // The chest popup and its result (pop_treasure's key clock waits for its Awake, as it
+                // would for a popup first shown when opened).
+                Inactive("UI Root/screen_game/page_field/pop_treasure/pop_treasure_result");
+                Inactive("UI Root/screen_game/page_field/pop_treasure");
                 Inactive("UI Root/screen_game/page_field/pop_gold_box");
                 foreach (string pop in new[] { "", "/pop_event_costume", "/pop_event_alphabet" })
                     Inactive("UI Root/screen_game/pop_event" + pop);
@@ -66,6 +72,13 @@ namespace Host
                     Inactive(Dungeons + "pop_hero_soulweapon/pop_soul_list/" + pop);
                 foreach (string pop in new[] { "pop_soul_field_potion_buy", "pop_soul_field_bag_upgrade", "pop_soul_field_gold_buy" })
                     Inactive(Dungeons + "pop_soul_field/" + pop);
+                // Result and change popups that act on what their Open set (the draw result's close
+                // waits for its reveal, the option change reads its piece, the ring split its ring).
+                foreach (string pop in new[] { "pop_soul_shop/pop_soul_gatcha_weapon", "pop_soul_shop/pop_soul_gatcha_ring", "pop_soul_shop/pop_gatcha_stone",
+                                               "pop_soul_shop/pop_shop_confirm", "pop_soul_list/pop_chnage_soul_sort", "pop_soul_list/pop_chnage_soul_option" })
+                    Inactive(Dungeons + "pop_hero_soulweapon/" + pop);
+                foreach (string pop in new[] { "pop_soul_ring_assemble_confirm", "pop_soul_ring_disassemble" })
+                    Inactive(Dungeons + "pop_soul_field/pop_soul_ring/" + pop);
                 // The alert popup, and the shop's reward popups and loading panel (the panel's close
                 // refuses while a cash popup is up).
                 Inactive("UI Root/Camera/pop");
