@@ -459,12 +459,14 @@ public class page_hero : MonoBehaviour {
 	{
 		m_UIAutoOn.gameObject.SetActive(false);
 		m_UIAutoOff.gameObject.SetActive(true);
+		DEF.gAutoWeapon = 0;
 	}
 	
 	public void OnClick_AutoOK()
 	{
 		m_UIAutoOn.gameObject.SetActive(true);
 		m_UIAutoOff.gameObject.SetActive(false);
+		DEF.gAutoWeapon = 1;
 		
 		m_POPAuto.OnClick_Close();
 	}

@@ -6,8 +6,9 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The save through the start: quit and start again, the settings' sound and backup, recovery by
-/// ranking ID with the device's restart, and a first start that restores a backup by ID.
+/// The save through the start: quit and start again, the settings' sound, the hero page's auto
+/// weapon, backup, recovery by ranking ID with the device's restart, and a first start that
+/// restores a backup by ID.
 /// </summary>
 [Collection("game state")]
 public class SaveJobTests
@@ -42,6 +43,23 @@ public class SaveJobTests
 
         Assert.Equal(0, DEF.gSound_ON);
         Assert.Equal("setting_icon_6_1", Program.Find(Setting + "/pop/sound/back/icon").GetComponent<UISprite>().spriteName);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void TheAutoWeaponSwitchedOnStaysOnAfterARestart()
+    {
+        const string Hero = Play.Root + "page_hero";
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gManagerLevel", 1));
+        Play.Tap(Play.Field.TrimEnd('/'), "OnClick_GoHero");
+        Play.Tap(Hero, "OnClick_AutoOff");
+        Play.Tap(Hero, "OnClick_AutoOK");
+        Assert.True(Play.Shown(Hero + "/list_auto/button_on"));
+        Program.Quit();
+
+        Play.Start();
+        Play.Tap(Play.Field.TrimEnd('/'), "OnClick_GoHero");
+        Assert.True(Play.Shown(Hero + "/list_auto/button_on"));
         Assert.Empty(Engine.Exceptions);
     }
 
