@@ -29,6 +29,7 @@ public partial class DEF
         typeof(Datamanager),
         typeof(DEF_MISSION),
         typeof(DEF_Balancing_Emble_Father),
+        typeof(item_mission_day_stage),
     };
 
     /// <summary>

@@ -13,12 +13,13 @@ public class DefSaveTests
     {
         RootInit.gLoadBlock = false;
         RootInit.gSaveBlock = false;
+        // A new player, with no save stored by an earlier run.
+        UnityEngine.PlayerPrefs.DeleteAll();
+        DEF.LOAD_DATA(Play.NewPlayer);
         DEF.Define();
-        DEF.gCash = 0; DEF.gSoul = 0; DEF.gRuby = 0; DEF.gCoin = 0; DEF.gEmble = 0;
-        DEF.gKnightSoul = 0; DEF.gKey = 0; DEF.gHeroMonsterKillCount = 0;
 
         // Play: currencies, stage, weapons, a pet, soul weapon and stone, an accessory set in a
-        // slot, jewels, village, treasure and an emblem necklace.
+        // slot, jewels, village, treasure, an emblem necklace and the day's best stage.
         DEF.UseCash(1234);
         DEF.UseCash(-34);
         DEF.UseSoulIAP(5000);
@@ -45,6 +46,7 @@ public class DefSaveTests
         DEF.SetVillageBuildingLevel(2, 5);
         DEF.GetTreasure(3);
         DEF_Balancing_Emble.EmbleNacklaceADD(DEF_Balancing_Emble.HONOR_EMBLE.ATT, 12);
+        item_mission_day_stage.gNOW_STAGE = 521;
         DEF.SAVE();
         string saved = EncryptedPlayerPrefs.GetString("gSave");
 
@@ -58,6 +60,7 @@ public class DefSaveTests
         DEF.gAccesory[0] = -1; DEF.gSetAccesory[0] = -1;
         DEF.gJewel[4] = 0; DEF.gVillage = new int[25, 2]; DEF.gTreasure[0] = 0;
         DEF_Balancing_Emble.Init();
+        item_mission_day_stage.gNOW_STAGE = 0;
         DEF.Define();
 
         Assert.Equal(1200, DEF.Cash);
@@ -84,6 +87,7 @@ public class DefSaveTests
         Assert.Equal(5, DEF.VillageBuildingLevel(2));
         Assert.Equal(1, DEF.GetTreasureCount);
         Assert.Equal(1, DEF_Balancing_Emble.EmbleNacklaceLevelCount(DEF_Balancing_Emble.HONOR_EMBLE.ATT, 12));
+        Assert.Equal(521, item_mission_day_stage.gNOW_STAGE);
         // Everything else too: the loaded state saves to the same text.
         Assert.Equal(saved, DEF.getSaveData());
     }

@@ -54,11 +54,11 @@ static class Play
         }
     }
 
-    static string newPlayer;
-
     /// <summary>The new player's state, taken as the tests load, before any game has run.</summary>
+    public static string NewPlayer { get; private set; }
+
     [System.Runtime.CompilerServices.ModuleInitializer]
-    internal static void TakeNewPlayer() => newPlayer = DEF.getSaveData();
+    internal static void TakeNewPlayer() => NewPlayer = DEF.getSaveData();
 
     /// <summary>A first start on a new device: the new player's state, nothing saved, the first scene.</summary>
     public static void NewGame()
@@ -67,7 +67,7 @@ static class Play
         Engine.Reset();
         RootInit.gLoadBlock = false;
         RootInit.gSaveBlock = false;
-        DEF.LOAD_DATA(newPlayer);
+        DEF.LOAD_DATA(NewPlayer);
         PlayerPrefs.DeleteAll();
         Scenes.Start();
     }
