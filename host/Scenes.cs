@@ -27,6 +27,11 @@ namespace Host
                 // Popups the scene held switched off, with the scripts that inspector links point at.
                 Inactive("UI Root/screen_game/pop_ranking").AddComponent<pop_ranking>();
                 Inactive("UI Root/screen_game/pop_relics").AddComponent<pop_relics>();
+                // The ranking's shop, bonus and level popups and the shop's and relics' confirms
+                // (a stale confirm bought a relic level for no soul).
+                foreach (string pop in new[] { "pop_ranking/pop_ranking_shop", "pop_ranking/pop_ranking_shop/pop_confirm", "pop_ranking/pop_ranking_shop/pop_confirm/pop_less",
+                                               "pop_ranking/pop_ranking_bonus", "pop_ranking/pop_info_level", "pop_relics/pop_confirm" })
+                    Inactive("UI Root/screen_game/" + pop);
                 Inactive("UI Root/screen_game/page_field/pop_select_dungeon");
                 Inactive("UI Root/Camera/Tutorial");
                 Inactive("UI Root/screen_game/page_field/tutorial_manager");
@@ -59,6 +64,10 @@ namespace Host
                 Inactive("UI Root/screen_game/page_field/pop_treasure/pop_treasure_result");
                 Inactive("UI Root/screen_game/page_field/pop_treasure");
                 Inactive("UI Root/screen_game/page_field/pop_gold_box");
+                // The field's rate and share popups (their gift pages paid 5000 cash and 2000 honor
+                // points from the start) and its new-armor and bank level-up notices.
+                foreach (string pop in new[] { "pop_rate", "pop_share", "pop_open_armor", "pop_levelup_bank" })
+                    Inactive("UI Root/screen_game/page_field/" + pop);
                 foreach (string pop in new[] { "", "/pop_event_costume", "/pop_event_alphabet" })
                     Inactive("UI Root/screen_game/pop_event" + pop);
                 // Sub-popups whose being open the code tests: the jewel auto-merge waits while

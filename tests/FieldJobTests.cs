@@ -34,4 +34,21 @@ public class FieldJobTests
         Assert.Equal(51, DEF.Cash);
         Assert.Empty(Engine.Exceptions);
     }
+
+    [Fact]
+    public void TheRatePopupWaitsForThe56thKillOfTheFirstRunAndItsGiftPaysOnce()
+    {
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gResetCount", 1), ("gHeroMonsterKillCount", 54));
+        foreach (string pop in new[] { "pop_rate", "pop_share", "pop_open_armor", "pop_levelup_bank" })
+            Assert.False(Play.Shown(Play.Field + pop));
+
+        for (int i = 0; i < 60 && !Play.Shown(Play.Field + "pop_rate"); i++) Play.Wait(0.5f);
+        Assert.Equal(56, DEF.MonsterKillCount);
+        Play.Tap(Play.Field + "pop_rate", "OnClick_Page1_OK");
+        Play.Tap(Play.Field + "pop_rate", "OnClick_Page1_ShowGift");
+        Play.Tap(Play.Field + "pop_rate", "OnClick_Page1_GetCash");
+        Assert.Equal(5000, DEF.Cash);
+        Assert.False(Play.Shown(Play.Field + "pop_rate"));
+        Assert.Empty(Engine.Exceptions);
+    }
 }
