@@ -191,10 +191,17 @@ public class DEF_Balancing_Monster
 	// 던전 3 : boss dungeon.
 
 	/// <summary>
-	/// Boss runs a day: 5, plus the shield bonus ("Max of boss dungeon +[P]").
+	/// Boss runs a day: 10, one more for each 20 stages of the best stage past 1500, at most 100
+	/// (GLOBAL.DUNGEON3_TIP); plus the shield bonus ("Max of boss dungeon +[P]") and the levels of
+	/// the boss relics (pop_relics slots 10 to 12: "Max access of boss dungeon +1" a level).
 	/// </summary>
 	public static int getDungeon3_Max
 	{
-		get { return 5 + pop_shield_upgrade.GetShieldBonus_BOSS(); }
+		get
+		{
+			int nMax = 10 + (DEF.gNewBestStage > 1500 ? (DEF.gNewBestStage - 1500) / 20 : 0);
+			nMax = nMax > 100 ? 100 : nMax;
+			return nMax + pop_shield_upgrade.GetShieldBonus_BOSS() + DEF.gRelic[10] + DEF.gRelic[11] + DEF.gRelic[12];
+		}
 	}
 }

@@ -55,4 +55,36 @@ public class RelicJobTests
         Assert.Equal(new[] { 5, -1 }, DEF.gAccesory[..2]);
         Assert.Empty(Engine.Exceptions);
     }
+
+    [Fact]
+    public void ABossRelicRaisesTheBossDungeonsDailyMaximumByItsLevel()
+    {
+        // Best stage 3000: 10 boss runs a day, and one for each 20 stages past 1500.
+        Play.Returning(("gSoul", 6000), ("gNewBestStage", 3000), ("gEventIndex", 7), ("gTutorial", 9008));
+        const string Relics = Play.Root + "pop_relics";
+        Assert.Equal("0 / 85", BossRuns());
+
+        Play.Tap(Relics, "Open");
+        Assert.False(Play.Shown(Relics + "/pop_confirm"));
+        Play.Tap(Relics, "OnClick_Left_Right");
+        Play.Tap(Relics, "OnClick_Relics3000_Boss");
+        Play.Tap(Relics + "/pop_confirm/pop", "OnClick_Buy");
+        Assert.Equal((1000, 1), (DEF.Soul, DEF.gRelic[10]));
+        Assert.Equal("LV.1", Play.Label(Relics + "/pop_boss/Scroll View/Grid/item_relic_1/level"));
+        Play.Tap(Relics, "OnClick_Close");
+        Assert.Equal("0 / 86", BossRuns());
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    /// <summary>The boss dungeon's runs today and its daily maximum, as the dungeon list shows them.</summary>
+    static string BossRuns()
+    {
+        const string Dungeons = Play.Field + "pop_select_dungeon";
+        Play.Tap(Dungeons, "Open");
+        Play.Tap(Dungeons + "/pop_select_dungeon_mode", "OnClick_GoDungeon");
+        Play.Tap(Dungeons, "OnClick_Select_Dungeon3");
+        string runs = Play.Label(Dungeons + "/pop_dungeon/list_3/focus/hp");
+        Play.Tap(Dungeons, "OnClick_Close");
+        return runs;
+    }
 }
