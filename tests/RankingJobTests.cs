@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -69,6 +70,43 @@ public class RankingJobTests
         Play.Tap(Play.Field + "pop_gift", "Open");
         Play.Wait(1);
         Assert.Contains("Ranking reward", Play.Show(Play.Field + "pop_gift"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void TheListOpensAloneItsBonusAndLevelTablesOnTapAndAPhoneCaughtCheatingIsBlocked()
+    {
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gRankingID", "Lister"));
+        Play.Tap(Ranking, "Open");
+        Play.Wait(2);
+        Assert.Equal("Lister", Play.Label(Ranking + "/pop/rank_myinfo/name"));
+        foreach (string pop in new[] { "/pop_ranking_shop", "/pop_ranking_bonus", "/pop_info_level", "/pop_block" })
+            Assert.False(Play.Shown(Ranking + pop));
+
+        // A new season starts at level 1: the bonus popup names it, the level table marks its row.
+        Play.Tap(Ranking, "OnClick_OpenBonus");
+        Assert.Equal(GLOBAL.RANKING_LEVEL_NAME[0], Play.Label(Ranking + "/pop_ranking_bonus/pop/level"));
+        Play.Tap(Ranking + "/pop_ranking_bonus", "OnClick_Close");
+        Play.Tap(Ranking, "OnClick_OpenRankInfo");
+        const string Rows = Ranking + "/pop_info_level/Scroll View/Grid/list(Clone)";
+        Assert.Equal((true, false), (Play.Shown(Rows + "/focus"), Play.Shown(Rows + "#2/focus")));
+        Assert.Empty(Engine.Exceptions);
+
+        // data.txt lists the phone 01099990000 as caught cheating.
+        Environment.SetEnvironmentVariable("DEVICE_ID", "01099990000");
+        try
+        {
+            Play.Start();
+            Play.Tap(Ranking, "Open");
+            Play.Wait(2);
+            Assert.True(Play.Shown(Ranking + "/pop_block"));
+            Assert.False(Play.Shown(Ranking + "/pop"));
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("DEVICE_ID", null);
+            pop_ranking.gBlock = false;
+        }
         Assert.Empty(Engine.Exceptions);
     }
 }

@@ -91,8 +91,10 @@ public static class GameServer
         {
             case "sc_start_check4":
             case "sc_admin_checkstop_ver2":
-            case "sc_logCHEAT_Check":
                 return "OK";
+            // A phone that data.txt lists as caught cheating: its ranking shows the block popup.
+            case "sc_logCHEAT_Check":
+                return Setting("cheat", f["phone"] ?? string.Empty) != null ? "cheat" : "OK";
             case "sc_logsave":
             case "sc_logIAP":
             case "sc_logBoosterEvent":
