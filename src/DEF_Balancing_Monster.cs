@@ -63,7 +63,8 @@ public class DEF_Balancing_Monster
 	/// changes, because the getters only rebuild when the stage or the monster-gold blessing
 	/// changes. Gold is 10 at stage 1, times 1.15 per stage, then the monster-gold bonuses: pet
 	/// skill 36 and hero upgrade 10 as percents, accessory ability 36 in tenths, soul ring, shield,
-	/// honor emblem and soul stone as added percents, and x10 while the monster-gold blessing runs.
+	/// honor emblem, soul stone and ranking level as added percents, and x10 while the monster-gold
+	/// blessing runs.
 	/// </summary>
 	public static void SetMonsterGold()
 	{
@@ -108,6 +109,10 @@ public class DEF_Balancing_Monster
 			gMonsterGold *= 100L + stoneValue;
 			gMonsterGold /= 100;
 		}
+
+		// The ranking level's bonus ("Store, Monster Gold, Material +[%]"), a percent on top.
+		gMonsterGold *= 100 + DEF_Balancing.RankingBuff_MonsterGold(DEF.gRankingLevel);
+		gMonsterGold /= 100;
 
 		if (m_Blessing)
 		{

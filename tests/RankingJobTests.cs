@@ -109,4 +109,15 @@ public class RankingJobTests
         }
         Assert.Empty(Engine.Exceptions);
     }
+
+    [Fact]
+    public void TheRankingLevelsMonsterGoldBonusIsPaidForEachKill()
+    {
+        // A stage 3 monster gives 12 gold; ranking level 18 adds 300% ("Monster Gold +300%").
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gRankingLevel", 18));
+        ScottGarland.BigInteger gold = DEF.Coin;
+        for (int i = 0; i < 60 && DEF.MonsterKillCount == 10; i++) Play.Wait(0.2f);
+        Assert.Equal(gold + 48, DEF.Coin);
+        Assert.Empty(Engine.Exceptions);
+    }
 }
