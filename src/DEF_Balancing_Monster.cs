@@ -63,7 +63,8 @@ public class DEF_Balancing_Monster
 	/// changes, because the getters only rebuild when the stage or the monster-gold blessing
 	/// changes. Gold is 10 at stage 1, times 1.15 per stage, then the monster-gold bonuses: pet
 	/// skill 36 and hero upgrade 10 as percents, accessory ability 36 in tenths, soul ring, shield,
-	/// honor emblem and soul stone as added percents, and x10 while the monster-gold blessing runs.
+	/// honor emblem, soul stone and ranking level as added percents, and x10 while the monster-gold
+	/// blessing runs.
 	/// </summary>
 	public static void SetMonsterGold()
 	{
@@ -108,6 +109,10 @@ public class DEF_Balancing_Monster
 			gMonsterGold *= 100L + stoneValue;
 			gMonsterGold /= 100;
 		}
+
+		// The ranking level's bonus ("Store, Monster Gold, Material +[%]"), a percent on top.
+		gMonsterGold *= 100 + DEF_Balancing.RankingBuff_MonsterGold(DEF.gRankingLevel);
+		gMonsterGold /= 100;
 
 		if (m_Blessing)
 		{
@@ -191,10 +196,17 @@ public class DEF_Balancing_Monster
 	// 던전 3 : boss dungeon.
 
 	/// <summary>
-	/// Boss runs a day: 5, plus the shield bonus ("Max of boss dungeon +[P]").
+	/// Boss runs a day: 10, one more for each 20 stages of the best stage past 1500, at most 100
+	/// (GLOBAL.DUNGEON3_TIP); plus the shield bonus ("Max of boss dungeon +[P]") and the levels of
+	/// the boss relics (pop_relics slots 10 to 12: "Max access of boss dungeon +1" a level).
 	/// </summary>
 	public static int getDungeon3_Max
 	{
-		get { return 5 + pop_shield_upgrade.GetShieldBonus_BOSS(); }
+		get
+		{
+			int nMax = 10 + (DEF.gNewBestStage > 1500 ? (DEF.gNewBestStage - 1500) / 20 : 0);
+			nMax = nMax > 100 ? 100 : nMax;
+			return nMax + pop_shield_upgrade.GetShieldBonus_BOSS() + DEF.gRelic[10] + DEF.gRelic[11] + DEF.gRelic[12];
+		}
 	}
 }
