@@ -50,8 +50,17 @@ namespace Host
                                                "dungeon_4/pop_dungeon4_result", "pop_dungeon/pop_auto_upgrade", "pop_soul_field" })
                     Inactive(Dungeons + pop);
                 Inactive("UI Root/screen_game/page_field/pop_setting");
-                Inactive("UI Root/screen_game/page_field/pop_setting/pop/pop_wait");
+                // The settings popup's wait panel and cloud popup (its back key waits while that is open).
+                foreach (string pop in new[] { "pop_wait", "pop_cloud" })
+                    Inactive("UI Root/screen_game/page_field/pop_setting/pop/" + pop);
                 Inactive("UI Root/screen_game/page_hero/pop_weapon_upgrade");
+                // The hero page's not-yet, auto-equip and event-sword popups, the shield's draw (with its
+                // confirms and result), grade-up and list popups, and the soul stones' upgrade popup.
+                foreach (string pop in new[] { "pop_yet", "pop_auto", "pop_event_sword", "pop_shield_upgrade/pop_shield_gatcha",
+                                               "pop_shield_upgrade/pop_shield_gatcha/pop_confirm_normal", "pop_shield_upgrade/pop_shield_gatcha/pop_confirm_bless",
+                                               "pop_shield_upgrade/pop_shield_gatcha/pop_shield_gatcha_result", "pop_shield_upgrade/pop_shield_gradeup",
+                                               "pop_shield_upgrade/pop_shield_list", "pop_soul_stone/pop_stone_upgrade" })
+                    Inactive("UI Root/screen_game/page_hero/" + pop);
                 // The event swords' buy confirm (while it is shown, the popup's close only shuts it).
                 Inactive("UI Root/screen_game/page_hero/pop_event_sword/pop_confirm");
                 // The bank and the gold box (the field opens the box only while neither is shown),
@@ -65,16 +74,19 @@ namespace Host
                 Inactive("UI Root/screen_game/page_field/pop_treasure");
                 Inactive("UI Root/screen_game/page_field/pop_gold_box");
                 // The field's rate and share popups (their gift pages paid 5000 cash and 2000 honor
-                // points from the start) and its new-armor and bank level-up notices.
-                foreach (string pop in new[] { "pop_rate", "pop_share", "pop_open_armor", "pop_levelup_bank" })
+                // points from the start), its new-armor and bank level-up notices, the gift box and missions.
+                foreach (string pop in new[] { "pop_rate", "pop_share", "pop_open_armor", "pop_levelup_bank", "pop_gift", "pop_mission" })
                     Inactive("UI Root/screen_game/page_field/" + pop);
-                foreach (string pop in new[] { "", "/pop_event_costume", "/pop_event_alphabet" })
+                // The hub's other popups (three, sweet, ring, pet) and its package popups' result panels.
+                foreach (string pop in new[] { "", "/pop_event_costume", "/pop_event_alphabet", "/pop_event_three", "/pop_event_sweet",
+                                               "/pop_newuser_ring", "/pop_newuser_ring_lv2", "/pop_newuser_pet", "/pop_newuser_pet_superstone",
+                                               "/pop_event_alphabet_big/result", "/pop_event_alphabet_small/result" })
                     Inactive("UI Root/screen_game/pop_event" + pop);
                 // Sub-popups whose being open the code tests: the jewel auto-merge waits while
                 // pop_jewel_auto is open, the soul list's arrows while a plus/level/grade popup is,
                 // the soul field's close shuts its shop popups first, the dungeon list's back and
-                // close shut (and send) the soul weapon screen.
-                foreach (string pop in new[] { "pop_jewel_auto", "pop_jewel_bag", "pop_jewel_all" })
+                // close shut (and send) the soul weapon screen; and the jewel sale's confirm.
+                foreach (string pop in new[] { "pop_jewel_auto", "pop_jewel_bag", "pop_jewel_all", "pop_jewel_sell" })
                     Inactive("UI Root/screen_game/pop_jewel/" + pop);
                 Inactive(Dungeons + "pop_hero_soulweapon");
                 foreach (string pop in new[] { "pop_soul_plus", "pop_soul_levelup", "pop_soul_gradeup" })
@@ -88,11 +100,12 @@ namespace Host
                     Inactive(Dungeons + "pop_hero_soulweapon/" + pop);
                 foreach (string pop in new[] { "pop_soul_ring_assemble_confirm", "pop_soul_ring_disassemble" })
                     Inactive(Dungeons + "pop_soul_field/pop_soul_ring/" + pop);
-                // The alert popup, and the shop's reward popups and loading panel (the panel's close
-                // refuses while a cash popup is up).
+                // The alert popup, and the shop's reward, VIP and bonus popups and loading panels (the
+                // panel's close refuses while a cash popup is up).
                 Inactive("UI Root/Camera/pop");
-                foreach (string pop in new[] { "loading", "pop_confirm", "pop_shop_coin", "pop_shop_key", "pop_shop_jewel",
-                                               "pop_shop_cash", "pop_shop_cash_soul", "pop_shop_ruby_soul" })
+                foreach (string pop in new[] { "loading", "loading_offerwall", "pop_confirm", "pop_shop_coin", "pop_shop_key", "pop_shop_jewel",
+                                               "pop_shop_cash", "pop_shop_cash_soul", "pop_shop_ruby_soul", "pop_shop_cash_soul_ruby",
+                                               "pop_shop_free_vip", "pop_shop_vip_video", "pop_shop_vip_upgrade", "pop_shop_bonus" })
                     Inactive("UI Root/screen_game/page_shop/" + pop);
                 Inactive("UI Root/screen_game/page_pet/pop_pet_list");
                 // The armor rows' info button, which Load shows on the first five armors only (an
