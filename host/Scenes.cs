@@ -77,8 +77,9 @@ namespace Host
                 // points from the start), its new-armor and bank level-up notices, the gift box and missions.
                 foreach (string pop in new[] { "pop_rate", "pop_share", "pop_open_armor", "pop_levelup_bank", "pop_gift", "pop_mission" })
                     Inactive("UI Root/screen_game/page_field/" + pop);
-                // The hub's other popups (three, sweet, ring, pet) and its package popups' result panels.
-                foreach (string pop in new[] { "", "/pop_event_costume", "/pop_event_alphabet", "/pop_event_three", "/pop_event_sweet",
+                // The hub's other popups (three with its buy confirm, sweet, ring, pet) and its package popups'
+                // result panels.
+                foreach (string pop in new[] { "", "/pop_event_costume", "/pop_event_alphabet", "/pop_event_three", "/pop_event_three/pop_event_three_buy", "/pop_event_sweet",
                                                "/pop_newuser_ring", "/pop_newuser_ring_lv2", "/pop_newuser_pet", "/pop_newuser_pet_superstone",
                                                "/pop_event_alphabet_big/result", "/pop_event_alphabet_small/result" })
                     Inactive("UI Root/screen_game/pop_event" + pop);
