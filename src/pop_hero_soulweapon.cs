@@ -102,9 +102,7 @@ public class pop_hero_soulweapon : MonoBehaviour
 		m_UIDEF.text	= DEF_Balancing_SoulMode.nowDEF(true).ToString();
 		m_UIHP.text		= DEF_Balancing_SoulMode.nowHP(true).ToString();
 
-		m_UIBase.text		= DEF.gSoulItemBase.ToString();
-		m_UIPlus.text		= DEF.gSoulItemPlus.ToString();
-		m_UIPlusBless.text	= DEF.gSoulItemPlusBless.ToString();
+		RefreshItemCount();
 
 		ChangeSword(m_HeroSpine, true, -1, -1, false);
 		ChangeArmor(m_HeroSpine, true, -1, -1, false);
@@ -120,9 +118,12 @@ public class pop_hero_soulweapon : MonoBehaviour
 	/// </summary>
 	void Update()
 	{
-		if(!m_Init)
-			return;
+		if(m_Init)
+			RefreshItemCount();
+	}
 
+	void RefreshItemCount()
+	{
 		m_UIBase.text		= DEF.gSoulItemBase.ToString();
 		m_UIPlus.text		= DEF.gSoulItemPlus.ToString();
 		m_UIPlusBless.text	= DEF.gSoulItemPlusBless.ToString();
