@@ -54,31 +54,29 @@ namespace Host
                 foreach (string pop in new[] { "pop_wait", "pop_cloud" })
                     Inactive("UI Root/screen_game/page_field/pop_setting/pop/" + pop);
                 Inactive("UI Root/screen_game/page_hero/pop_weapon_upgrade");
-                // The hero page's not-yet, auto-equip and event-sword popups, the shield's draw (with its
-                // confirms and result), grade-up and list popups, and the soul stones' upgrade popup.
-                foreach (string pop in new[] { "pop_yet", "pop_auto", "pop_event_sword", "pop_shield_upgrade/pop_shield_gatcha",
+                // The hero page's not-yet, auto-equip and event-sword popups (while the swords' buy confirm
+                // is shown, their close only shuts it), the shield's draw (with its confirms and result),
+                // grade-up and list popups, and the soul stones' upgrade popup.
+                foreach (string pop in new[] { "pop_yet", "pop_auto", "pop_event_sword", "pop_event_sword/pop_confirm", "pop_shield_upgrade/pop_shield_gatcha",
                                                "pop_shield_upgrade/pop_shield_gatcha/pop_confirm_normal", "pop_shield_upgrade/pop_shield_gatcha/pop_confirm_bless",
                                                "pop_shield_upgrade/pop_shield_gatcha/pop_shield_gatcha_result", "pop_shield_upgrade/pop_shield_gradeup",
                                                "pop_shield_upgrade/pop_shield_list", "pop_soul_stone/pop_stone_upgrade" })
                     Inactive("UI Root/screen_game/page_hero/" + pop);
-                // The event swords' buy confirm (while it is shown, the popup's close only shuts it).
-                Inactive("UI Root/screen_game/page_hero/pop_event_sword/pop_confirm");
-                // The bank and the gold box (the field opens the box only while neither is shown),
-                // the event popups' hub and the two of its popups whose shown state the hub reads
-                // (pop_event.cs:108, 211).
+                // The bank and the gold box (the field opens the box only while neither is shown).
                 Inactive("UI Root/screen_game/pop_bank");
                 Inactive("UI Root/screen_game/pop_bank/pop_confirm");
+                Inactive("UI Root/screen_game/page_field/pop_gold_box");
                 // The chest popup and its result (pop_treasure's key clock waits for its Awake, as it
                 // would for a popup first shown when opened).
                 Inactive("UI Root/screen_game/page_field/pop_treasure/pop_treasure_result");
                 Inactive("UI Root/screen_game/page_field/pop_treasure");
-                Inactive("UI Root/screen_game/page_field/pop_gold_box");
                 // The field's rate and share popups (their gift pages paid 5000 cash and 2000 honor
                 // points from the start), its new-armor and bank level-up notices, the gift box and missions.
                 foreach (string pop in new[] { "pop_rate", "pop_share", "pop_open_armor", "pop_levelup_bank", "pop_gift", "pop_mission" })
                     Inactive("UI Root/screen_game/page_field/" + pop);
-                // The hub's other popups (three with its buy confirm, sweet, ring, pet) and its package popups'
-                // result panels.
+                // The event popups' hub, the two of its popups whose shown state the hub reads
+                // (pop_event.cs:108, 211), its other popups (three with its buy confirm, sweet, ring,
+                // pet) and its package popups' result panels.
                 foreach (string pop in new[] { "", "/pop_event_costume", "/pop_event_alphabet", "/pop_event_three", "/pop_event_three/pop_event_three_buy", "/pop_event_sweet",
                                                "/pop_newuser_ring", "/pop_newuser_ring_lv2", "/pop_newuser_pet", "/pop_newuser_pet_superstone",
                                                "/pop_event_alphabet_big/result", "/pop_event_alphabet_small/result" })
