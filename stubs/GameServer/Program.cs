@@ -263,7 +263,7 @@ public static class GameServer
         if (!ended) season = Season;
         if (!string.IsNullOrEmpty(id) && stage > Of(id).Stages.GetValueOrDefault(season)) { Of(id).Stages[season] = stage; ListVersion++; }
         var ranked = Ranked(season);
-        int rank = Math.Max(1, Rank(id, season));
+        int place = Rank(id, season), rank = Math.Max(1, place);
         string StageAt(int place) => place <= ranked.Count ? ranked[place - 1].Value.Stages[season].ToString() : "0";
         var near = new List<string>();
         int from = Math.Max(0, rank - 5);
@@ -273,7 +273,7 @@ public static class GameServer
         string reply = rank + "-" + ranked.Count + "-" + ListVersion + "-" + StageAt(10) + "-" + StageAt(20) + "-" + StageAt(30) + "-" + StageAt(50)
             + "-" + left + "-" + RewardPoints(rank) + "-" + string.Join("/", near) + (ended ? "" : "-[TOP]" + top);
         if (!ended) return reply;
-        if (Rank(id, season) > 0) Of(id).RewardSeason = season;
+        if (place > 0) Of(id).RewardSeason = season;
         return reply + "^" + Season + "^" + Of(id).Stages.GetValueOrDefault(season);
     }
 }
