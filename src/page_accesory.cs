@@ -236,6 +236,13 @@ public class page_accesory : MonoBehaviour
 			if(DEF.getAccesorySetting(i, -1) < 0)
 			{
 				DEF.setAccesorySetting(i, DEF.gAccesoryListSlot, nList);
+
+				// Setting a ring into a slot advances the tutorial from talk step 2 to step 102.
+				if(DEF.gTutorialTalkBox == 2)
+				{
+					DEF.gTutorialTalkBox = 102;
+				}
+
 				DEF.SAVE();
 				Refresh();
 				return;

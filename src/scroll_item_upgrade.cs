@@ -133,6 +133,12 @@ public class scroll_item_upgrade : MonoBehaviour
 		DEF.gHeroUpgrade[m_Index] += m_UpCount;
 		DEF_MISSION.MissionComplete(5);
 
+		// An honor level-up advances the tutorial from talk step 3 to step 103.
+		if(!IsCash && DEF.gTutorialTalkBox == 3)
+		{
+			DEF.gTutorialTalkBox = 103;
+		}
+
 		// Gold, damage and shop values cached by the balancing code depend on these levels.
 		DEF_Balancing.AllDataRefresh();
 

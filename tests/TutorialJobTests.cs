@@ -6,8 +6,8 @@ using UnityEngine.SceneManagement;
 using Xunit;
 
 /// <summary>
-/// The tutorials: the shop tutorial of a new game, and the hero tutorial that the first field
-/// event (a sale at shop 3) opens.
+/// The tutorials: the shop tutorial of a new game, the hero tutorial that the first field
+/// event (a sale at shop 3) opens, and the field's talk box.
 /// </summary>
 [Collection("game state")]
 public class TutorialJobTests
@@ -70,6 +70,35 @@ public class TutorialJobTests
         Play.Tap(Play.Field, "OnClick_GoHero");
         Assert.True(Play.Shown(Pages));
         Assert.Equal(Tutorial.HERO, DEF.gTutorial);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void ARingSetIntoASlotAndAnHonorLevelUpEachClearTheirTalkBoxStepForItsReward()
+    {
+        const string Box = Play.Field + "field/field_text/";
+        const string Reward = Box + "pop_field_tutorial";
+        int[] rings = Enumerable.Repeat(-1, 150).ToArray();
+        rings[0] = 0;
+        Play.Returning(("gTutorialTalkBox", 2), ("gEvent", 8), ("gAccesory", rings), ("gCash", 0), ("gEmble", "5000"),
+                       ("gEventIndex", 7), ("gTutorial", 9008));
+
+        Play.Tap(Play.Field, "OnClick_Accesory");
+        Play.Tap(Play.Root + "page_accesory/Scroll View/Grid/0", "OnClick_Item");
+        Play.Tap(Box, "OnClick_Open");
+        Assert.True(Play.Shown(Reward + "/icon_ring/text/yes"));
+        Play.Tap(Reward, "OnClick_Reward");
+        Assert.Equal(3, DEF.gTutorialTalkBox);
+        Assert.Equal(2000, DEF.Cash);
+
+        Play.Tap(Play.Field, "OnClick_GoUpgrade");
+        Play.Tap(Play.Root + "page_upgrade/in_page_upgrade/Scroll View/Grid/item(Clone)#6/button", "OnClick_LevelUP");
+        Play.Tap(Box, "OnClick_Open");
+        Assert.True(Play.Shown(Reward + "/icon_emblem/text/yes"));
+        Play.Tap(Reward, "OnClick_Reward");
+        Assert.Equal(4, DEF.gTutorialTalkBox);
+        Assert.Equal(4000, DEF.Cash);
+        Assert.False(Play.Shown(Box));
         Assert.Empty(Engine.Exceptions);
     }
 }
