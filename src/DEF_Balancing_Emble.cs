@@ -249,11 +249,11 @@ public class DEF_Balancing_Emble
             else if (nLevel < 100000)
                 return 45000100 + (1000 * (nLevel - 90000));
 
-            // At 100000 and above, ten is the band number, and ten / 2 is integer division. Level
-            // 100000 gives (100 + 11 * 5) * 1000000 = 155000000.
+            // At 100000 and above, ten is the band number. Level 100000 gives
+            // (10 * 11 / 2) * 1000000 + 100 = 55000100.
             BigInteger ten = nLevel / 10000;
-            BigInteger nValue = 100 + (1 + ten) * (ten / 2);
-            nValue *= 1000000;
+            BigInteger nValue = (1 + ten) * ten / 2;
+            nValue = nValue * 1000000 + 100;
             nValue += (100 + ten * 100) * (nLevel - (ten * 10000));
             return nValue;
 		}
