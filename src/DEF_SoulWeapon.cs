@@ -593,8 +593,8 @@ public class DEF_SoulWeapon : MonoBehaviour
 	    {
 	        int nCounter = 0;
 	        // nTarget falls in 0 to 29. The loop cycles through sword ids 0 to 8 and counts each
-	        // one whose grade matches, returning the nTarget-th match. If no match count reaches
-	        // nTarget within 1000 steps, the method falls through and returns 0.
+	        // one whose grade matches, returning match number nTarget + 1, so nTarget counts from 0. If
+	        // no match count reaches it within 1000 steps, the method falls through and returns 0.
 	        int nTarget = UnityEngine.Random.Range(0, 30);
 	        
 	        for(int i=0; i<1000; ++i)
@@ -604,7 +604,7 @@ public class DEF_SoulWeapon : MonoBehaviour
 	            if( nSwordGrade == nGrade )
 	            {
 	                nCounter++;
-	                if( nCounter == nTarget )
+	                if( nCounter == nTarget + 1 )
 	                {
 	                    return nSword;
 	                }
