@@ -139,6 +139,8 @@ public partial class GLOBAL {
         RANKING_LEVEL_NAME[5] = "[FF4560FF]LV.6 하급 기사 단장";
         RANKING_LEVEL_NAME[4] = "[FF4560FF]LV.5 하급 전투 기사";
         RANKING_LEVEL_NAME[3] = "[FF4560FF]LV.4 하급 기사";
+        RANKING_LEVEL_NAME[2] = "[777777FF]LV.3 신입 전투 기사";
+        RANKING_LEVEL_NAME[1] = "[777777FF]LV.2 신입 기사";
         RANKING_LEVEL_NAME[0] = "[777777FF]초보 기사";
     }
 
