@@ -269,9 +269,9 @@ public partial class GLOBAL
         ACCESSORY_GRADE[3] = "[ffffff]화려한 ";
         ACCESSORY_GRADE[4] = "[F8C02CFF]신비한 ";
         ACCESSORY_GRADE[5] = "[00FFBFFF]전설의 ";
-        // This colour tag has eight hex digits like the others, but its last pair is 00 where the
-        // other eight-digit tags end in FF.
-        ACCESSORY_GRADE[6] = "[00FF0000]초월 ";
+        // This colour tag has eight hex digits like the others, and like the other eight-digit
+        // tags it ends in FF.
+        ACCESSORY_GRADE[6] = "[00FF00FF]초월 ";
     }
     public static void Set_ACCESSORY_GRADE_EN()
     {
@@ -283,7 +283,7 @@ public partial class GLOBAL
         ACCESSORY_GRADE[3] = "[ffffff]Fancy ";
         ACCESSORY_GRADE[4] = "[F8C02CFF]Mysterious ";
         ACCESSORY_GRADE[5] = "[00FFBFFF]Legendary ";
-        ACCESSORY_GRADE[6] = "[00FF0000]Super ";
+        ACCESSORY_GRADE[6] = "[00FF00FF]Super ";
     }
     
     public static void Set_ACCESSORY_NAME()
