@@ -353,6 +353,9 @@ public partial class GLOBAL
 		FATHER_ITEM_TEXT[19] = "Increase hero critical by [P]% in even stage";
 		FATHER_ITEM_TEXT[20] = "Increase hero attack by [P]% in odd stage";
 		FATHER_ITEM_TEXT[21] = "Increase hero critical by [P]% in odd stage";
+		FATHER_ITEM_TEXT[22] = "Increase Quest Gold by [P]%";
+		FATHER_ITEM_TEXT[23] = "Increase Monster Gold by [P]%";
+		FATHER_ITEM_TEXT[24] = "Increase Monster Material by [P]%";
 		FATHER_ITEM_ESSENSE_TIP[0] = "If you have this essense, you can use jump skill\nin [MAP] without using count of jump skill.".Replace("[MAP]", MAP1);
 		FATHER_ITEM_ESSENSE_TIP[1] = "If you have this essense, you can use jump skill\nin [MAP] without using count of jump skill.".Replace("[MAP]", MAP2);
 		FATHER_ITEM_ESSENSE_TIP[2] = "If you have this essense, you can use jump skill\nin [MAP] without using count of jump skill.".Replace("[MAP]", MAP3);
