@@ -237,13 +237,12 @@ public class MyCheckTimeCheat : MonoBehaviour
         if (  !failed && string. IsNullOrEmpty(www.error))
         {
             Debug.Log( www.text );
-            // A reply of 30 or more characters is treated as not a time value, such as an error
-            // page.
-            if( www.text.Length < 30 )
+            // A reply of 30 or more characters, or one that is not a number, is treated as not a
+            // time value, such as an error page, and shows the network notice below.
+            long tParsed;
+            if( www.text.Length < 30 && long.TryParse( www.text, out tParsed ) )
             {
-                // Convert throws on non-numeric text under 30 characters, and nothing here catches
-                // it.
-                DEF.gServerTime = Convert.ToInt64( www.text );
+                DEF.gServerTime = tParsed;
                 DEF.gClientFrame = 0.0f;
                 MyCheckTimeCheat.SERVERSTOP = false;
             }else{
@@ -372,10 +371,11 @@ public class MyCheckTimeCheat : MonoBehaviour
 
 		m_Wait = false;
 
-		if( tServer.error == null && tServer.text.Length < 30 )
+		long tParsed;
+		if( tServer.error == null && tServer.text.Length < 30 && long.TryParse( tServer.text, out tParsed ) )
 		{
 			MyCheckTimeCheat.SERVERSTOP = false;
-			DEF.gServerTimeBase = Convert.ToInt64( tServer.text );		// 초단위
+			DEF.gServerTimeBase = tParsed;		// 초단위
 			return DEF.gServerTimeBase;
 		}
 		MyCheckTimeCheat.SERVERSTOP = true;
