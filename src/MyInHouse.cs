@@ -290,6 +290,12 @@ public class MyInHouse : MonoBehaviour
             DEF.DEBUG ("[MyInHouse] ################### Banner Load From WWW ( and make file )");
             WWW mWWW = new WWW(nBannerURL);
             yield return mWWW;
+            if (!string.IsNullOrEmpty(mWWW.error))
+            {
+                Debug.Log("[MyInHouse] ################### Banner WWW Error: " + mWWW.error);
+                DEF.LOAD = true;
+                yield break;
+            }
             Texture2D texTmp = new Texture2D(1024,1024, TextureFormat.RGB24, false);
             mWWW.LoadImageIntoTexture(texTmp);
             transform.Find ("Banner").GetComponent<UITexture>().mainTexture = texTmp;
