@@ -500,7 +500,7 @@ public class pop_event_alphabet : MonoBehaviour
                 case 0: return "event_2_B";
                 case 1: return "event_2_R";
                 case 2: return "event_2_A";
-                case 3: return "event_2_B";
+                case 3: return "event_2_V";
                 case 4: return "event_2_O";
                 case 5: return "event_2_2";
                 case 6: return "event_2_0";
