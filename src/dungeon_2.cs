@@ -376,6 +376,7 @@ public class dungeon_2 : MonoBehaviour {
 			}
 			pop_select_dungeon.gDungeon2Gage = tGage;
 			m_UIDungeon1Fail.Play();
+			m_ClearWaitFrame = 0;
 		}
 		yield return null;
 	}
