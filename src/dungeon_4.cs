@@ -407,6 +407,7 @@ public class dungeon_4 : MonoBehaviour {
 			
 			m_HeroSpine.state.SetAnimation( 0 ,"attack", false );
 			m_HeroSpine.state.TimeScale = 1.0f;
+			m_HeroSpine.state.Complete -= AnimationCompletedEventHandler;
 			m_HeroSpine.state.Complete += AnimationCompletedEventHandler;
 			
 			long	nDamage		= m_nowHeroATT;
@@ -562,6 +563,7 @@ public class dungeon_4 : MonoBehaviour {
 		if( m_HeroHP <= 0 ){
 			m_HeroSpine.state.SetAnimation( 0 ,"die", false );
 			m_HeroSpine.state.TimeScale = 1.0f;
+			m_HeroSpine.state.Complete -= AnimationCompletedEventHandler;
 			m_HeroSpine.state.Complete += AnimationCompletedEventHandler;
 			
 			yield return new WaitForSeconds( 1.0f );
@@ -572,6 +574,7 @@ public class dungeon_4 : MonoBehaviour {
 		}else if( 0 < tDamage ){
 			m_HeroSpine.state.SetAnimation( 0 ,"damage", false );
 			m_HeroSpine.state.TimeScale = 1.0f;
+			m_HeroSpine.state.Complete -= AnimationCompletedEventHandler;
 			m_HeroSpine.state.Complete += AnimationCompletedEventHandler;
 		}
 		
