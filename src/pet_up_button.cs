@@ -50,7 +50,7 @@ public class pet_up_button : MonoBehaviour {
 					m_DoUpgradeFrame		= 0.0f;
 					m_UpCount				++;
 					// Auto_LevelUP returning false ends the repeat. The progress is saved once
-					// here, not on every step.
+					// when the repeat ends, not on every step.
 					if(!m_Scroll.Auto_LevelUP(m_UpCount))
 					{
 						DEF.SAVE();
@@ -78,6 +78,8 @@ public class pet_up_button : MonoBehaviour {
 		}
 		else
 		{
+			if(m_UIGage.gameObject.activeSelf && m_UpCount > 0)
+				DEF.SAVE();
 			m_PressFrame					= 0.0f;
 			m_UIGage.gameObject.SetActive(false);
 		}
