@@ -494,12 +494,16 @@ public class pop_bank : MonoBehaviour {
 									nJewelGet = nJewelSave[j];
 									nJewelSave[j] = 0;
 									if(j==7) {
-										nJewelSave[j+1] = nJewelGet/100;
+										nJewelSave[j+1] += nJewelGet/100;
 									} else {
-										nJewelSave[j+1] = nJewelGet/2;
+										nJewelSave[j+1] += nJewelGet/2;
 									}
 								}
-								m_JewelSave += nJewelSave[DEF.gJewelTarget];
+								// The bag check above counts every tier still waiting, merged or not.
+								m_JewelSave = 0;
+								for(int k=0; k<nJewelSave.Length; k++) {
+									m_JewelSave += nJewelSave[k];
+								}
 							} else {
 								m_JewelSave += nJewelGet;
 							}
