@@ -138,7 +138,7 @@ public class pop_chnage_soul_option : MonoBehaviour {
         // spent, so a failed check spends nothing.
         int nNeedRuby = 2000;
 
-        // The amount is checked against Cash but then taken with UseRuby.
+        // The amount is checked against Cash and then taken with UseCash.
         if (DEF.Cash < nNeedRuby)
         {
             pop.GetInstance().Open("alert_less_cash");
@@ -155,7 +155,7 @@ public class pop_chnage_soul_option : MonoBehaviour {
         DEF.gRankingItemResetOption--;
 
         DEF_SoulWeapon.SOUL_OPT_CHANGE_COUT = 0;
-        DEF.UseRuby(-nNeedRuby);
+        DEF.UseCash(-nNeedRuby);
         DEF.SAVE();
         Refresh();
     }
