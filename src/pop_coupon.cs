@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class pop_coupon : MonoBehaviour {
 	public enum REWARD {
@@ -94,7 +95,11 @@ public class pop_coupon : MonoBehaviour {
 		wf.AddField( "coupon", m_CouponText );
 		WWW www = new WWW( "http://game-server.example/sc_gate_ver2", wf );
 	
-		while( !www.isDone ) {}
+		StartCoroutine( WaitCoupon( www ) );
+	}
+	
+	private IEnumerator WaitCoupon( WWW www ) {
+		yield return www;
 		
 		if( www.error == null ) {
 			m_RewardCount = int.Parse( www.text );
