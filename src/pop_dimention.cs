@@ -246,11 +246,12 @@ public class pop_dimention : MonoBehaviour
 			if (DEF.gDimentionCount == 1)
 			{
 				long nTimeBase = MyCheckTimeCheat.GetInstance().getTimeBase();
-				// No valid time base: the draw count is rolled back, but the spent currency is not
+				// No valid time base: the draw count is rolled back and the spent currency is
 				// restored.
 				if (nTimeBase < 0)
 				{
 					DEF.gDimentionCount = 0;
+					DEF.Dimention += nNeedDimention;
 					return;
 				}
 				
