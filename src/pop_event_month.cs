@@ -245,11 +245,11 @@ public class pop_event_month : MonoBehaviour
 		{
 			DEF.DEBUG("connectPackageInfo : " + www.text);
 
-			// Reply is "<day count>#<state>#<seconds until next claim>". Only two fields are
-			// checked here, yet temp[2] is also read.
+			// Reply is "<day count>#<state>#<seconds until next claim>". All three fields are
+			// required.
 			string[] temp = www.text.Split('#');
 
-			if(temp.Length < 2)
+			if(temp.Length < 3)
 			{
 				m_UILoadingText.text = GLOBAL.RANKING_NETWORK_ERROR + "(PACKET)";
 				m_UILoadingClose.gameObject.SetActive(true);
@@ -550,6 +550,7 @@ public class pop_event_month : MonoBehaviour
 	{
 		if(DEF.gPackageMonth == 1)
 		{
+			gTap = 1;
 			m_UITap1.spriteName = "pop_title";
 			m_UITap1.gameObject.SetActive(true);
 			m_UITap2.gameObject.SetActive(false);
@@ -561,6 +562,7 @@ public class pop_event_month : MonoBehaviour
 		}
 		else if(DEF.gPackageMonth == 2)
 		{
+			gTap = 2;
 			m_UITap2.spriteName = "pop_title";
 			m_UITap1.gameObject.SetActive(false);
 			m_UITap2.gameObject.SetActive(true);
