@@ -41,7 +41,7 @@ public class pop_gift_box : MonoBehaviour {
 				m_UIItem[ i ].gameObject.SetActive( false );
 			}
 		
-			for ( int i = 1; i < tList.Length; i++ ) {
+			for ( int i = 1; i < tList.Length && i - 1 < m_UIItem.Length; i++ ) {
 				// Each row receives the total entry count and its own entry. Rows come from the
 				// fixed pool of 100.
 				m_UIItem[ i - 1 ].Refresh( tList.Length - 1, tList[ i ] );
