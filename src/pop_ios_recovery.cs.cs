@@ -96,11 +96,18 @@ public class pop_ios_recovery : MonoBehaviour
 					// Returning to idle lets the player try again after the version error.
 					gIng = -1000;
                 }
+                else if (string.IsNullOrEmpty(www.text))
+                {
+                    DEF.DEBUG("[##########] velmebex load fail : empty");
+					m_UINetworkError.text = GLOBAL.RANKING_NETWORK_ERROR + "\nPACKET NULL";
+					m_UINetworkError.gameObject.SetActive(true);
+					gIng = -1000;
+                }
                 else
                 {
                     DEF.DEBUG("[##########] velmebex load success " + www.text);
 					
-					// Any reply that is not a known keyword is taken as the save blob and written
+					// Any non-empty reply that is not a known keyword is taken as the save blob and written
 					// over the local save before it is reloaded.
 					EncryptedPlayerPrefs.SetString("gSave", www.text);
 
