@@ -20,6 +20,7 @@ public class pop_jewel_sell : MonoBehaviour
     
     public void OnClick_Close()
     {
+        m_OpenTimer = 0;
         gameObject.SetActive(false);
     }
     
@@ -28,6 +29,7 @@ public class pop_jewel_sell : MonoBehaviour
         // Selling sets the focused slot to zero and saves; no currency is given here.
         DEF.gJewel[pop_jewel.gFocus] = 0;
         DEF.SAVE();
+        m_OpenTimer = 0;
         gameObject.SetActive(false);
     }
     
