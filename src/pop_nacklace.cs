@@ -198,8 +198,7 @@ public class pop_nacklace : MonoBehaviour
         this.m_POPFirst.Open((DEF_Balancing_Emble.HONOR_EMBLE)this.m_Focus, nLevel, nCount);
     }
     /// <summary>
-    /// Below stored level 99 only an alert is shown; otherwise this opens the same first popup as
-    /// OpenFirstPOP.
+    /// Below stored level 99 only an alert is shown; otherwise this opens the decomposition popup.
     /// </summary>
     public void OpenDecompositionPOP(int nLevel, int nCount)
     {
@@ -209,7 +208,7 @@ public class pop_nacklace : MonoBehaviour
 		}
 		else
 		{
-	    	this.m_POPFirst.Open((DEF_Balancing_Emble.HONOR_EMBLE)this.m_Focus, nLevel, nCount);
+	    	this.m_POPDecomposition.Open((DEF_Balancing_Emble.HONOR_EMBLE)this.m_Focus, nLevel, nCount);
 		}
     }
     public void OpenBagBuy()
