@@ -80,7 +80,7 @@ public class pop_pet_buy : MonoBehaviour
 		// that the cost is taken straight away.
 		if( m_RefreshCount > 3 )
 		{
-			if( m_UIPet[0].Is5Star || m_UIPet[1].Is5Star )
+			if( ( m_UIPet[0].Is5Star || m_UIPet[1].Is5Star ) && DEF.Cash >= 30 )
 			{
 				m_POP5Star.Play();
 			}
