@@ -768,7 +768,7 @@ public class pop_ranking : MonoBehaviour {
 						// unchanged.
 						int tCashReward = DEF.gMyRank-1;
 						DEF.DEBUG ("tCashReward : " + tCashReward);
-						DEF.DEBUG ("m_RewardCash.Length : " + m_RewardCash.Length);
+						DEF.DEBUG ("m_RewardCash.Length : " + (m_RewardCash != null ? m_RewardCash.Length.ToString() : "null"));
 
 
 						if( m_RewardCash != null && tCashReward < m_RewardCash.Length ){
@@ -904,9 +904,12 @@ public class pop_ranking : MonoBehaviour {
 							}
 							tRank = m_Reward[ tArrayRank ];
 
-							int tCash = m_RewardCash[ m_RewardCash.Length-1 ];
-							if( i < m_RewardCash.Length ){
-								tCash = m_RewardCash[i];
+							int tCash = 0;
+							if( m_RewardCash != null ){
+								tCash = m_RewardCash[ m_RewardCash.Length-1 ];
+								if( i < m_RewardCash.Length ){
+									tCash = m_RewardCash[i];
+								}
 							}
 							
 							
