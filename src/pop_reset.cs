@@ -746,6 +746,7 @@ public class pop_reset : MonoBehaviour
         m_UIButton.gameObject.SetActive(true);
         m_UIButtonCash.gameObject.SetActive(true);
         m_UIButtonCashPower.gameObject.SetActive(true);
+        m_UIButtonDimention.gameObject.SetActive(true);
         m_UIButton.alpha = 1f;
         m_UIButtonCash.alpha = 1f;
         m_UIButtonCashPower.alpha = 1f;
@@ -846,6 +847,7 @@ public class pop_reset : MonoBehaviour
                 m_UIButton.gameObject.SetActive(true);
                 m_UIButtonCash.gameObject.SetActive(true);
                 m_UIButtonCashPower.gameObject.SetActive(true);
+                m_UIButtonDimention.gameObject.SetActive(true);
                 m_UIButton.alpha = (m_ConfirmOutTimer - 10) * 0.1f;
                 m_UIButtonCash.alpha = (m_ConfirmOutTimer - 10) * 0.1f;
                 m_UIButtonCashPower.alpha = (m_ConfirmOutTimer - 10) * 0.1f;
@@ -997,6 +999,12 @@ public class pop_reset : MonoBehaviour
         m_OnClickReset = false;
 
         yield return null;
+    }
+
+    void OnDisable()
+    {
+        m_OnClickReset = false;
+        m_OnClickNO = false;
     }
 
     public void ShowConfirm(int nSort)
