@@ -2207,7 +2207,8 @@ public class pop_select_dungeon : MonoBehaviour {
 				m_POPConfirm.OnClick_Close();
 				m_WaitConfirm   = false; 
 				
-				m_POPHeroSoulWeapon.gameObject.SetActive(true);
+				if(m_SoulDungeon)
+					m_POPHeroSoulWeapon.gameObject.SetActive(true);
 			}
 		}
 	}
