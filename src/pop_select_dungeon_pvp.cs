@@ -437,9 +437,13 @@ public class pop_select_dungeon_pvp : MonoBehaviour
 		{
 			DEF.DEBUG("### PVP Info ### : " + www.text);
 			
+			try
+			{
+			
 			// The reply is '@'-separated: index 1 is points, 2 is the opponent id, 3 to 7 are the
 			// sword, shield, helmet, armor and wing slots, 10 to 14 are the combat stats, and 17
-			// is the ranking. A shorter reply or a non-numeric field throws here.
+			// is the ranking. A shorter reply or a non-numeric field throws here, and the catch
+			// below shows the search's network error.
 			string[] _data = www.text.Split('@');
 			
 			// The new opponent id is stored before it is sent back as "beforeid" on the next
@@ -548,6 +552,16 @@ public class pop_select_dungeon_pvp : MonoBehaviour
 			m_POPLoading.gameObject.SetActive(false);
 			
 			DEF.SAVE();
+			}
+			catch(Exception)
+			{
+				m_HeroSpine.gameObject.SetActive(false);
+				m_EnermySpine.gameObject.SetActive(false);
+				m_POPLoading.gameObject.SetActive(false);
+				
+				m_NetworkErrorSearch.gameObject.SetActive(true);
+				m_NetworkErrorSearch.Play();
+			}
 		}
 		else
 		{
