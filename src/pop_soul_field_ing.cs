@@ -462,7 +462,9 @@ public class pop_soul_field_ing : MonoBehaviour {
 					m_StartTimer = 100;
 					// The Spine completion handlers are hooked only when the fight starts, so no
 					// gauge or damage number changes during the ready countdown.
+					m_HeroSpine.state.Complete -= AnimationCompletedEventHandler;
 					m_HeroSpine.state.Complete += AnimationCompletedEventHandler;
+					m_MonsterSpine.state.Complete -= AnimationCompletedEventHandlerMonster;
 					m_MonsterSpine.state.Complete += AnimationCompletedEventHandlerMonster;
 				}
 			}
