@@ -66,12 +66,13 @@ public class pop_soul_gatcha_ring : MonoBehaviour {
 				}
 			}
 
-			// If none of the ten rolled above grade 5, one random slot is set to 3.
+			// If none of the ten rolled above grade 5, one random slot is set to 9, the third of
+			// the four bands, as the weapon draw raises one to its third grade.
 			if ( !bHighItem )
 			{
 				int nRandIndex = UnityEngine.Random.Range(0,100000) % 10000;
 				// nRandIndex % 10 always selects one of the ten slots.
-				m_Grade[nRandIndex % 10] = 3;
+				m_Grade[nRandIndex % 10] = 9;
 			}
 
 		}
