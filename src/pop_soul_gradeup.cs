@@ -247,10 +247,9 @@ public class pop_soul_gradeup : MonoBehaviour {
 		{
 			DEF.UseCash( -m_CashNeedCount );
 
-			// Deletes the card by m_SelectedIcon, which equals m_UsedIcon right after a
-			// reservation. This must come before OnClick_UndoCard, which clears m_SelectedIcon to
-			// -1.
-			DEF.SoulWeaponList(m_Weapon)[m_SelectedIcon].Delete();
+			// Deletes the reserved card by m_UsedIcon. This comes before OnClick_UndoCard, which
+			// clears the reservation and sets m_SelectedIcon to -1.
+			DEF.SoulWeaponList(m_Weapon)[m_UsedIcon].Delete();
 			OnClick_UndoCard();
 
 			m_POPResult.Open( m_Weapon, m_ListIndex, pop_soul_weapon_result.RESULT.GRADE, 1 );
