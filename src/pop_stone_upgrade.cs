@@ -68,6 +68,8 @@ public class pop_stone_upgrade : MonoBehaviour
         m_EffectCash.gameObject.SetActive(false);
         m_EffectBase.gameObject.SetActive(false);
         m_UIResultTouch.gameObject.SetActive(false);
+        m_UIHaveGrid.gameObject.SetActive(true);
+        m_UISelect.gameObject.SetActive(true);
 
         m_UIFocusIcon.spriteName = DEF_Balancing_SoulMode.SpriteNameRing((int)m_Sort);
         m_UIFocusName.text = DEF_Balancing_SoulMode.NecklaceName( (int)m_Sort );
