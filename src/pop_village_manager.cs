@@ -42,6 +42,11 @@ public class pop_village_manager : MonoBehaviour {
 		gameObject.SetActive(false);
 	}
 
+	void OnDisable()
+	{
+		m_Touch = false;
+	}
+
 	public void OnClick_Buy_Cash()
 	{
 		if(!m_Touch)
