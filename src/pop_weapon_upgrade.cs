@@ -10,6 +10,7 @@ using System.Text;
 public class pop_weapon_upgrade : MonoBehaviour 
 {
     private bool m_TouchUpgrade = false;
+    private bool m_Closing = false;
 
     DEF.WEAPON m_Weapon;
 
@@ -137,6 +138,7 @@ public class pop_weapon_upgrade : MonoBehaviour
         RefreshInfo();
         m_OpenTimer = 1;
         m_UpgradeTimer = 0;
+        m_Closing = false;
     }
 
     /// <summary>
@@ -162,9 +164,12 @@ public class pop_weapon_upgrade : MonoBehaviour
     {
         if ( m_OpenTimer > 0 )
             return;
+        if ( m_Closing )
+            return;
 
         if ( m_UpgradeTimer == 0 )
         {
+            m_Closing = true;
             int Plus = DEF.GetHeroWeaponPlus( m_Weapon ) + 1;
             if ( m_Weapon == DEF.WEAPON.SWORD )
             {
@@ -429,6 +434,7 @@ public class pop_weapon_upgrade : MonoBehaviour
         int Plus = DEF.GetHeroWeaponPlus( m_Weapon );
         if ( Plus + 1 >= DEF_Balancing_Weapon.MAX( m_Weapon ) )
         {
+            m_UIItemChange.gameObject.SetActive( false );
             m_POPMax.gameObject.SetActive( true );
             return;
         }
