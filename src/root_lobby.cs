@@ -180,12 +180,11 @@ public class pop_setting : MonoBehaviour
         if (m_UIPOPLoading.gameObject.activeSelf == true)
             return;
 
-        // Backup runs only for players with a ranking ID. Both branches show the same pop-up
-        // afterwards.
-        if(DEF.gRankingID.Length>0)
+        // Backup runs only for players with a ranking ID. A sent backup shows the complete
+        // pop-up; otherwise the fail pop-up shows.
+        if(DEF.gRankingID.Length>0 && MyCloud.BackUpData())
         {
-            MyCloud.BackUpData();
-            m_POPSendEmpty.Play();
+            m_POPSendComplete.Play();
         }
         else
         {
