@@ -649,7 +649,8 @@ public class scroll_item_armor : MonoBehaviour
 		Refresh();
 
 		m_PageGuard.ButtonRefresh(m_Sort);
-		ChanngeCostume();
+		if (DEF_COSTUME.getFocus(m_Sort) != m_Index)
+			ChanngeCostume();
 
 		DEF.SAVE();
 		DEF.SAVE_DEVICE();
