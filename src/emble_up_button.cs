@@ -42,8 +42,8 @@ public class emble_up_button : MonoBehaviour {
                     m_DoUpgradeFrame = 0f;
                     m_UpCount++;
 
-                    // A false return ends the run; progress is saved once here rather than per
-                    // level.
+                    // A false return ends the run; progress is saved once when the run ends
+                    // rather than per level.
                     if (false == m_Scroll.Auto_LevelUP(m_UpCount)) {
                         DEF.SAVE();
 
@@ -69,6 +69,8 @@ public class emble_up_button : MonoBehaviour {
                 }
             }
             else {
+                if (m_UIGage.gameObject.activeSelf && m_UpCount > 0)
+                    DEF.SAVE();
                 m_PressFrame = 0f;
                 m_UIGage.gameObject.SetActive(false);
             }
