@@ -60,7 +60,7 @@ public class pop_chnage_soul_sort : MonoBehaviour {
     {
         int nNeedRuby = 3000;
         // Cash and the item are both checked before anything is spent, so a failed check leaves
-        // the count, the weapon and the rubies unchanged.
+        // the count, the weapon and the cash unchanged.
         if (DEF.Cash < nNeedRuby)
         {
             pop.GetInstance().Open("alert_less_cash");
@@ -77,8 +77,8 @@ public class pop_chnage_soul_sort : MonoBehaviour {
 
         m_Weapon.ChangeSet();
 
-        // UseRuby gets a negative amount, so a negative value here spends rubies.
-        DEF.UseRuby(-nNeedRuby);
+        // UseCash gets a negative amount, so a negative value here spends cash.
+        DEF.UseCash(-nNeedRuby);
         DEF.SAVE();
         Refresh();
 
