@@ -1,6 +1,6 @@
-// Stand-ins for namespaces that src/ imports but never uses: TsBundle (GLOBAL.2.cs), MiniJSON
-// (MyTapjoy.cs, MyTnk.cs), Boomlagoon.JSON (pop_cloud.cs), ArabicSupport (page_field.cs) and
-// Assets.Scripts.Common.Util (pop_goldshop.cs). Each holds one placeholder type so the namespace
+// Stand-ins for namespaces that src/ imports but never uses: TsBundle (GLOBAL.InitBase_EN.cs),
+// MiniJSON (MyTapjoy.cs, MyTnk.cs), Boomlagoon.JSON (pop_cloud.cs), ArabicSupport (page_field.cs)
+// and Assets.Scripts.Common.Util (pop_goldshop.cs). Each holds one placeholder type so the namespace
 // exists; nothing of them is called (were it, MiniJSON and Boomlagoon.JSON would hand on to
 // System.Text.Json).
 namespace TsBundle

@@ -52,8 +52,8 @@ public partial class DEF
     const string SAVE_KEY_EMBLE = "DEF_Balancing_Emble.gEmbleNackace";
 
     /// <summary>
-    /// The new player's state that the field initializers of DEF.2.cs leave out, set when DEF is
-    /// first used, so that the state is whole before any save is loaded.
+    /// The new player's state that the field initializers of DEF.State.cs leave out, set when DEF
+    /// is first used, so that the state is whole before any save is loaded.
     /// </summary>
     static DEF()
     {

@@ -5,16 +5,16 @@ using System.Collections.Generic;
 using ScottGarland;
 
 /// <summary>
-/// The part of DEF that works the player's state kept in DEF.2.cs: currencies and their spending,
-/// stage progress, weapons, accessories, jewels, soul stones and soul weapons, village, missions,
-/// events, treasure, tickets, and the small text, colour and time helpers. Saving and loading are
-/// in DEF.4.cs.
+/// The part of DEF that works the player's state kept in DEF.State.cs: currencies and their
+/// spending, stage progress, weapons, accessories, jewels, soul stones and soul weapons, village,
+/// missions, events, treasure, tickets, and the small text, colour and time helpers. Saving and
+/// loading are in DEF.Save.cs.
 /// </summary>
 public partial class DEF
 {
     /// <summary>
-    /// Cash (gems) and soul have no field in DEF.2.cs; they are kept here. Ruby, coin, emble and
-    /// the knight soul use gRuby, gCoin, gEmble and gKnightSoul.
+    /// Cash (gems) and soul have no field in DEF.State.cs; they are kept here. Ruby, coin, emble
+    /// and the knight soul use gRuby, gCoin, gEmble and gKnightSoul.
     /// </summary>
     public static long gCash = 0;
     public static long gSoul = 0;
@@ -107,7 +107,7 @@ public partial class DEF
     public static string BANNER_URL = string.Empty;
 
     /// <summary>
-    /// The focused soul accessory; DEF.2.cs keeps the other five slots.
+    /// The focused soul accessory; DEF.State.cs keeps the other five slots.
     /// </summary>
     public static struct_soulmode_weapon gFocusSoulAccessory = null;
 
