@@ -62,6 +62,27 @@ public class HeroJobTests
     }
 
     [Fact]
+    public void ASecondOkTapWhileTheUpgradePopupClosesAddsNoLevel()
+    {
+        // One paid sword upgrade, then two OK taps before the popup is gone: one level, one count.
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gHeroMonsterKillCount", 5000), ("gCoin", "100000"),
+            ("gWeaponLock", new[] { 1, 0, 0, 0, 0 }));
+        Play.Tap(Field, "OnClick_GoHero");
+        Play.Tap(Play.Root + "page_hero/scroll_1/Grid/item(Clone)#2/button", "OnClick_Upgrade");
+        const string Upgrade = Play.Root + "page_hero/pop_weapon_upgrade";
+        Play.Wait(0.5f);
+        Play.Tap(Upgrade, "OnClick_UpgradeCoin");
+        Play.Wait(5);
+        int count = DEF.gWeaponUpCount;
+        Play.Tap(Upgrade, "OnClick_Close");
+        Play.Tap(Upgrade, "OnClick_Close");
+        Play.Wait(0.5f);
+        Assert.Equal(1, DEF.GetHeroWeaponPlus(DEF.WEAPON.SWORD));
+        Assert.Equal(count + 1, DEF.gWeaponUpCount);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
     public void ARaisedLevelStepIsWhatAnHonorRowTakesAtTheNextTap()
     {
         Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gEmble", "100000"), ("gEmbleUPStep", 10));

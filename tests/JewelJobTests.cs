@@ -37,4 +37,21 @@ public class JewelJobTests
         Assert.Equal("40", DEF.gJewel[7].ToString());
         Assert.Empty(Engine.Exceptions);
     }
+
+    [Fact]
+    public void ASellPopupClosedAtOnceOpensAgain()
+    {
+        // Closed while it still bounces open, the sell popup shows at the next sell tap.
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7));
+        Play.Tap(Play.Root + "pop_jewel", "Open");
+        Play.Tap(Pop, "OnClick_Tap2");
+        const string Sell = Pop + "Scroll View/Grid/item(Clone)#6/button_sell";
+        Play.Tap(Sell, "OnClick_Sell");
+        Assert.True(Play.Shown(Pop + "pop_jewel_sell"));
+        Play.Tap(Pop + "pop_jewel_sell", "OnClick_Close");
+        Assert.False(Play.Shown(Pop + "pop_jewel_sell"));
+        Play.Tap(Sell, "OnClick_Sell");
+        Assert.True(Play.Shown(Pop + "pop_jewel_sell"));
+        Assert.Empty(Engine.Exceptions);
+    }
 }
