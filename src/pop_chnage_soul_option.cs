@@ -136,10 +136,10 @@ public class pop_chnage_soul_option : MonoBehaviour {
     {
         // The reset costs 2000 and needs one reset item. Both are checked before anything is
         // spent, so a failed check spends nothing.
-        int nNeedRuby = 2000;
+        int nNeedCash = 2000;
 
         // The amount is checked against Cash and then taken with UseCash.
-        if (DEF.Cash < nNeedRuby)
+        if (DEF.Cash < nNeedCash)
         {
             pop.GetInstance().Open("alert_less_cash");
             return;
@@ -155,7 +155,7 @@ public class pop_chnage_soul_option : MonoBehaviour {
         DEF.gRankingItemResetOption--;
 
         DEF_SoulWeapon.SOUL_OPT_CHANGE_COUT = 0;
-        DEF.UseCash(-nNeedRuby);
+        DEF.UseCash(-nNeedCash);
         DEF.SAVE();
         Refresh();
     }

@@ -58,10 +58,10 @@ public class pop_chnage_soul_sort : MonoBehaviour {
 
     public void OnClick_Change_OK()
     {
-        int nNeedRuby = 3000;
+        int nNeedCash = 3000;
         // Cash and the item are both checked before anything is spent, so a failed check leaves
         // the count, the weapon and the cash unchanged.
-        if (DEF.Cash < nNeedRuby)
+        if (DEF.Cash < nNeedCash)
         {
             pop.GetInstance().Open("alert_less_cash");
             return;
@@ -78,7 +78,7 @@ public class pop_chnage_soul_sort : MonoBehaviour {
         m_Weapon.ChangeSet();
 
         // UseCash gets a negative amount, so a negative value here spends cash.
-        DEF.UseCash(-nNeedRuby);
+        DEF.UseCash(-nNeedCash);
         DEF.SAVE();
         Refresh();
 
