@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Accessories (job 10): a ring set in a slot, two of a kind made super, three made into one, one drawn.</summary>
+/// <summary>Accessories: a ring set in a slot, two of a kind made super, three made into one, one drawn.</summary>
 [Collection("game state")]
 public class AccessoryJobTests
 {

@@ -2,7 +2,7 @@ using System;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The bank: what the hero earned while away, keys and tickets made meanwhile, and its upgrade (job 22).</summary>
+/// <summary>The bank: what the hero earned while away, keys and tickets made meanwhile, and its upgrade.</summary>
 [Collection("game state")]
 public class BankJobTests
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The dimension draw on the upgrade page's third tab (job 23).</summary>
+/// <summary>The dimension draw on the upgrade page's third tab.</summary>
 [Collection("game state")]
 public class DimensionJobTests
 {

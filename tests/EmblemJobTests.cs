@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Honor emblems with their bags (the necklace, upgrade tab 2) and father emblems (tab 4), job 16.</summary>
+/// <summary>Honor emblems with their bags (the necklace, upgrade tab 2) and father emblems (tab 4).</summary>
 [Collection("game state")]
 public class EmblemJobTests
 {

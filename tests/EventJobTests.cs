@@ -2,7 +2,7 @@ using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The three-package event and its daily bonus, timed by the server's clock (job 18).</summary>
+/// <summary>The three-package event and its daily bonus, timed by the server's clock.</summary>
 [Collection("game state")]
 public class EventJobTests
 {

@@ -2,7 +2,7 @@ using ScottGarland;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The field battle (job 3), from a returning player's start.</summary>
+/// <summary>The field battle, from a returning player's start.</summary>
 [Collection("game state")]
 public class FieldJobTests
 {

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The guard page (job 5): costumes bought, levelled, worn and awakened from their rows, a wing,
+/// The guard page: costumes bought, levelled, worn and awakened from their rows, a wing,
 /// the magic boxes, the hero's field attack following the balancing rules; the shield's draw and level-up.
 /// </summary>
 [Collection("game state")]

@@ -2,7 +2,7 @@ using ScottGarland;
 using UnityEngine;
 using Xunit;
 
-/// <summary>Weapon, honor and key-level upgrades (job 4), from a returning player's start.</summary>
+/// <summary>Weapon, honor and key-level upgrades, from a returning player's start.</summary>
 [Collection("game state")]
 public class HeroJobTests
 {

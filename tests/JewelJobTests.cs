@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Jewels (job 11): the field's own merge up to the target, a row's merge, the jewel offer bought for cash.</summary>
+/// <summary>Jewels: the field's own merge up to the target, a row's merge, the jewel offer bought for cash.</summary>
 [Collection("game state")]
 public class JewelJobTests
 {

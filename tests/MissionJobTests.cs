@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The field missions, and the event shop's daily stage and repeat missions (job 19).</summary>
+/// <summary>The field missions, and the event shop's daily stage and repeat missions.</summary>
 [Collection("game state")]
 public class MissionJobTests
 {

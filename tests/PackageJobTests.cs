@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The event shop's free daily reward, and the packages sold for money, unpaid here (job 27).</summary>
+/// <summary>The event shop's free daily reward, and the packages sold for money, unpaid here.</summary>
 [Collection("game state")]
 public class PackageJobTests
 {

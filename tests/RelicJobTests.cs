@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>Relics bought with soul, and treasure chests opened with keys (job 17).</summary>
+/// <summary>Relics bought with soul, and treasure chests opened with keys.</summary>
 [Collection("game state")]
 public class RelicJobTests
 {

@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>A rebirth from the upgrade page, paid for and rewarded (job 21).</summary>
+/// <summary>A rebirth from the upgrade page, paid for and rewarded.</summary>
 [Collection("game state")]
 public class ResetJobTests
 {

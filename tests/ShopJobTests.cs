@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// The shop (job 9), from a returning player's start. (Its free cash video: AdJobTests.)
+/// The shop, from a returning player's start. (Its free cash video: AdJobTests.)
 /// </summary>
 [Collection("game state")]
 public class ShopJobTests

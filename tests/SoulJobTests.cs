@@ -2,7 +2,7 @@ using UnityEngine;
 using Xunit;
 
 /// <summary>
-/// Soul weapons (job 12) and the soul field (job 13), reached from the dungeon list
+/// Soul weapons and the soul field, reached from the dungeon list
 /// (pop_select_dungeon Open) of a player with a ranking ID and the 34th sword.
 /// </summary>
 [Collection("game state")]

@@ -4,7 +4,7 @@ using ScottGarland;
 using UnityEngine;
 using Xunit;
 
-/// <summary>The village's shops and managers (job 8), from a returning player's start.</summary>
+/// <summary>The village's shops and managers, from a returning player's start.</summary>
 [Collection("game state")]
 public class VillageJobTests
 {
