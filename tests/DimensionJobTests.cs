@@ -1,3 +1,4 @@
+using System;
 using UnityEngine;
 using Xunit;
 
@@ -39,6 +40,25 @@ public class DimensionJobTests
             Play.Tap(Dimension + "/Scroll View/Grid/item(Clone)#" + (30 - relic), "OnClick");
             Assert.Contains(GLOBAL.DIMENTION_NAME[relic], Play.Label(Dimension + "/text/title"));
         }
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void ADrawThatCannotReachTheServerClockKeepsTheStones()
+    {
+        // The first draw of the day needs the server's day base; with the server out of reach there is no draw.
+        Play.Returning(("gDimentionStone", 300), ("gDimention", new int[100]), ("gDimentionCount", 0), ("gDimentionTime", 0),
+                       ("gEventIndex", 7), ("gTutorial", 9008));
+        Play.Tap(Play.Field.TrimEnd('/'), "OnClick_GoUpgrade");
+        Play.Tap(Play.Root + "page_upgrade", "OnClick_Tap3");
+        Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + Play.FreePort());
+        try { Play.Tap(Dimension + "/button", "OpenResult"); }
+        finally { Environment.SetEnvironmentVariable("GAME_SERVER", Play.Server); }
+        Play.Wait(1);
+        Assert.Equal(300, DEF.Dimention);
+        Assert.Equal(0, DEF.gDimentionCount);
+        Assert.All(DEF.gDimention, count => Assert.Equal(0, count));
+        Assert.Equal("100", Play.Label(Dimension + "/button/dimention"));
         Assert.Empty(Engine.Exceptions);
     }
 }

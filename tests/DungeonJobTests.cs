@@ -1,4 +1,6 @@
 using System;
+using System.Diagnostics;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -61,6 +63,38 @@ public class DungeonJobTests
         Play.Wait(8);
         Assert.Equal((3, 0, 3), (DEF.gPVPTicket, DEF.gPVPWin, pop_pvp_reward.gLastWin));
         Assert.True(Play.Shown(Pvp + "/pop/pop_pvp_reward/fail"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void APaidPvpSearchThatTheServerAnswersWithNoOpponentOffersToSearchAgain()
+    {
+        // A server of its own, holding no player's soul weapons, answers each opponent search with an error.
+        const string Pvp = Dungeons + "/pop_select_dungeon_pvp", Pop = Pvp + "/pop/";
+        Play.Returning(("gRankingID", "loner"), ("gPVPUser", "gone"), ("gCash", 50), ("gBestSword", 34),
+            ("gTutorial", 9008), ("gEventIndex", 7));
+        Play.Tap(Dungeons, "Open");
+        int port = Play.FreePort();
+        using Process server = Process.Start("dotnet", "\"" + Path.Combine(AppContext.BaseDirectory, "GameServer.dll") + "\" " + port);
+        try
+        {
+            Environment.SetEnvironmentVariable("GAME_SERVER", "http://127.0.0.1:" + port);
+            Play.AwaitListening(port);
+            Play.Tap(Dungeons + "/pop_select_dungeon_mode", "OnClick_GoPVP");
+            Play.Wait(1);
+            Play.Tap(Pvp, "OnClick_StartSearchConfirm");
+            Play.Tap(Pvp, "OnClick_StartSearch");
+            Play.Wait(1);
+        }
+        finally
+        {
+            Environment.SetEnvironmentVariable("GAME_SERVER", Play.Server);
+            server.Kill();
+        }
+
+        Assert.Equal(0, DEF.Cash);
+        Assert.False(Play.Shown(Pop + "pop_pvp_load"));
+        Assert.True(Play.Shown(Pop + "pop_pvp_search_again"));
         Assert.Empty(Engine.Exceptions);
     }
 

@@ -53,4 +53,27 @@ public class VillageJobTests
         Assert.True(Play.Shown("UI Root/Camera/pop"));
         Assert.Empty(Engine.Exceptions);
     }
+
+    [Fact]
+    public void AManagerBuyClosedBeforeItIsDoneLeavesTheBuyButtonsWorking()
+    {
+        // Closed at once after the tap, the window drops that buy; opened again, its buy goes through.
+        long manager = DEF_Balancing_Village.getVillage_ManagerCash(0);
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gCash", manager));
+        Play.Tap(Play.Root + "page_field", "OnClick_GoVillage");
+        Play.Tap(Village, "OnClick_Manager");
+        Play.Wait(0.2f);
+        Play.Tap(Village + "/pop_village_manager", "OnClick_Buy_Cash");
+        Play.Tap(Village + "/pop_village_manager", "OnClick_Close");
+        Play.Wait(0.2f);
+        Assert.Equal(0, DEF.gVillageManager);
+
+        Play.Tap(Village, "OnClick_Manager");
+        Play.Wait(0.2f);
+        Play.Tap(Village + "/pop_village_manager", "OnClick_Buy_Cash");
+        Play.Wait(0.2f);
+        Assert.Equal(1, DEF.gVillageManager);
+        Assert.Equal(0, DEF.Cash);
+        Assert.Empty(Engine.Exceptions);
+    }
 }
