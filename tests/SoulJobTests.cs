@@ -177,4 +177,82 @@ public class SoulJobTests
         Assert.Contains(System.Linq.Enumerable.Range(0, 8), skill => DEF.gSoulRingCount[skill * 10 + 2] == 1);
         Assert.Empty(Engine.Exceptions);
     }
+
+    [Fact]
+    public void TheOptionResetAndTheSetChangeAreTakenFromCash()
+    {
+        // A player with cash but no rubies, the reroll count at its cap and one item of each kind.
+        OpenSoulWeapons(("gCash", 5000), ("gRuby", 0), ("gSOUL_OPT_CHANGE_COUT", 50),
+            ("gRankingItemResetOption", 1), ("gRankingItemChangeSet", 1),
+            ("gSoulWeaponSword", new[] { "100@0@0@0@0@1@0@" }));
+        Play.Tap(Hero + "pop/icon_sword", "OnClick_Icon");
+
+        // Resetting the reroll count takes 2000 cash.
+        Play.Tap(List + "pop/chnage_option", "OnClick_OpenChanagePOPOption");
+        Play.Tap(List + "pop_chnage_soul_option/button_reset", "OnClick_ResetOption");
+        Play.Tap(List + "pop_chnage_soul_option/button_reset_ok", "OnClick_Confirm_Reset_OK");
+        Assert.Equal((0L, 5000L - 2000, 0), (DEF.Ruby, DEF.Cash, DEF_SoulWeapon.SOUL_OPT_CHANGE_COUT));
+        Play.Tap(List + "pop_chnage_soul_option", "OnClick_Close");
+
+        // Changing the set takes 3000 cash.
+        Play.Tap(List + "pop/chnage_sort", "OnClick_OpenChanagePOPSort");
+        Play.Tap(List + "pop_chnage_soul_sort/button_change", "OnClick_Change");
+        Play.Tap(List + "pop_chnage_soul_sort/button_change_ok", "OnClick_Change_OK");
+        Assert.Equal((0L, 0L, 0), (DEF.Ruby, DEF.Cash, DEF.gRankingItemChangeSet));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void GradeUpSpendsTheReservedCardNotOneTappedOnceAfterIt()
+    {
+        // Worn: a shield at plus 10, level 10, with two spares like it (the list shows them first).
+        OpenSoulWeapons(("gCash", 1000),
+            ("gSoulWeaponShield", new[] { "101@10@10@0@0@1@0@", "107@10@10@0@0@0@0@", "108@10@10@0@0@0@0@" }));
+        const string Grid = List + "pop_soul_gradeup/pop/list/Scroll View/Grid/";
+        Play.Tap(Hero + "pop/icon_shield", "OnClick_Icon");
+        Play.Tap(List + "pop", "OnClick_OpenGradeUP");
+        int reserved = DEF.SoulWeaponList(DEF.SoulWeapon.SHIELD)[0].Weapon;
+        int tapped = DEF.SoulWeaponList(DEF.SoulWeapon.SHIELD)[1].Weapon;
+
+        // Two taps reserve the first spare; one tap on the second only selects it.
+        Play.Tap(Grid + "icon(Clone)#1", "OnClick_Select");
+        Play.Tap(Grid + "icon(Clone)#1", "OnClick_Select");
+        Play.Tap(Grid + "icon(Clone)#2", "OnClick_Select");
+        Play.Tap(List + "pop_soul_gradeup/pop/button_up", "OnClick_UP");
+        var left = System.Linq.Enumerable.Where(DEF.SoulWeaponList(DEF.SoulWeapon.SHIELD), w => !w.IsDelete);
+        Assert.DoesNotContain(left, w => w.Weapon == reserved);
+        Assert.Contains(left, w => w.Weapon == tapped);
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void TheStoneUpgradeShowsItsStonesAgainWhenReopenedAfterABackKey()
+    {
+        // One soul box's stone, as above, upgraded on the hero page's necklaces.
+        OpenSoulWeapons(("gDungeonSoulGage", new[] { 10, 0, 0, 0, 0, 0, 0, 0, 0, 0 }),
+            ("gDungeonSoulRewardSort", new[] { (int)DEF.SoulStone.CRT, 0, 0, 0, 0, 0, 0, 0, 0, 0 }));
+        Play.Tap(Select + "pop_dungeon/list_4", "OnClick_GetSoulBox");
+        Play.Tap(Select + "pop_soulbox_result", "OnClick_Close");
+        Play.Tap(Select.TrimEnd('/'), "OnClick_GoSoulStone");
+        const string Stones = Play.Root + "page_hero/pop_soul_stone/";
+        const string Upgrade = Stones + "pop_stone_upgrade/";
+        string stone = Stones + "Scroll View/show_list/icon_stone(Clone)#" + (1 + (int)DEF.SoulStone.CRT);
+
+        // The upgrade's result hides the owned stones and the selector; the back key closes the popup
+        // there (the page's necklace notice, which the scene holds hidden, would take the key first).
+        Play.Tap(stone, "OnClick_OpenUpgradePOP");
+        Play.Tap(Upgrade + "pop/select/button_base", "OnClick_Start_Base");
+        Play.Wait(1);
+        Assert.False(Play.Shown(Upgrade + "pop/select"));
+        Host.Program.Find(Play.Root + "page_hero/pop_neckless_yet").SetActive(false);
+        DEF.gBACKKEY = true;
+        Play.Wait(Engine.FixedStep);
+        Assert.False(Play.Shown(Upgrade.TrimEnd('/')));
+
+        // Opened again, it shows them.
+        Play.Tap(stone, "OnClick_OpenUpgradePOP");
+        Assert.True(Play.Shown(Upgrade + "pop/select"));
+        Assert.True(Play.Shown(Upgrade + "have_list/Grid"));
+        Assert.Empty(Engine.Exceptions);
+    }
 }
