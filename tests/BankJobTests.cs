@@ -44,4 +44,19 @@ public class BankJobTests
         Assert.Equal(cash - 1000, DEF.Cash);
         Assert.Empty(Engine.Exceptions);
     }
+
+    [Fact]
+    public void JewelsMergedUpToTheTargetTierWhileAwayAllReachTheBagAsTheBankShows()
+    {
+        // Away for an hour with the sword below the best sword, so the bank merges each drop up to
+        // the target tier 1; 9000 tier-2 jewels leave the bag room for 6000 more, which the bank
+        // fills. Every merged drop reaches the bag, not only the last one.
+        long now = DateTimeOffset.UtcNow.ToUnixTimeMilliseconds();
+        Play.Returning(("gResetCount", 2), ("gSaveTime", now - 3600_000), ("gEventIndex", 7), ("gTutorial", 9008),
+                       ("gJewel", new[] { "0", "0", "9000", "0", "0", "0", "0", "0", "0" }), ("gJewelTarget", 1), ("gBestSword", 1));
+        var won = DEF.gJewel[1];
+        Assert.True(won > DEF_Balancing_Jewel.getFromMonster(false) * 10);
+        Assert.Equal(DEF_String.ShowShort(won.ToString()), Play.Label(Bank + "/pop/save/jewel"));
+        Assert.Empty(Engine.Exceptions);
+    }
 }

@@ -65,4 +65,32 @@ public class PetJobTests
         Assert.Equal("65.62M", Play.Label(Row + "/skill_button/skill_coin"));
         Assert.Empty(Engine.Exceptions);
     }
+
+    [Fact]
+    public void APaidRefreshPastTheFourthWithAFiveStarOfferAndTooLittleCashAsksForCash()
+    {
+        // Four paid refreshes at 30 cash each (a 5-star offer's warning confirmed when it comes)
+        // leave 10 cash; the fourth roll offers pet 35, a 5-star pet. The fifth paid refresh,
+        // taken without the confirm popup, finds too little cash and takes none.
+        const string Buy = Pets + "/pop_pet_buy";
+        Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gCash", 130), ("gPetRefreshTime", System.DateTime.Now.AddMinutes(10).Ticks));
+        Play.Tap(Play.Field, "OnClick_GoPet");
+        Play.Tap(Pets, "OnClick_Tap3");
+        for (int i = 0; i < 4; i++)
+        {
+            long cash = DEF.Cash;
+            Play.Tap(Buy + "/button_cash", "OnClick_Open_CashRefreshPOP");
+            Play.Tap(Buy + "/pop_cash_reset", "OnClick_CashReset");
+            if (DEF.Cash == cash)
+                Play.Tap(Buy + "/pop_5star", "OnClick_Refresh_ConfirmPOP");
+        }
+        Assert.Equal(10, DEF.Cash);
+        DEF.gPetBuyList[0, 0] = 35;
+
+        Play.Tap(Buy + "/button_cash", "OnClick_Open_CashRefreshPOP");
+        Assert.True(Play.Shown("UI Root/Camera/pop/pop/text"));
+        Assert.Equal("alert/alert_less_cash", Play.Label("UI Root/Camera/pop/pop/text"));
+        Assert.Equal(10, DEF.Cash);
+        Assert.Empty(Engine.Exceptions);
+    }
 }
