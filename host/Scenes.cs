@@ -54,10 +54,11 @@ namespace Host
                 foreach (string pop in new[] { "pop_wait", "pop_cloud" })
                     Inactive("UI Root/screen_game/page_field/pop_setting/pop/" + pop);
                 Inactive("UI Root/screen_game/page_hero/pop_weapon_upgrade");
-                // The hero page's not-yet, auto-equip and event-sword popups (while the swords' buy confirm
-                // is shown, their close only shuts it), the shield's draw (with its confirms and result),
-                // grade-up and list popups, and the soul stones' upgrade popup.
-                foreach (string pop in new[] { "pop_yet", "pop_auto", "pop_event_sword", "pop_event_sword/pop_confirm", "pop_shield_upgrade/pop_shield_gatcha",
+                // The hero page's not-yet (and the necklace's, which took the back key), auto-equip and
+                // event-sword popups (while the swords' buy confirm is shown, their close only shuts it),
+                // the shield's draw (with its confirms and result), grade-up and list popups, and the
+                // soul stones' upgrade popup.
+                foreach (string pop in new[] { "pop_yet", "pop_neckless_yet", "pop_auto", "pop_event_sword", "pop_event_sword/pop_confirm", "pop_shield_upgrade/pop_shield_gatcha",
                                                "pop_shield_upgrade/pop_shield_gatcha/pop_confirm_normal", "pop_shield_upgrade/pop_shield_gatcha/pop_confirm_bless",
                                                "pop_shield_upgrade/pop_shield_gatcha/pop_shield_gatcha_result", "pop_shield_upgrade/pop_shield_gradeup",
                                                "pop_shield_upgrade/pop_shield_list", "pop_soul_stone/pop_stone_upgrade" })
@@ -106,7 +107,9 @@ namespace Host
                                                "pop_shop_cash", "pop_shop_cash_soul", "pop_shop_ruby_soul", "pop_shop_cash_soul_ruby",
                                                "pop_shop_free_vip", "pop_shop_vip_video", "pop_shop_vip_upgrade", "pop_shop_bonus" })
                     Inactive("UI Root/screen_game/page_shop/" + pop);
-                Inactive("UI Root/screen_game/page_pet/pop_pet_list");
+                // The pet list, and the pet shop's paid-refresh confirm and five-star warning.
+                foreach (string pop in new[] { "pop_pet_list", "pop_pet_buy/pop_cash_reset", "pop_pet_buy/pop_5star" })
+                    Inactive("UI Root/screen_game/page_pet/" + pop);
                 // The armor rows' info button, which Load shows on the first five armors only (an
                 // owned later armor priced its upgrade as if it had one), and the button's text, which
                 // an owned armor's row shows once (LV.MAX) in place of its price.

@@ -70,8 +70,9 @@ public class PetJobTests
     public void APaidRefreshPastTheFourthWithAFiveStarOfferAndTooLittleCashAsksForCash()
     {
         // Four paid refreshes at 30 cash each (a 5-star offer's warning confirmed when it comes)
-        // leave 10 cash; the fourth roll offers pet 35, a 5-star pet. The fifth paid refresh,
-        // taken without the confirm popup, finds too little cash and takes none.
+        // leave 10 cash; then the offer holds pet 35, a 5-star pet, as one roll in a hundred gives.
+        // The fifth paid refresh finds too little cash: it asks for cash, takes none and shows no
+        // warning.
         const string Buy = Pets + "/pop_pet_buy";
         Play.Returning(("gTutorial", 9008), ("gEventIndex", 7), ("gCash", 130), ("gPetRefreshTime", System.DateTime.Now.AddMinutes(10).Ticks));
         Play.Tap(Play.Field, "OnClick_GoPet");
@@ -90,6 +91,7 @@ public class PetJobTests
         Play.Tap(Buy + "/button_cash", "OnClick_Open_CashRefreshPOP");
         Assert.True(Play.Shown("UI Root/Camera/pop/pop/text"));
         Assert.Equal("alert/alert_less_cash", Play.Label("UI Root/Camera/pop/pop/text"));
+        Assert.False(Play.Shown(Buy + "/pop_5star"));
         Assert.Equal(10, DEF.Cash);
         Assert.Empty(Engine.Exceptions);
     }

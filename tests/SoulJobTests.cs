@@ -239,12 +239,11 @@ public class SoulJobTests
         string stone = Stones + "Scroll View/show_list/icon_stone(Clone)#" + (1 + (int)DEF.SoulStone.CRT);
 
         // The upgrade's result hides the owned stones and the selector; the back key closes the popup
-        // there (the page's necklace notice, which the scene holds hidden, would take the key first).
+        // there.
         Play.Tap(stone, "OnClick_OpenUpgradePOP");
         Play.Tap(Upgrade + "pop/select/button_base", "OnClick_Start_Base");
         Play.Wait(1);
         Assert.False(Play.Shown(Upgrade + "pop/select"));
-        Host.Program.Find(Play.Root + "page_hero/pop_neckless_yet").SetActive(false);
         DEF.gBACKKEY = true;
         Play.Wait(Engine.FixedStep);
         Assert.False(Play.Shown(Upgrade.TrimEnd('/')));
