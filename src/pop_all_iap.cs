@@ -22,14 +22,10 @@ public class pop_all_iap : MonoBehaviour {
 	
 	public void OnClick_Open_With_Alert()
 	{
-		gameObject.SetActive(true);
+		OnClick_Open();
 		
 		m_UIPopIAP.gameObject.SetActive( false );
 		m_UIPopLess.gameObject.SetActive( true );
-		
-		// OnClick_Open re-shows the IAP panel and hides the alert panel, undoing the two lines
-		// above, so the alert never shows through this path.
-		OnClick_Open();
 	}
 	
 	public void OnClick_OpenIAP()

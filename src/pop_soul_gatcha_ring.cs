@@ -164,7 +164,7 @@ public class pop_soul_gatcha_ring : MonoBehaviour {
 		{
 			m_Index[nIndex] = DEF.SoulStone.JEWEL;	// 재물담당
 		}
-		else if ( nTemp < 7800 )
+		else if ( nTemp < 8800 )
 		{
 			m_Index[nIndex] = DEF.SoulStone.EMBLE;	// 재물담당
 		}
